@@ -1,0 +1,231 @@
+using System;
+using System.Runtime.CompilerServices;
+using BatchRename.Resources;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraVerticalGrid.Rows;
+
+namespace BatchRenamePro
+{
+	public partial class frmMain : RibbonForm
+	{
+		/// <summary>
+		/// Sets up the property grid rows for the first renaming mode. Each row is looked up by a
+		/// field name from the string table. If a name matches no row, the lookup gives null and
+		/// the property access that follows throws.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ConfigureLayoutOne()
+		{
+			// These hidden rows still exist in the grid and keep their values; they are only not
+			// shown.
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25570)).Visible = false;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2894)).Visible = false;
+			// The caption is set before the row is made read-only and pinned, but all three steps
+			// apply to the same row, so their order does not matter.
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Properties.Caption = QueryStrings.StringTable.GetString(25592);
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Properties.AllowEdit = false;
+			// Pinning to the top keeps this read-only header in view while the other rows scroll.
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Fixed = FixedStyle.Top;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2930)).Visible = false;
+			BaseRow baseRow = this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25614));
+			baseRow.Properties.Caption = QueryStrings.StringTable.GetString(25650);
+			// A new editor is created on every call, so running the setup again replaces the row's
+			// editor instead of adding more items to an old list.
+			RepositoryItemComboBox repositoryItemComboBox = new RepositoryItemComboBox();
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString03);
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString04);
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString05);
+			// With the text editor disabled, the user can only pick one of the listed items, so
+			// the handler sees one of these three values, or no selection.
+			repositoryItemComboBox.TextEditStyle = TextEditStyles.DisableTextEditor;
+			// The handler is attached to this new repository item only, so it fires for this row's
+			// editor and not for other combo rows.
+			repositoryItemComboBox.SelectedIndexChanged += new EventHandler(this.LayoutOneTargetChanged);
+			baseRow.Properties.RowEdit = repositoryItemComboBox;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(16044)).Properties.Caption = QueryStrings.StringTable.GetString(25798);
+			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
+			// Typed text stops at 64 characters; longer pasted text is cut at that length.
+			repositoryItemTextEdit.MaxLength = 64;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(16044)).Properties.RowEdit = repositoryItemTextEdit;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(16066)).Properties.Caption = QueryStrings.StringTable.GetString(25822);
+			RepositoryItemTextEdit repositoryItemTextEdit2 = new RepositoryItemTextEdit();
+			repositoryItemTextEdit2.MaxLength = 64;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(16066)).Properties.RowEdit = repositoryItemTextEdit2;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2954)).Visible = false;
+			BaseRow baseRow2 = this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25706));
+			baseRow2.Properties.Caption = QueryStrings.StringTable.GetString(25742);
+			RepositoryItemComboBox repositoryItemComboBox2 = new RepositoryItemComboBox();
+			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString10);
+			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString11);
+			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString12);
+			repositoryItemComboBox2.TextEditStyle = TextEditStyles.DisableTextEditor;
+			repositoryItemComboBox2.SelectedIndexChanged += new EventHandler(this.LayoutOneModeChanged);
+			baseRow2.Properties.RowEdit = repositoryItemComboBox2;
+			BaseRow baseRow3 = this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(12754));
+			baseRow3.Properties.Caption = QueryStrings.StringTable.GetString(25846);
+			RepositoryItemComboBox repositoryItemComboBox3 = new RepositoryItemComboBox();
+			// Only two choices here, unlike the three-item combos above.
+			repositoryItemComboBox3.Items.Add(UiStrings.ResourceString01);
+			repositoryItemComboBox3.Items.Add(UiStrings.ResourceString02);
+			repositoryItemComboBox3.TextEditStyle = TextEditStyles.DisableTextEditor;
+			repositoryItemComboBox3.SelectedIndexChanged += new EventHandler(this.LayoutOneOptionChanged);
+			baseRow3.Properties.RowEdit = repositoryItemComboBox3;
+			RepositoryItemTextEdit repositoryItemTextEdit3 = new RepositoryItemTextEdit();
+			// This row allows up to 255 characters, longer than the 64 of the other text rows.
+			repositoryItemTextEdit3.MaxLength = 255;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(3052)).Properties.RowEdit = repositoryItemTextEdit3;
+		}
+
+		/// <summary>
+		/// Sets up the second mode. It matches the first mode except for the text row and the items
+		/// and handlers of the mode combo.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ConfigureLayoutTwo()
+		{
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25570)).Visible = false;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2894)).Visible = false;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Properties.Caption = QueryStrings.StringTable.GetString(25592);
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Properties.AllowEdit = false;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Fixed = FixedStyle.Top;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2930)).Visible = false;
+			BaseRow baseRow = this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25614));
+			baseRow.Properties.Caption = QueryStrings.StringTable.GetString(25650);
+			RepositoryItemComboBox repositoryItemComboBox = new RepositoryItemComboBox();
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString03);
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString04);
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString05);
+			repositoryItemComboBox.TextEditStyle = TextEditStyles.DisableTextEditor;
+			repositoryItemComboBox.SelectedIndexChanged += new EventHandler(this.LayoutTwoTargetChanged);
+			baseRow.Properties.RowEdit = repositoryItemComboBox;
+			// The same string-table entry is used for both the field name and the caption, so the
+			// row shows its field name as its label.
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(12732)).Properties.Caption = QueryStrings.StringTable.GetString(12732);
+			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
+			repositoryItemTextEdit.MaxLength = 64;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(12732)).Properties.RowEdit = repositoryItemTextEdit;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2954)).Visible = false;
+			BaseRow baseRow2 = this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25706));
+			baseRow2.Properties.Caption = QueryStrings.StringTable.GetString(25742);
+			RepositoryItemComboBox repositoryItemComboBox2 = new RepositoryItemComboBox();
+			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString13);
+			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString14);
+			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString15);
+			repositoryItemComboBox2.TextEditStyle = TextEditStyles.DisableTextEditor;
+			// Each mode wires its own handlers, so a change in this mode never reaches the first
+			// mode's handlers.
+			repositoryItemComboBox2.SelectedIndexChanged += new EventHandler(this.LayoutTwoModeChanged);
+			baseRow2.Properties.RowEdit = repositoryItemComboBox2;
+			BaseRow baseRow3 = this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(12754));
+			baseRow3.Properties.Caption = QueryStrings.StringTable.GetString(25846);
+			RepositoryItemComboBox repositoryItemComboBox3 = new RepositoryItemComboBox();
+			repositoryItemComboBox3.Items.Add(UiStrings.ResourceString01);
+			repositoryItemComboBox3.Items.Add(UiStrings.ResourceString02);
+			repositoryItemComboBox3.TextEditStyle = TextEditStyles.DisableTextEditor;
+			repositoryItemComboBox3.SelectedIndexChanged += new EventHandler(this.LayoutTwoOptionChanged);
+			baseRow3.Properties.RowEdit = repositoryItemComboBox3;
+			RepositoryItemTextEdit repositoryItemTextEdit2 = new RepositoryItemTextEdit();
+			repositoryItemTextEdit2.MaxLength = 255;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(3052)).Properties.RowEdit = repositoryItemTextEdit2;
+		}
+
+		/// <summary>
+		/// Sets up the third mode. It has no drop-downs; the row that is a combo in the other modes
+		/// is made read-only and pinned here.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ConfigureLayoutThree()
+		{
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25570)).Visible = false;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2894)).Visible = false;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Properties.Caption = QueryStrings.StringTable.GetString(25592);
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Properties.AllowEdit = false;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Fixed = FixedStyle.Top;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2930)).Visible = false;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25614)).Properties.Caption = QueryStrings.StringTable.GetString(25650);
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25614)).Properties.AllowEdit = false;
+			// Two rows are now pinned to the top in this mode: this one and the header row above.
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25614)).Fixed = FixedStyle.Top;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(11524)).Properties.Caption = QueryStrings.StringTable.GetString(25878);
+			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
+			repositoryItemTextEdit.MaxLength = 64;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(11524)).Properties.RowEdit = repositoryItemTextEdit;
+			BaseRow baseRow = this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(11552));
+			baseRow.Properties.Caption = QueryStrings.StringTable.GetString(25908);
+			RepositoryItemTextEdit repositoryItemTextEdit2 = new RepositoryItemTextEdit();
+			repositoryItemTextEdit2.MaxLength = 64;
+			baseRow.Properties.RowEdit = repositoryItemTextEdit2;
+			RepositoryItemTextEdit repositoryItemTextEdit3 = new RepositoryItemTextEdit();
+			repositoryItemTextEdit3.MaxLength = 255;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(3052)).Properties.RowEdit = repositoryItemTextEdit3;
+		}
+
+		/// <summary>
+		/// Sets up the fourth mode. It adds two number spinners with their own ranges besides the
+		/// shared header and combos.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ConfigureLayoutFour()
+		{
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25570)).Visible = false;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2894)).Visible = false;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Properties.Caption = QueryStrings.StringTable.GetString(25592);
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Properties.AllowEdit = false;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Fixed = FixedStyle.Top;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2930)).Visible = false;
+			BaseRow baseRow = this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25614));
+			baseRow.Properties.Caption = QueryStrings.StringTable.GetString(25650);
+			RepositoryItemComboBox repositoryItemComboBox = new RepositoryItemComboBox();
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString03);
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString04);
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString05);
+			repositoryItemComboBox.TextEditStyle = TextEditStyles.DisableTextEditor;
+			repositoryItemComboBox.SelectedIndexChanged += new EventHandler(this.LayoutFourTargetChanged);
+			baseRow.Properties.RowEdit = repositoryItemComboBox;
+			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
+			repositoryItemTextEdit.MaxLength = 64;
+			// This row keeps its existing caption; only its length limit is set.
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2978)).Properties.RowEdit = repositoryItemTextEdit;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2996)).Properties.Caption = QueryStrings.StringTable.GetString(25938);
+			RepositoryItemSpinEdit repositoryItemSpinEdit = new RepositoryItemSpinEdit();
+			repositoryItemSpinEdit.MinValue = 0m;
+			// The range is inclusive, 0 to 99999, and arrow steps stop at these bounds.
+			repositoryItemSpinEdit.MaxValue = 99999m;
+			repositoryItemSpinEdit.Increment = 1m;
+			// The five-character limit matches the five digits of 99999, so typed input cannot run
+			// past the maximum.
+			repositoryItemSpinEdit.MaxLength = 5;
+			// Integer-only spinner: fractional values cannot be entered, and each step of the
+			// increment moves by exactly one.
+			repositoryItemSpinEdit.IsFloatValue = false;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2996)).Properties.RowEdit = repositoryItemSpinEdit;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(3020)).Properties.Caption = QueryStrings.StringTable.GetString(25964);
+			RepositoryItemSpinEdit repositoryItemSpinEdit2 = new RepositoryItemSpinEdit();
+			// This spinner starts at 1, not 0, so the value it edits is never zero through this
+			// editor.
+			repositoryItemSpinEdit2.MinValue = 1m;
+			repositoryItemSpinEdit2.MaxValue = 5m;
+			repositoryItemSpinEdit2.Increment = 1m;
+			// One character is enough for the range 1 to 5, so only a single digit can be typed.
+			repositoryItemSpinEdit2.MaxLength = 1;
+			repositoryItemSpinEdit2.IsFloatValue = false;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(3020)).Properties.RowEdit = repositoryItemSpinEdit2;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2954)).Visible = false;
+			BaseRow baseRow2 = this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25706));
+			baseRow2.Properties.Caption = QueryStrings.StringTable.GetString(25742);
+			RepositoryItemComboBox repositoryItemComboBox2 = new RepositoryItemComboBox();
+			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString16);
+			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString17);
+			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString18);
+			repositoryItemComboBox2.TextEditStyle = TextEditStyles.DisableTextEditor;
+			// The mode combo's item set differs per mode, but it always holds exactly three items.
+			repositoryItemComboBox2.SelectedIndexChanged += new EventHandler(this.LayoutFourModeChanged);
+			baseRow2.Properties.RowEdit = repositoryItemComboBox2;
+			RepositoryItemTextEdit repositoryItemTextEdit2 = new RepositoryItemTextEdit();
+			repositoryItemTextEdit2.MaxLength = 255;
+			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(3052)).Properties.RowEdit = repositoryItemTextEdit2;
+		}
+	}
+}

@@ -1,0 +1,155 @@
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraVerticalGrid;
+using DevExpress.XtraVerticalGrid.Rows;
+using BatchRename.Resources;
+
+namespace BatchRenamePro
+{
+	public partial class frmMain : RibbonForm
+	{
+		private void ConfigureBasicRows()
+		{
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25570)).Visible = false;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2894)).Visible = false;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Properties.Caption = QueryStrings.StringTable.Get(25592);
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Properties.AllowEdit = false;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Fixed = FixedStyle.Top;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2930)).Visible = false;
+			BaseRow baseRow = propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25614));
+			baseRow.Properties.Caption = QueryStrings.StringTable.Get(25650);
+			RepositoryItemComboBox repositoryItemComboBox = new RepositoryItemComboBox();
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString03);
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString04);
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString05);
+			repositoryItemComboBox.TextEditStyle = TextEditStyles.DisableTextEditor;
+			repositoryItemComboBox.SelectedIndexChanged += BasicItemTypeChanged;
+			baseRow.Properties.RowEdit = repositoryItemComboBox;
+			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
+			repositoryItemTextEdit.MaxLength = 64;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(10554)).Properties.RowEdit = repositoryItemTextEdit;
+			RepositoryItemTextEdit repositoryItemTextEdit2 = new RepositoryItemTextEdit();
+			repositoryItemTextEdit2.MaxLength = 255;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(3052)).Properties.RowEdit = repositoryItemTextEdit2;
+		}
+
+		private void ConfigureRowsWithSpinEdit()
+		{
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25570)).Visible = false;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2894)).Visible = false;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Properties.Caption = QueryStrings.StringTable.Get(25592);
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Properties.AllowEdit = false;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Fixed = FixedStyle.Top;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2930)).Visible = false;
+			BaseRow baseRow = propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25614));
+			baseRow.Properties.Caption = QueryStrings.StringTable.Get(25650);
+			RepositoryItemComboBox repositoryItemComboBox = new RepositoryItemComboBox();
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString03);
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString04);
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString05);
+			repositoryItemComboBox.TextEditStyle = TextEditStyles.DisableTextEditor;
+			repositoryItemComboBox.SelectedIndexChanged += SpinItemTypeChanged;
+			baseRow.Properties.RowEdit = repositoryItemComboBox;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(13978)).Properties.Caption = QueryStrings.StringTable.Get(25676);
+			RepositoryItemSpinEdit repositoryItemSpinEdit = new RepositoryItemSpinEdit();
+			repositoryItemSpinEdit.MinValue = decimal.One;
+			repositoryItemSpinEdit.MaxValue = new decimal(64);
+			repositoryItemSpinEdit.Increment = decimal.One;
+			repositoryItemSpinEdit.MaxLength = 2;
+			repositoryItemSpinEdit.IsFloatValue = false;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(13978)).Properties.RowEdit = repositoryItemSpinEdit;
+			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
+			repositoryItemTextEdit.MaxLength = 255;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(3052)).Properties.RowEdit = repositoryItemTextEdit;
+		}
+
+		private void ConfigureRowsWithExtraCombo()
+		{
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25570)).Visible = false;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2894)).Visible = false;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Properties.Caption = QueryStrings.StringTable.Get(25592);
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Properties.AllowEdit = false;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Fixed = FixedStyle.Top;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2930)).Visible = false;
+			BaseRow baseRow = propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25614));
+			baseRow.Properties.Caption = QueryStrings.StringTable.Get(25650);
+			RepositoryItemComboBox repositoryItemComboBox = new RepositoryItemComboBox();
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString03);
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString04);
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString05);
+			repositoryItemComboBox.TextEditStyle = TextEditStyles.DisableTextEditor;
+			repositoryItemComboBox.SelectedIndexChanged += ExtraItemTypeChanged;
+			baseRow.Properties.RowEdit = repositoryItemComboBox;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2954)).Visible = false;
+			BaseRow baseRow2 = propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25706));
+			baseRow2.Properties.Caption = QueryStrings.StringTable.Get(25742);
+			RepositoryItemComboBox repositoryItemComboBox2 = new RepositoryItemComboBox();
+			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString06);
+			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString07);
+			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString08);
+			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString09);
+			repositoryItemComboBox2.TextEditStyle = TextEditStyles.DisableTextEditor;
+			repositoryItemComboBox2.SelectedIndexChanged += ExtraModeChanged;
+			baseRow2.Properties.RowEdit = repositoryItemComboBox2;
+			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
+			repositoryItemTextEdit.MaxLength = 255;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(3052)).Properties.RowEdit = repositoryItemTextEdit;
+		}
+
+		private void ConfigureRowsWithAltTextEdit()
+		{
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25570)).Visible = false;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2894)).Visible = false;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Properties.Caption = QueryStrings.StringTable.Get(25592);
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Properties.AllowEdit = false;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Fixed = FixedStyle.Top;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2930)).Visible = false;
+			BaseRow baseRow = propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25614));
+			baseRow.Properties.Caption = QueryStrings.StringTable.Get(25650);
+			RepositoryItemComboBox repositoryItemComboBox = new RepositoryItemComboBox();
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString03);
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString04);
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString05);
+			repositoryItemComboBox.TextEditStyle = TextEditStyles.DisableTextEditor;
+			repositoryItemComboBox.SelectedIndexChanged += AltItemTypeChanged;
+			baseRow.Properties.RowEdit = repositoryItemComboBox;
+			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
+			repositoryItemTextEdit.MaxLength = 64;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(4576)).Properties.RowEdit = repositoryItemTextEdit;
+			RepositoryItemTextEdit repositoryItemTextEdit2 = new RepositoryItemTextEdit();
+			repositoryItemTextEdit2.MaxLength = 255;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(3052)).Properties.RowEdit = repositoryItemTextEdit2;
+		}
+
+		private void ConfigureSpinRowLayout()
+		{
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25570)).Visible = false;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2894)).Visible = false;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Properties.Caption = QueryStrings.StringTable.Get(25592);
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Properties.AllowEdit = false;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Fixed = FixedStyle.Top;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2930)).Visible = false;
+			BaseRow baseRow = propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25614));
+			baseRow.Properties.Caption = QueryStrings.StringTable.Get(25650);
+			RepositoryItemComboBox repositoryItemComboBox = new RepositoryItemComboBox();
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString03);
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString04);
+			repositoryItemComboBox.Items.Add(UiStrings.ResourceString05);
+			repositoryItemComboBox.TextEditStyle = TextEditStyles.DisableTextEditor;
+			repositoryItemComboBox.SelectedIndexChanged += SpinLayoutItemTypeChanged;
+			baseRow.Properties.RowEdit = repositoryItemComboBox;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(15026)).Properties.Caption = QueryStrings.StringTable.Get(25768);
+			RepositoryItemSpinEdit repositoryItemSpinEdit = new RepositoryItemSpinEdit();
+			repositoryItemSpinEdit.MinValue = decimal.One;
+			repositoryItemSpinEdit.MaxValue = new decimal(64);
+			repositoryItemSpinEdit.Increment = decimal.One;
+			repositoryItemSpinEdit.MaxLength = 2;
+			repositoryItemSpinEdit.IsFloatValue = false;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(15026)).Properties.RowEdit = repositoryItemSpinEdit;
+			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
+			repositoryItemTextEdit.MaxLength = 255;
+			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(3052)).Properties.RowEdit = repositoryItemTextEdit;
+		}
+	}
+}

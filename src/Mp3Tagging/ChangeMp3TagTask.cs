@@ -1,0 +1,551 @@
+using System.ComponentModel;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using System.Runtime.Versioning;
+using System.Windows.Forms;
+using BatchRename.Resources;
+
+namespace Mp3Tagging
+{
+	/// <summary>
+	/// Holds the settings for one tag-rewriting task. Each tag has an Enabled flag next to its
+	/// value, so a value can be kept while the tag is switched off.
+	/// </summary>
+	internal class ChangeMp3TagTask
+	{
+		private int taskId;
+
+		private string taskName;
+
+		private BatchRenamePro.TargetTypes targetType;
+
+		private bool titleEnabled;
+
+		private BatchRenamePro.ChangeMP3Tag_TitleActionTypes titleActionType;
+
+		private string title;
+
+		/// <summary>
+		/// The three numerical-order settings belong to the NumericalOrder, AddNumericalOrderPrefix
+		/// and AddNumericalOrderSuffix title modes; they are stored whatever mode is chosen.
+		/// </summary>
+		private string titleNumericalOrderPattern;
+
+		private int titleNumericalOrderFromNumber;
+
+		private int titleNumericalOrderWildcardLength;
+
+		private bool artistEnabled;
+
+		private string artist;
+
+		private bool albumEnabled;
+
+		private string album;
+
+		private bool yearEnabled;
+
+		/// <summary>
+		/// Stored as a plain int with no range check, so any value set here is kept as given.
+		/// </summary>
+		private int year;
+
+		private bool genreEnabled;
+
+		private int genre;
+
+		private bool commentsEnabled;
+
+		private string comments;
+
+		private bool albumArtistEnabled;
+
+		private string albumArtist;
+
+		private string description;
+
+		public int TaskID
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.taskId;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.taskId = value;
+			}
+		}
+
+		[Category("Misc")]
+		[Description("The task name, it can't be edited.")]
+		public string TaskName
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.taskName;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.taskName = value;
+			}
+		}
+
+		/// <summary>
+		/// TargetTypeString reads and writes this same value, so setting either property changes
+		/// both.
+		/// </summary>
+		public BatchRenamePro.TargetTypes TargetType
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.targetType;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.targetType = value;
+			}
+		}
+
+		[Description("The target type to be affected by this task."), Category("Misc")]
+		public string TargetTypeString
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// The label comes from the current UI resources, so the getter and setter only
+				// round-trip while the same resource culture is loaded; a value outside the three
+				// handled kinds shows as an empty string, which the setter then ignores.
+				string result = "";
+				switch (this.TargetType)
+				{
+				case BatchRenamePro.TargetTypes.FileAndFolder:
+					result = UiStrings.ResourceString03;
+					break;
+				case BatchRenamePro.TargetTypes.File:
+					result = UiStrings.ResourceString04;
+					break;
+				case BatchRenamePro.TargetTypes.Folder:
+					result = UiStrings.ResourceString05;
+					break;
+				default:
+					result = "";
+					break;
+				}
+				return result;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				// The checks are independent ifs, not else-ifs, so if two resource strings held
+				// the same text the last matching check decides. A label that matches none leaves
+				// TargetType unchanged instead of resetting it.
+				if (value == UiStrings.ResourceString03)
+				{
+					this.TargetType = BatchRenamePro.TargetTypes.FileAndFolder;
+				}
+				if (value == UiStrings.ResourceString04)
+				{
+					this.TargetType = BatchRenamePro.TargetTypes.File;
+				}
+				if (value == UiStrings.ResourceString05)
+				{
+					this.TargetType = BatchRenamePro.TargetTypes.Folder;
+				}
+			}
+		}
+
+		public bool TitleEnabled
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.titleEnabled;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.titleEnabled = value;
+			}
+		}
+
+		/// <summary>
+		/// TitleActionTypeString reads and writes this value through its display label.
+		/// </summary>
+		public BatchRenamePro.ChangeMP3Tag_TitleActionTypes TitleActionType
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.titleActionType;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.titleActionType = value;
+			}
+		}
+
+		public string TitleActionTypeString
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// Each title mode maps to its own resource label; an enum value not listed here
+				// shows as an empty string, and setting that empty string back changes nothing.
+				string result = "";
+				switch (this.TitleActionType)
+				{
+				case BatchRenamePro.ChangeMP3Tag_TitleActionTypes.NewTitle:
+					result = UiStrings.ResourceString31;
+					break;
+				case BatchRenamePro.ChangeMP3Tag_TitleActionTypes.FileName:
+					result = UiStrings.ResourceString32;
+					break;
+				case BatchRenamePro.ChangeMP3Tag_TitleActionTypes.ExistingTitleAddFileName:
+					result = UiStrings.ResourceString33;
+					break;
+				case BatchRenamePro.ChangeMP3Tag_TitleActionTypes.FileNameAddExistingTitle:
+					result = UiStrings.ResourceString34;
+					break;
+				case BatchRenamePro.ChangeMP3Tag_TitleActionTypes.NumericalOrder:
+					result = UiStrings.ResourceString35;
+					break;
+				case BatchRenamePro.ChangeMP3Tag_TitleActionTypes.AddNumericalOrderPrefix:
+					result = UiStrings.ResourceString36;
+					break;
+				case BatchRenamePro.ChangeMP3Tag_TitleActionTypes.AddNumericalOrderSuffix:
+					result = UiStrings.ResourceString37;
+					break;
+				default:
+					result = "";
+					break;
+				}
+				return result;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				// As with the target type, an unmatched label leaves TitleActionType as it was,
+				// and if labels coincide the later check wins.
+				if (value == UiStrings.ResourceString31)
+				{
+					this.TitleActionType = BatchRenamePro.ChangeMP3Tag_TitleActionTypes.NewTitle;
+				}
+				if (value == UiStrings.ResourceString32)
+				{
+					this.TitleActionType = BatchRenamePro.ChangeMP3Tag_TitleActionTypes.FileName;
+				}
+				if (value == UiStrings.ResourceString33)
+				{
+					this.TitleActionType = BatchRenamePro.ChangeMP3Tag_TitleActionTypes.ExistingTitleAddFileName;
+				}
+				if (value == UiStrings.ResourceString34)
+				{
+					this.TitleActionType = BatchRenamePro.ChangeMP3Tag_TitleActionTypes.FileNameAddExistingTitle;
+				}
+				if (value == UiStrings.ResourceString35)
+				{
+					this.TitleActionType = BatchRenamePro.ChangeMP3Tag_TitleActionTypes.NumericalOrder;
+				}
+				if (value == UiStrings.ResourceString36)
+				{
+					this.TitleActionType = BatchRenamePro.ChangeMP3Tag_TitleActionTypes.AddNumericalOrderPrefix;
+				}
+				if (value == UiStrings.ResourceString37)
+				{
+					this.TitleActionType = BatchRenamePro.ChangeMP3Tag_TitleActionTypes.AddNumericalOrderSuffix;
+				}
+			}
+		}
+
+		public string Title
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.title;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.title = value;
+			}
+		}
+
+		public string TitleNumericalOrderPattern
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.titleNumericalOrderPattern;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.titleNumericalOrderPattern = value;
+			}
+		}
+
+		public int TitleNumericalOrderFromNumber
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.titleNumericalOrderFromNumber;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.titleNumericalOrderFromNumber = value;
+			}
+		}
+
+		public int TitleNumericalOrderWildcardLength
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.titleNumericalOrderWildcardLength;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.titleNumericalOrderWildcardLength = value;
+			}
+		}
+
+		public bool ArtistEnabled
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.artistEnabled;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.artistEnabled = value;
+			}
+		}
+
+		public string Artist
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.artist;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.artist = value;
+			}
+		}
+
+		public bool AlbumEnabled
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.albumEnabled;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.albumEnabled = value;
+			}
+		}
+
+		public string Album
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.album;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.album = value;
+			}
+		}
+
+		public bool YearEnabled
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.yearEnabled;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.yearEnabled = value;
+			}
+		}
+
+		public int Year
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.year;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.year = value;
+			}
+		}
+
+		public bool GenreEnabled
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.genreEnabled;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.genreEnabled = value;
+			}
+		}
+
+		/// <summary>
+		/// GenreString reads and writes this index through StringList; values here are not
+		/// range-checked.
+		/// </summary>
+		public int Genre
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.genre;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.genre = value;
+			}
+		}
+
+		public string GenreString
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				string result;
+				// Genre is kept as an index into StringList; any value below 0 or from 80 upward,
+				// including the 255 sentinel set by the setter, shows as an empty label.
+				if (this.Genre >= 0 && this.Genre < 80)
+				{
+					result = UiStrings.StringList[this.Genre];
+				}
+				else
+				{
+					result = "";
+				}
+				return result;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				// A label that matches none of the first 80 list entries stores 255, which the
+				// getter turns back into an empty string because it lies outside 0 to 79; a round
+				// trip of an unknown label therefore yields "" rather than the label.
+				int genre = 255;
+				for (int i = 0; i < 80; i++)
+				{
+					// Only entries 0 to 79 are searched, and the first match wins, so if two
+					// entries share a label the lower index is kept. Calling ToString on value
+					// throws when value is null.
+					if (UiStrings.StringList[i].ToString() == value.ToString())
+					{
+						genre = i;
+						break;
+					}
+				}
+				this.Genre = genre;
+			}
+		}
+
+		public bool CommentsEnabled
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.commentsEnabled;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.commentsEnabled = value;
+			}
+		}
+
+		public string Comments
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.comments;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.comments = value;
+			}
+		}
+
+		public bool AlbumArtistEnabled
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.albumArtistEnabled;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.albumArtistEnabled = value;
+			}
+		}
+
+		public string AlbumArtist
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.albumArtist;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.albumArtist = value;
+			}
+		}
+
+		[Category("Misc")]
+		[Description("The description of the task, which will be displayed in the task list.")]
+		public string Description
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.description;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.description = value;
+			}
+		}
+	}
+}

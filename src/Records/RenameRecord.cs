@@ -1,0 +1,257 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Data.SQLite;
+
+using BatchRenamePro;
+
+namespace Records
+{
+
+	/// <summary>
+	/// Holds one old-to-new path pair from a renaming run; ExecutionID groups the pairs of one run
+	/// and RecordID orders them.
+	/// </summary>
+	internal class RenameRecord
+	{
+		private bool f_bNewRecord;
+		private int f_iExecutionID;
+		private int f_iRecordID;
+		private BatchRenamePro.ItemTypes f_eItemType;
+		private string f_sOldPath;
+		private string f_sNewPath;
+		private SQLiteDataReader dr;
+
+		public bool NewRecord
+		{
+			get
+			{
+				return f_bNewRecord;
+			}
+			set
+			{
+				f_bNewRecord = value;
+			}
+		}
+		public int ExecutionID
+		{
+			get
+			{
+				return f_iExecutionID;
+			}
+			set
+			{
+				f_iExecutionID = value;
+			}
+		}
+		public int RecordID
+		{
+			get
+			{
+				return f_iRecordID;
+			}
+			set
+			{
+				f_iRecordID = value;
+			}
+		}
+		public BatchRenamePro.ItemTypes ItemType
+		{
+			get
+			{
+				return f_eItemType;
+			}
+			set
+			{
+				f_eItemType = value;
+			}
+		}
+		/// <summary>
+		/// Any item type other than eFile is shown as "Folder".
+		/// </summary>
+		public string ItemTypeString
+		{
+			get
+			{
+				if (ItemType == BatchRenamePro.ItemTypes.eFile)
+					return "File";
+				else
+					return "Folder";
+			}
+		}
+		public string OldPath
+		{
+			get
+			{
+				return f_sOldPath;
+			}
+			set
+			{
+				f_sOldPath = value;
+			}
+		}
+		public string NewPath
+		{
+			get
+			{
+				return f_sNewPath;
+			}
+			set
+			{
+				f_sNewPath = value;
+			}
+		}
+
+		public void DisposeReader()
+		{
+			if (dr != null)
+			{
+				dr.Dispose();
+				dr = null;
+			}
+		}
+
+		/// <summary>
+		/// Rows come back ordered by RecordID, so GetNextRecord walks them in the order they were
+		/// saved.
+		/// </summary>
+		public void LoadByExecution(int iExecID)
+		{
+			// The integer ID goes straight into the SQL text; being an int, it cannot carry
+			// quotes.
+			String strQry = "SELECT * FROM " + FmPressAnyKeyMain.tnMatch
+							+ " WHERE " + FmPressAnyKeyMain.fnExecutionID + "=" + iExecID.ToString()
+							+ " ORDER BY " + FmPressAnyKeyMain.fnRecordID;
+
+			SQLiteCommand dcmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+			dcmd.CommandText = strQry;
+
+			dr = dcmd.ExecuteReader();
+		}
+
+		/// <summary>
+		/// Returns the number of rows removed, which is zero when the run has no records.
+		/// </summary>
+		public int DeleteByExecution(int iID)
+		{
+			String strQry;
+
+			strQry = "DELETE FROM " + FmPressAnyKeyMain.tnMatch + " WHERE " + FmPressAnyKeyMain.fnExecutionID + "=" + iID.ToString();
+
+			DbCommand dcmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+			dcmd.CommandText = strQry;
+			return dcmd.ExecuteNonQuery();
+		}
+
+		/// <summary>
+		/// Clears the records of every run and returns how many rows were removed.
+		/// </summary>
+		public int DeleteAll()
+		{
+			String strQry;
+
+			strQry = "DELETE FROM " + FmPressAnyKeyMain.tnMatch;
+
+			DbCommand dcmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+			dcmd.CommandText = strQry;
+			return dcmd.ExecuteNonQuery();
+		}
+
+		public bool GetNextRecord()
+		{
+			int iOrd;
+			if (dr.Read())
+			{
+				iOrd = dr.GetOrdinal(FmPressAnyKeyMain.fnRecordID);
+				RecordID = dr.GetInt32(iOrd);
+
+				iOrd = dr.GetOrdinal(FmPressAnyKeyMain.fnExecutionID);
+				ExecutionID = dr.GetInt32(iOrd);
+
+				iOrd = dr.GetOrdinal(FmPressAnyKeyMain.fnItemType);
+				// The stored integer is cast to the enum without a check, so an unknown value is
+				// kept as is.
+				ItemType = (BatchRenamePro.ItemTypes)dr.GetInt32(iOrd);
+
+				iOrd = dr.GetOrdinal(FmPressAnyKeyMain.fnOldPath);
+				OldPath = dr.GetString(iOrd);
+
+				iOrd = dr.GetOrdinal(FmPressAnyKeyMain.fnNewPath);
+				NewPath = dr.GetString(iOrd);
+
+				return true;
+			}
+			else
+			{
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// Loads the whole table so the adapter can work out which rows to insert.
+		/// </summary>
+		public bool Save()
+		{
+			String strQry = "SELECT * FROM " + FmPressAnyKeyMain.tnMatch;
+
+			// No UpdateCommand is set, so saving a changed existing row fails; only new records
+			// can be saved.
+			SQLiteDataAdapter ad = new SQLiteDataAdapter(new SQLiteCommand(Globals.LicenseState.SqliteConnection) { CommandText = strQry });
+
+			ad.InsertCommand = new SQLiteCommand("INSERT INTO " + FmPressAnyKeyMain.tnMatch + " ("
+				+ FmPressAnyKeyMain.fnRecordID + ","
+				+ FmPressAnyKeyMain.fnExecutionID + ","
+				+ FmPressAnyKeyMain.fnItemType + ","
+				+ FmPressAnyKeyMain.fnOldPath + ","
+				+ FmPressAnyKeyMain.fnNewPath
+				+ ") VALUES (@RecordID,@ExecutionID,@ItemType,@OldPath,@NewPath);", Globals.LicenseState.SqliteConnection);
+
+			ad.InsertCommand.Parameters.Add("@RecordID", DbType.Int32, 4, FmPressAnyKeyMain.fnRecordID);
+			ad.InsertCommand.Parameters.Add("@ExecutionID", DbType.Int32, 4, FmPressAnyKeyMain.fnExecutionID);
+			ad.InsertCommand.Parameters.Add("@ItemType", DbType.Int32, 4, FmPressAnyKeyMain.fnItemType);
+			ad.InsertCommand.Parameters.Add("@OldPath", DbType.String, 255, FmPressAnyKeyMain.fnOldPath);
+			ad.InsertCommand.Parameters.Add("@NewPath", DbType.String, 255, FmPressAnyKeyMain.fnNewPath);
+
+			DataSet ds = new DataSet(FmPressAnyKeyMain.tnMatch);
+
+			ad.Fill(ds);
+
+			DataTable tb = ds.Tables[0];
+
+			DataRow row;
+
+			if (NewRecord)
+			{
+				row = tb.NewRow();
+				tb.Rows.Add(row);
+			}
+			else
+			{
+				// With NewRecord false this takes the first row of the table, not the row matching
+				// RecordID.
+				row = tb.Rows[0];
+			}
+
+			row[FmPressAnyKeyMain.fnRecordID] = RecordID;
+			row[FmPressAnyKeyMain.fnExecutionID] = ExecutionID;
+			row[FmPressAnyKeyMain.fnItemType] = ItemType;
+			row[FmPressAnyKeyMain.fnOldPath] = OldPath;
+			row[FmPressAnyKeyMain.fnNewPath] = NewPath;
+
+			ad.Update(ds);
+
+			return true;
+		}
+
+		public void CloseReader()
+		{
+			// Throws if LoadByExecution was never called, since the reader is then null.
+			if (!dr.IsClosed)
+			{
+				dr.Close();
+			}
+		}
+
+	}
+
+}

@@ -1,0 +1,327 @@
+using System;
+using System.Text;
+using System.Data.SQLite;
+using System.Data;
+using System.ComponentModel;
+
+namespace RemovePrefixTasks
+{
+    /// <summary>
+    /// Holds one saved task row; LoadTask and ReadNextTask fill the properties from the database,
+    /// and Save writes them back through a data adapter.
+    /// </summary>
+    class RenameTask
+    {
+        bool newRecord;
+        #region member varibles
+        int
+            taskID,
+            prefixLength;
+
+        string
+            taskName,
+            description;
+
+        BatchRenamePro.TargetTypes targetType;
+
+        SQLiteDataReader reader;
+        #endregion
+
+        #region Properties
+        public bool NewRecord
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return newRecord;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set
+            {
+                newRecord=value;
+            }
+        }
+
+        public int TaskID
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return taskID;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set
+            {
+                taskID=value;
+            }
+        }
+
+        [Description("The task name, it can't be edited.")]
+        [Category("Misc")]
+        public string TaskName
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return taskName;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set
+            {
+                taskName=value;
+            }
+        }
+
+        public BatchRenamePro.TargetTypes TargetType
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return targetType;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set
+            {
+                targetType=value;
+            }
+        }
+
+        [Description("The target type to be affected by this task.")]
+        [Category("Misc")]
+        public string TargetTypeString
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get { 
+                string result="";
+               // Maps the enum to the localized label shown in the property grid; any value
+               // outside the three members yields an empty string.
+               switch (TargetType)
+               {
+                   case BatchRenamePro.TargetTypes.FileAndFolder:
+                       result=BatchRename.Resources.UiStrings.ResourceString03; 
+                       break;
+                   case BatchRenamePro.TargetTypes.File:
+                       result=BatchRename.Resources.UiStrings.ResourceString04;
+                       break;
+                   case BatchRenamePro.TargetTypes.Folder:
+                       result=BatchRename.Resources.UiStrings.ResourceString05;
+                       break;
+                   default:
+                       result="";
+                       break;
+               }
+                return result;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set { 
+                // Matching is against the same localized labels as the getter, so a string that
+                // equals none of them leaves TargetType unchanged rather than raising an error.
+                if (value == BatchRename.Resources.UiStrings.ResourceString03)
+	           {
+                    TargetType = BatchRenamePro.TargetTypes.FileAndFolder; 
+	           }     
+                if (value ==BatchRename.Resources.UiStrings.ResourceString04)
+	           {
+                    TargetType=BatchRenamePro.TargetTypes.File;
+	           } 
+                if (value ==BatchRename.Resources.UiStrings.ResourceString05)
+	           {
+                    TargetType=BatchRenamePro.TargetTypes.Folder;
+	           }
+            }
+        }
+        [Description("The number of characters to be removed from the start of the name.")]
+        [Category("Misc")]
+        public int PrefixLength
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return prefixLength;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set
+            {
+                prefixLength=value;
+            }
+        }
+
+        [Category("Misc")]
+        [Description("The description of the task, which will be displayed in the task list.")]
+        public string Description
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return description;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set
+            {
+                description=value;
+            }
+        }
+        #endregion
+
+        #region Methods
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void DisposeReader()
+        {
+            // Setting the field to null lets a later call run again without disposing twice, and
+            // makes ReadNextTask fail until LoadTask opens a new reader.
+            if (reader != null)
+            {
+                reader.Dispose();
+                reader = null;
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void LoadTask(int taskID)
+        {
+             // The id is appended as text to the query, so the result set and the order of rows
+             // depend on that query; the reader stays open in the field until DisposeReader or
+             // CloseReader is called.
+             string sql = QueryStrings.StringTable.GetString(13720) + taskID.ToString();
+            SQLiteCommand cmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            cmd.CommandText = sql;
+            // The command object is not kept; only the reader is stored, and ReadNextTask assumes
+            // this method ran first, otherwise the null reader throws.
+            reader = cmd.ExecuteReader(); 
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public Int32 RunStatement()
+        {
+            // Runs a fixed statement with no parameters and returns the affected row count from
+            // ExecuteNonQuery.
+            string sql = QueryStrings.StringTable.GetString(13818);
+            SQLiteCommand cmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            cmd.CommandText = sql;
+           return  cmd.ExecuteNonQuery();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public Int32 DeleteTask(int TaskID)
+        {
+            // The id is appended as text; the return value is the number of rows the delete
+            // removed, 0 when no task has that id.
+            string sql = QueryStrings.StringTable.GetString(13884) + TaskID.ToString();
+            SQLiteCommand cmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            cmd.CommandText = sql;
+            return cmd.ExecuteNonQuery();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public bool ReadNextTask()
+        {
+            int columnIndex = 0;
+
+            // Each call advances one row and copies it into the properties; false means no more
+            // rows and leaves the properties holding the last row read.
+            if (reader.Read())
+            {
+                columnIndex = reader.GetOrdinal(QueryStrings.StringTable.GetString(2894));
+                    this.TaskID = reader.GetInt32(columnIndex);
+
+                columnIndex = reader.GetOrdinal(QueryStrings.StringTable.GetString(2910));
+                    // GetString throws on a database NULL, so the name and description columns
+                    // must hold text for every row.
+                    this.TaskName = reader.GetString(columnIndex);
+
+                columnIndex = reader.GetOrdinal(QueryStrings.StringTable.GetString(2930));
+                    // The stored integer is cast straight to the enum, so a value outside the
+                    // defined members still loads and then shows as an empty string in
+                    // TargetTypeString.
+                    this.TargetType = (BatchRenamePro.TargetTypes)reader.GetInt32(columnIndex);
+
+                columnIndex = reader.GetOrdinal(QueryStrings.StringTable.GetString(13978));
+                    this.PrefixLength = reader.GetInt32(columnIndex);
+
+                columnIndex = reader.GetOrdinal(QueryStrings.StringTable.GetString(3052));
+                    this.Description = reader.GetString(columnIndex);
+
+                return true; // we are done.
+            }
+
+            return false;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public bool Save()
+        {
+            // A generic save method data routine. Saves a data row to the database. Works with insert and update
+
+            string sql = QueryStrings.StringTable.GetString(14006);
+            SQLiteCommand dbCmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            dbCmd.CommandText = sql;
+
+            SQLiteDataAdapter dbData = new SQLiteDataAdapter(dbCmd);
+
+            // Both commands bind the same five source columns by name, so each column name used
+            // here must match the names written into the row below and read in ReadNextTask.
+            dbData.InsertCommand = new SQLiteCommand(QueryStrings.StringTable.GetString(14076), Globals.LicenseState.SqliteConnection);
+            // handle the required columns
+            dbData.InsertCommand.Parameters.Add(QueryStrings.StringTable.GetString(3636), DbType.Int32, 4, QueryStrings.StringTable.GetString(2894));
+            dbData.InsertCommand.Parameters.Add(QueryStrings.StringTable.GetString(3654), DbType.String, 255, QueryStrings.StringTable.GetString(2910));
+            dbData.InsertCommand.Parameters.Add(QueryStrings.StringTable.GetString(3676), DbType.Int32, 4, QueryStrings.StringTable.GetString(2930));
+            // The prefix length is stored as a 4-byte integer; the property accepts any int,
+            // including zero or negative values.
+            dbData.InsertCommand.Parameters.Add(QueryStrings.StringTable.GetString(14398), DbType.Int32, 4, QueryStrings.StringTable.GetString(13978));
+            dbData.InsertCommand.Parameters.Add(QueryStrings.StringTable.GetString(3808), DbType.String, 255, QueryStrings.StringTable.GetString(3052));
+
+            dbData.UpdateCommand = new SQLiteCommand(QueryStrings.StringTable.GetString(14428), Globals.LicenseState.SqliteConnection);
+            // handle the required columns
+            dbData.UpdateCommand.Parameters.Add(QueryStrings.StringTable.GetString(3636), DbType.Int32, 4, QueryStrings.StringTable.GetString(2894));
+            dbData.UpdateCommand.Parameters.Add(QueryStrings.StringTable.GetString(3654), DbType.String, 255, QueryStrings.StringTable.GetString(2910));
+            dbData.UpdateCommand.Parameters.Add(QueryStrings.StringTable.GetString(3676), DbType.Int32, 4, QueryStrings.StringTable.GetString(2930));
+            dbData.UpdateCommand.Parameters.Add(QueryStrings.StringTable.GetString(14398), DbType.Int32, 4, QueryStrings.StringTable.GetString(13978));
+            dbData.UpdateCommand.Parameters.Add(QueryStrings.StringTable.GetString(3808), DbType.String, 255, QueryStrings.StringTable.GetString(3052));
+
+            DataSet dbDataSet = new DataSet(QueryStrings.StringTable.GetString(14728));
+            // Fill runs the select text on the shared connection; Tables[0] is the only table the
+            // adapter creates from that single result set.
+            dbData.Fill(dbDataSet);
+
+            DataTable dbDataTable = dbDataSet.Tables[0];
+
+            DataRow addRow;
+
+            // NewRecord picks the path: when true a fresh row is appended and the adapter runs
+            // InsertCommand; when false the first row returned by the select is edited and
+            // UpdateCommand runs. If the select returns no rows while NewRecord is false, Rows[0]
+            // throws.
+            if (NewRecord == true)  // this is a new record so create a data row
+            {
+                // create a new data row
+                addRow = dbDataTable.NewRow();
+                // add it to the data source
+                dbDataTable.Rows.Add(addRow);
+            }
+            else  // we are updating the current record
+                addRow = dbDataTable.Rows[0];   // this is the first and only record
+
+            // fill in the data elements into the data row
+            addRow[QueryStrings.StringTable.GetString(2894)] = this.TaskID;
+            addRow[QueryStrings.StringTable.GetString(2910)] = this.TaskName;
+            addRow[QueryStrings.StringTable.GetString(2930)] = (int)this.TargetType;
+            addRow[QueryStrings.StringTable.GetString(13978)] = this.PrefixLength;
+            addRow[QueryStrings.StringTable.GetString(3052)] = this.Description;
+
+            // now use the dbconnection to commit the changes 
+            dbData.Update(dbDataSet);
+
+            return true;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void CloseReader()
+        {
+            // make sure the reader is closed
+            if (!reader.IsClosed)
+                reader.Close();
+        }
+        #endregion
+    }
+}

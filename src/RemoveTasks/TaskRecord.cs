@@ -1,0 +1,361 @@
+#pragma warning disable 1591
+
+namespace RemoveTasks
+{
+    using BatchRenamePro;
+    using System;
+    using System.ComponentModel;
+    using System.Data;
+    using System.Data.SQLite;
+
+    internal class TaskRecord
+    {
+        /// <summary>
+        /// This flag decides whether Save inserts a new row or updates an existing one. Set it
+        /// before calling Save.
+        /// </summary>
+        private bool newRecord;
+        private int taskId;
+        private string taskName;
+        private TargetTypes targetType;
+        private string substring;
+        private Remove_ActionTypes actionType;
+        private bool caseSensitive;
+        private string description;
+        private SQLiteDataReader reader;
+
+        public bool NewRecord
+        {
+            get
+            {
+                return this.newRecord;
+            }
+            set
+            {
+                this.newRecord = value;
+            }
+        }
+
+        public int TaskID
+        {
+            get
+            {
+                return this.taskId;
+            }
+            set
+            {
+                this.taskId = value;
+            }
+        }
+
+        [Category("Misc"), Description("The task name, it can't be edited.")]
+        public string TaskName
+        {
+            get
+            {
+                return this.taskName;
+            }
+            set
+            {
+                this.taskName = value;
+            }
+        }
+
+        public TargetTypes TargetType
+        {
+            get
+            {
+                return this.targetType;
+            }
+            set
+            {
+                this.targetType = value;
+            }
+        }
+
+        [Category("Misc"), Description("The target type to be affected by this task.")]
+        public string TargetTypeString
+        {
+            get
+            {
+                string str = "";
+                // The empty string is returned only when TargetType holds a value other than the
+                // three listed cases.
+                switch (this.TargetType)
+                {
+                    case TargetTypes.FileAndFolder:
+                        return BatchRename.Resources.UiStrings.ResourceString03;
+
+                    case TargetTypes.File:
+                        return BatchRename.Resources.UiStrings.ResourceString04;
+
+                    case TargetTypes.Folder:
+                        return BatchRename.Resources.UiStrings.ResourceString05;
+                }
+                return str;
+            }
+            // The setter matches the localized display text exactly, with case mattering. Text
+            // that matches none of the three leaves TargetType unchanged. Because the strings come
+            // from the current UI resources, a value saved under another language will not match.
+            set
+            {
+                if (value == BatchRename.Resources.UiStrings.ResourceString03)
+                {
+                    this.TargetType = TargetTypes.FileAndFolder;
+                }
+                if (value == BatchRename.Resources.UiStrings.ResourceString04)
+                {
+                    this.TargetType = TargetTypes.File;
+                }
+                if (value == BatchRename.Resources.UiStrings.ResourceString05)
+                {
+                    this.TargetType = TargetTypes.Folder;
+                }
+            }
+        }
+
+        [Category("Misc"), Description("The substring to be removed.")]
+        public string Substring
+        {
+            get
+            {
+                return this.substring;
+            }
+            set
+            {
+                this.substring = value;
+            }
+        }
+
+        public Remove_ActionTypes ActionType
+        {
+            get
+            {
+                return this.actionType;
+            }
+            set
+            {
+                this.actionType = value;
+            }
+        }
+
+        [Category("Misc"), Description("The action to be performed by this task.")]
+        public string ActionTypeString
+        {
+            get
+            {
+                string str = "";
+                // The empty string is returned only for an action value outside the three listed
+                // cases.
+                switch (this.ActionType)
+                {
+                    case Remove_ActionTypes.AllOccurrences:
+                        return BatchRename.Resources.UiStrings.ResourceString13;
+
+                    case Remove_ActionTypes.FirstOccurrence:
+                        return BatchRename.Resources.UiStrings.ResourceString14;
+
+                    case Remove_ActionTypes.LastOccurrence:
+                        return BatchRename.Resources.UiStrings.ResourceString15;
+                }
+                return str;
+            }
+            // The rule is the same as for TargetTypeString: only an exact match with one of the
+            // three localized strings changes ActionType, and anything else is ignored.
+            set
+            {
+                if (value == BatchRename.Resources.UiStrings.ResourceString13)
+                {
+                    this.ActionType = Remove_ActionTypes.AllOccurrences;
+                }
+                if (value == BatchRename.Resources.UiStrings.ResourceString14)
+                {
+                    this.ActionType = Remove_ActionTypes.FirstOccurrence;
+                }
+                if (value == BatchRename.Resources.UiStrings.ResourceString15)
+                {
+                    this.ActionType = Remove_ActionTypes.LastOccurrence;
+                }
+            }
+        }
+
+        [Category("Misc"), Description("Indicate weather the task performs a case-sensitive search to find Substring.")]
+        public bool CaseSensitive
+        {
+            get
+            {
+                return this.caseSensitive;
+            }
+            set
+            {
+                this.caseSensitive = value;
+            }
+        }
+
+        [Category("Misc"), Description("The description of the task, which will be displayed in the task list.")]
+        public string Description
+        {
+            get
+            {
+                return this.description;
+            }
+            set
+            {
+                this.description = value;
+            }
+        }
+
+        /// <summary>
+        /// After this, the record can be loaded again. CloseReader must not be called until
+        /// LoadTask has run once more.
+        /// </summary>
+        public void DisposeReader()
+        {
+            if (this.reader != null)
+            {
+                this.reader.Dispose();
+                this.reader = null;
+            }
+        }
+
+        /// <summary>
+        /// The reader is kept open in a field, so ReadTask, CloseReader and DisposeReader all work
+        /// on this result. If LoadTask is called again before disposal, the earlier reader is
+        /// replaced without being disposed.
+        /// </summary>
+        public void LoadTask(int taskId)
+        {
+            string sqlExec = (QueryStrings.StringTable.Get(12510)) + taskId.ToString();
+            SQLiteCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            command.CommandText = sqlExec;
+            this.reader = command.ExecuteReader();
+        }
+
+        /// <summary>
+        /// This runs a single fixed statement and returns the row count that ExecuteNonQuery
+        /// reports.
+        /// </summary>
+        public int ExecuteSetup()
+        {
+            string sqlExec = (QueryStrings.StringTable.Get(12596));
+            IDbCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            command.CommandText = sqlExec;
+            return command.ExecuteNonQuery();
+        }
+
+        /// <summary>
+        /// This returns the number of rows removed. It is 0 when no task has this id.
+        /// </summary>
+        public int DeleteTask(int taskId)
+        {
+            string sqlExec = (QueryStrings.StringTable.Get(12650)) + taskId.ToString();
+            IDbCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            command.CommandText = sqlExec;
+            return command.ExecuteNonQuery();
+        }
+
+        /// <summary>
+        /// Call this only after LoadTask. Each call moves the open reader on by one row and fills
+        /// the properties from it. It returns false once the rows run out, and then leaves every
+        /// property unchanged.
+        /// </summary>
+        public bool ReadTask()
+        {
+            int ordinal = 0;
+            if (this.reader.Read())
+            {
+                ordinal = this.reader.GetOrdinal(QueryStrings.StringTable.Get(2894));
+                this.TaskID = this.reader.GetInt32(ordinal);
+                ordinal = this.reader.GetOrdinal(QueryStrings.StringTable.Get(2910));
+                // GetString throws if the column holds NULL, so name, substring and description
+                // must always be stored as text.
+                this.TaskName = this.reader.GetString(ordinal);
+                ordinal = this.reader.GetOrdinal(QueryStrings.StringTable.Get(2930));
+                // The stored integer is cast without a range check. A value outside the three
+                // known targets is kept as it is, and TargetTypeString then shows an empty string.
+                this.TargetType = (TargetTypes)this.reader.GetInt32(ordinal);
+                ordinal = this.reader.GetOrdinal(QueryStrings.StringTable.Get(2954));
+                // The cast is not range-checked either. An unknown value makes ActionTypeString
+                // return an empty string.
+                this.ActionType = (Remove_ActionTypes)this.reader.GetInt32(ordinal);
+                ordinal = this.reader.GetOrdinal(QueryStrings.StringTable.Get(12732));
+                this.Substring = this.reader.GetString(ordinal);
+                ordinal = this.reader.GetOrdinal(QueryStrings.StringTable.Get(12754));
+                // The column is stored as an integer. Only the value 1 reads as true; 0, 2 or any
+                // other value gives false.
+                this.CaseSensitive = this.reader.GetInt32(ordinal) == 1;
+                ordinal = this.reader.GetOrdinal(QueryStrings.StringTable.Get(3052));
+                this.Description = this.reader.GetString(ordinal);
+                return true;
+            }
+            return false;
+        }
+
+        public bool Save()
+        {
+            DataSet dataSet;
+            DataRow row;
+            string sqlExec = (QueryStrings.StringTable.Get(12784));
+            SQLiteDataAdapter dataAdapter = new SQLiteDataAdapter(new SQLiteCommand(Globals.LicenseState.SqliteConnection) { CommandText = sqlExec });
+            // Insert and update bind the same seven parameters to the same source columns, so a
+            // column added to one command must be added to both. Text sizes are 255 for name and
+            // description and 64 for the substring.
+            dataAdapter.InsertCommand = new SQLiteCommand((QueryStrings.StringTable.Get(12842)), Globals.LicenseState.SqliteConnection);
+            dataAdapter.InsertCommand.Parameters.Add((QueryStrings.StringTable.Get(3636)), DbType.Int32, 4, (QueryStrings.StringTable.Get(2894)));
+            dataAdapter.InsertCommand.Parameters.Add((QueryStrings.StringTable.Get(3654)), DbType.String, 0xff, (QueryStrings.StringTable.Get(2910)));
+            dataAdapter.InsertCommand.Parameters.Add((QueryStrings.StringTable.Get(3676)), DbType.Int32, 4, (QueryStrings.StringTable.Get(2930)));
+            dataAdapter.InsertCommand.Parameters.Add((QueryStrings.StringTable.Get(3702)), DbType.Int32, 4, (QueryStrings.StringTable.Get(2954)));
+            dataAdapter.InsertCommand.Parameters.Add((QueryStrings.StringTable.Get(13252)), DbType.String, 0x40, (QueryStrings.StringTable.Get(12732)));
+            dataAdapter.InsertCommand.Parameters.Add((QueryStrings.StringTable.Get(13276)), DbType.Int32, 4, (QueryStrings.StringTable.Get(12754)));
+            dataAdapter.InsertCommand.Parameters.Add((QueryStrings.StringTable.Get(3808)), DbType.String, 0xff, (QueryStrings.StringTable.Get(3052)));
+            dataAdapter.UpdateCommand = new SQLiteCommand((QueryStrings.StringTable.Get(13308)), Globals.LicenseState.SqliteConnection);
+            dataAdapter.UpdateCommand.Parameters.Add((QueryStrings.StringTable.Get(3636)), DbType.Int32, 4, (QueryStrings.StringTable.Get(2894)));
+            dataAdapter.UpdateCommand.Parameters.Add((QueryStrings.StringTable.Get(3654)), DbType.String, 0xff, (QueryStrings.StringTable.Get(2910)));
+            dataAdapter.UpdateCommand.Parameters.Add((QueryStrings.StringTable.Get(3676)), DbType.Int32, 4, (QueryStrings.StringTable.Get(2930)));
+            dataAdapter.UpdateCommand.Parameters.Add((QueryStrings.StringTable.Get(3702)), DbType.Int32, 4, (QueryStrings.StringTable.Get(2954)));
+            dataAdapter.UpdateCommand.Parameters.Add((QueryStrings.StringTable.Get(13252)), DbType.String, 0x40, (QueryStrings.StringTable.Get(12732)));
+            dataAdapter.UpdateCommand.Parameters.Add((QueryStrings.StringTable.Get(13276)), DbType.Int32, 4, (QueryStrings.StringTable.Get(12754)));
+            dataAdapter.UpdateCommand.Parameters.Add((QueryStrings.StringTable.Get(3808)), DbType.String, 0xff, (QueryStrings.StringTable.Get(3052)));
+            dataSet = new DataSet((QueryStrings.StringTable.Get(13692)));
+            dataAdapter.Fill(dataSet);
+            DataTable table = dataSet.Tables[0];
+            // When NewRecord is set, the added row makes the adapter run InsertCommand. Otherwise
+            // it edits the first row the select command returned, so that query must return this
+            // task's row first, and the adapter runs UpdateCommand.
+            if (this.NewRecord)
+            {
+                row = table.NewRow();
+                table.Rows.Add(row);
+            }
+            else
+            {
+                row = table.Rows[0];
+            }
+            row[(QueryStrings.StringTable.Get(2894))] = this.TaskID;
+            row[(QueryStrings.StringTable.Get(2910))] = this.TaskName;
+            row[(QueryStrings.StringTable.Get(2930))] = (int)this.TargetType;
+            row[(QueryStrings.StringTable.Get(2954))] = (int)this.ActionType;
+            row[(QueryStrings.StringTable.Get(12732))] = this.Substring;
+            // The bool goes into the row and is converted when the command runs. ReadTask expects
+            // it to come back as the integer 1 for true.
+            row[(QueryStrings.StringTable.Get(12754))] = this.CaseSensitive;
+            row[(QueryStrings.StringTable.Get(3052))] = this.Description;
+            // This returns true whenever Update finishes. Any database failure comes out as an
+            // exception, never as false.
+            dataAdapter.Update(dataSet);
+            return true;
+        }
+
+        /// <summary>
+        /// The reader must exist. Calling this before LoadTask or after DisposeReader throws,
+        /// because the field is then null.
+        /// </summary>
+        public void CloseReader()
+        {
+            if (!this.reader.IsClosed)
+            {
+                this.reader.Close();
+            }
+        }
+    }
+}
