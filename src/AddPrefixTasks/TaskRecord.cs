@@ -54,6 +54,13 @@ namespace AddPrefixTasks
             this.reader = t.ExecuteReader();
         }
 
+        /// <summary>Empties the table, so that the steps can be written anew.</summary>
+        public int DeleteAll()
+        {
+            IDbCommand o = new SQLiteCommand("delete from TaskRecord", Globals.LicenseState.SqliteConnection);
+            return o.ExecuteNonQuery();
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int DeleteDefaultRecord()
         {

@@ -147,6 +147,13 @@ namespace AddSuffixTasks
             return retValue;
         }
 
+        /// <summary>Empties the table, so that the steps can be written anew.</summary>
+        public int DeleteAll()
+        {
+            IDbCommand comand = new SQLiteCommand("DELETE FROM " + TableName_task, Globals.LicenseState.SqliteConnection);
+            return comand.ExecuteNonQuery();
+        }
+
         public int DeleteTask(int TaskID)
         {
             string deleteCMD = "DELETE FROM " + TableName_task + " WHERE TaskID=" + TaskID.ToString() ;

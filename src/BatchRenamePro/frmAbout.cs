@@ -8,15 +8,9 @@ namespace BatchRenamePro
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
     using BatchRenamePro.Properties;
-    using DevExpress.LookAndFeel;
     using DevExpress.Utils;
-    using DevExpress.Utils.Paint;
     using DevExpress.XtraEditors;
-    using DevExpress.XtraEditors.ButtonPanel;
-    using DevExpress.XtraEditors.ViewInfo;
     using DevExpress.XtraBars;
-    using DevExpress.XtraBars.Alerter;
-    using DevExpress.XtraBars.Docking;
     using DevExpress.XtraBars.Ribbon;
     using Globals;
 
@@ -90,7 +84,7 @@ namespace BatchRenamePro
             this.picLogo = new PictureBox();
             this.separatorControl1 = new SeparatorControl();
             this.separatorControl2.BeginInit();
-            this.picLogo.BeginInit();
+            ((ISupportInitialize)this.picLogo).BeginInit();
             this.separatorControl1.BeginInit();
             base.SuspendLayout();
             this.lblVersion.Location = new Point(0xb3, 0x3d);
@@ -171,7 +165,7 @@ namespace BatchRenamePro
             this.Text = "About";
             base.Load += new EventHandler(this.frmAbout_Load);
             this.separatorControl2.EndInit();
-            this.picLogo.EndInit();
+            ((ISupportInitialize)this.picLogo).EndInit();
             this.separatorControl1.EndInit();
             base.ResumeLayout(false);
             base.PerformLayout();

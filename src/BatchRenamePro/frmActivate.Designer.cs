@@ -59,9 +59,9 @@ namespace BatchRenamePro
             if (chkLicenseFile.Checked)
             {
                 string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-                if (path.Substring(path.Length - 1) != GetString(17848))
+                if (path.Substring(path.Length - 1) != @"\")
                 {
-                    path += GetString(17848);
+                    path += @"\";
                 }
                 path += GetString(17854);
                 if (!System.IO.Directory.Exists(path))
@@ -206,9 +206,9 @@ namespace BatchRenamePro
         private void SaveLicense(string serial, string activationCode)
         {
             string filePath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            if (filePath.Substring(filePath.Length - 1) != GetString(17848))
+            if (filePath.Substring(filePath.Length - 1) != @"\")
             {
-                filePath += GetString(17848);
+                filePath += @"\";
             }
             filePath += GetString(17854);
             if (!System.IO.Directory.Exists(filePath))
@@ -472,7 +472,7 @@ namespace BatchRenamePro
             Controls.Add(btnCancel);
             Controls.Add(btnOK);
             FormBorderStyle = FormBorderStyle.FixedSingle;
-            Icon = (System.Drawing.Icon)resources.GetObject(GetString(17698));
+            Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
             MaximizeBox = false;
             MinimizeBox = false;
             Name = GetString(20542);

@@ -5,17 +5,12 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Text;
-using DevExpress.Skins;
-using DevExpress.LookAndFeel;
 using DevExpress.Utils;
-using DevExpress.XtraTabbedMdi;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using DevExpress.Skins.XtraForm;
 using System.Media;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraGrid.Views.Tile;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid;
 using DevExpress.Utils.Menu;
@@ -95,7 +90,7 @@ private void InitializeComponent ( )
     DevExpress.Utils.ToolTipItem toolTipItem21 = new DevExpress.Utils.ToolTipItem();
     DevExpress.Utils.Animation.PushTransition pushTransition1 = new DevExpress.Utils.Animation.PushTransition();
     System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmMain));
-    BapBarControl = new DevExpress.XtraBars.Ribbon.RibbonControl();
+    ribbonControl = new DevExpress.XtraBars.Ribbon.RibbonControl();
     RibbonApplicationMenu = new DevExpress.XtraBars.Ribbon.ApplicationMenu(this.components);
     bbiOutputlog = new DevExpress.XtraBars.BarButtonItem();
     bbiNew = new DevExpress.XtraBars.BarButtonItem();
@@ -115,7 +110,7 @@ private void InitializeComponent ( )
     removeButton = new DevExpress.XtraBars.BarButtonItem();
     bbiOpenFile = new DevExpress.XtraBars.BarButtonItem();
     bbiRefreshImageList = new DevExpress.XtraBars.BarButtonItem();
-    bbiFileCommand = new DevExpress.XtraBars.BarButtonItem();
+    renameButton = new DevExpress.XtraBars.BarButtonItem();
     editButton = new DevExpress.XtraBars.BarButtonItem();
     duplicateButton = new DevExpress.XtraBars.BarButtonItem();
     deleteButton = new DevExpress.XtraBars.BarButtonItem();
@@ -124,14 +119,14 @@ private void InitializeComponent ( )
     bbiClearRecycleBin = new DevExpress.XtraBars.BarButtonItem();
     bbiUncheckAllSelection = new DevExpress.XtraBars.BarButtonItem();
     bbiFileCommand2 = new DevExpress.XtraBars.BarButtonItem();
-    barStaticText = new DevExpress.XtraBars.BarStaticItem();
-    barStaticItem_OperateResultDescipTion = new DevExpress.XtraBars.BarStaticItem();
+    totalStatus = new DevExpress.XtraBars.BarStaticItem();
+    statusItem = new DevExpress.XtraBars.BarStaticItem();
     bbiRowChecked = new DevExpress.XtraBars.BarButtonItem();
     bbiCheckSelection = new DevExpress.XtraBars.BarButtonItem();
     barbtnInverseCheckSelected = new DevExpress.XtraBars.BarButtonItem();
     bbiUndo = new DevExpress.XtraBars.BarButtonItem();
     bbiAbout = new DevExpress.XtraBars.BarButtonItem();
-    BarEditEditeortest = new DevExpress.XtraBars.BarEditItem();
+    pk_Edited = new DevExpress.XtraBars.BarEditItem();
     repositoryItemRadioGroup2 = new DevExpress.XtraEditors.Repository.RepositoryItemRadioGroup();
     destinationDirectoryEdit = new DevExpress.XtraBars.BarEditItem();
     repositoryItemButtqonEdit2 = new DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit();
@@ -139,16 +134,16 @@ private void InitializeComponent ( )
     bbiSupport = new DevExpress.XtraBars.BarButtonItem();
     bbiShowHelp = new DevExpress.XtraBars.BarButtonItem();
     bbiWebsite = new DevExpress.XtraBars.BarButtonItem();
-    bbiSupportLink = new DevExpress.XtraBars.BarButtonItem();
+    linkItem = new DevExpress.XtraBars.BarButtonItem();
     bbiHelpLink = new DevExpress.XtraBars.BarButtonItem();
-    bbiFileCommand3 = new DevExpress.XtraBars.BarButtonItem();
-    bbiStatusCommand = new DevExpress.XtraBars.BarButtonItem();
-    bbiCheckCountStatistic = new DevExpress.XtraBars.BarStaticItem();
+    iconButton = new DevExpress.XtraBars.BarButtonItem();
+    activateItem = new DevExpress.XtraBars.BarButtonItem();
+    selectedStatus = new DevExpress.XtraBars.BarStaticItem();
     rpgHome = new DevExpress.XtraBars.Ribbon.RibbonPage();
-    rpgFileOperate = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
-    rpgFilter = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
-    rpgTest = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
-    rpgTaskOrder = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+    projectGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+    toolsGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+    fileGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+    folderGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
     rpgSrceenShotDelete = new DevExpress.XtraBars.Ribbon.RibbonPage();
     ribbonPageGroup1 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
     ribbonPageGroup5 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
@@ -195,7 +190,7 @@ private void InitializeComponent ( )
     splitterItem3 = new DevExpress.XtraLayout.SplitterItem();
     gridPopupMenu = new DevExpress.XtraBars.PopupMenu(this.components);
     workspaceManager = new DevExpress.Utils.WorkspaceManager(this.components);
-    ((System.ComponentModel.ISupportInitialize)(BapBarControl)).BeginInit();
+    ((System.ComponentModel.ISupportInitialize)(ribbonControl)).BeginInit();
     ((System.ComponentModel.ISupportInitialize)(RibbonApplicationMenu)).BeginInit();
     ((System.ComponentModel.ISupportInitialize)(popupMenu1)).BeginInit();
     ((System.ComponentModel.ISupportInitialize)(repositoryItemRadioGroup2)).BeginInit();
@@ -225,13 +220,13 @@ private void InitializeComponent ( )
     ((System.ComponentModel.ISupportInitialize)(gridPopupMenu)).BeginInit();
     this.SuspendLayout();
     // 
-    // BapBarControl
+    // ribbonControl
     // 
-    this.BapBarControl.ApplicationButtonDropDownControl = this.RibbonApplicationMenu;
-    this.BapBarControl.ApplicationCaption = "Pabo";
-    this.BapBarControl.ExpandCollapseItem.Id = 0;
-    this.BapBarControl.Items.AddRange(new DevExpress.XtraBars.BarItem[] {
-            this.BapBarControl.ExpandCollapseItem,
+    this.ribbonControl.ApplicationButtonDropDownControl = this.RibbonApplicationMenu;
+    this.ribbonControl.ApplicationCaption = "Pabo";
+    this.ribbonControl.ExpandCollapseItem.Id = 0;
+    this.ribbonControl.Items.AddRange(new DevExpress.XtraBars.BarItem[] {
+            this.ribbonControl.ExpandCollapseItem,
             this.bbiNew,
             this.bbiSetting,
             this.bbiHelp,
@@ -239,7 +234,7 @@ private void InitializeComponent ( )
             this.removeButton,
             this.bbiOpenFile,
             this.bbiRefreshImageList,
-            this.bbiFileCommand,
+            this.renameButton,
             this.bbiOutputlog,
             this.editButton,
             this.duplicateButton,
@@ -258,32 +253,32 @@ private void InitializeComponent ( )
             this.bbiUncheckAllSelection,
             this.bbiFileCommand2,
             this.bbiSetFilter,
-            this.barStaticText,
-            this.barStaticItem_OperateResultDescipTion,
+            this.totalStatus,
+            this.statusItem,
             this.bbiRowChecked,
             this.bbiCheckSelection,
             this.barbtnInverseCheckSelected,
             this.bbiUndo,
             this.bbiAbout,
-            this.BarEditEditeortest,
+            this.pk_Edited,
             this.destinationDirectoryEdit,
             this.bbiClearSorting,
             this.bbiSupport,
             this.bbiShowHelp,
             this.bbiWebsite,
-            this.bbiSupportLink,
+            this.linkItem,
             this.bbiHelpLink,
-            this.bbiFileCommand3,
-            this.bbiStatusCommand,
-            this.bbiCheckCountStatistic});
-    this.BapBarControl.Location = new System.Drawing.Point(0, 0);
-    this.BapBarControl.Margin = new System.Windows.Forms.Padding(0);
-    this.BapBarControl.MaxItemId = 61;
-    this.BapBarControl.Name = "BapBarControl";
-    this.BapBarControl.Pages.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPage[] {
+            this.iconButton,
+            this.activateItem,
+            this.selectedStatus});
+    this.ribbonControl.Location = new System.Drawing.Point(0, 0);
+    this.ribbonControl.Margin = new System.Windows.Forms.Padding(0);
+    this.ribbonControl.MaxItemId = 61;
+    this.ribbonControl.Name = "ribbonControl";
+    this.ribbonControl.Pages.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPage[] {
             this.rpgHome,
             this.rpgSrceenShotDelete});
-    this.BapBarControl.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
+    this.ribbonControl.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
             this.repositoryItemCheckEdit3,
             this.repositoryItemBreadCrumbEdit2,
             this.repositoryButtonEdit2,
@@ -293,17 +288,17 @@ private void InitializeComponent ( )
             this.repositoryItemButtonEdit1,
             this.repositoryItemRadioGroup2,
             this.repositoryItemButtqonEdit2});
-    this.BapBarControl.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonControlStyle.MacOffice;
-    this.BapBarControl.ShowToolbarCustomizeItem = false;
-    this.BapBarControl.Size = new System.Drawing.Size(1356, 147);
-    this.BapBarControl.StatusBar = this.barStatus;
-    this.BapBarControl.Toolbar.ShowCustomizeItem = false;
+    this.ribbonControl.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonControlStyle.MacOffice;
+    this.ribbonControl.ShowToolbarCustomizeItem = false;
+    this.ribbonControl.Size = new System.Drawing.Size(1356, 147);
+    this.ribbonControl.StatusBar = this.barStatus;
+    this.ribbonControl.Toolbar.ShowCustomizeItem = false;
     // 
     // RibbonApplicationMenu
     // 
     this.RibbonApplicationMenu.ItemLinks.Add(this.bbiOutputlog, true);
     this.RibbonApplicationMenu.Name = "RibbonApplicationMenu";
-    this.RibbonApplicationMenu.Ribbon = this.BapBarControl;
+    this.RibbonApplicationMenu.Ribbon = this.ribbonControl;
     // 
     // bbiOutputlog
     // 
@@ -313,7 +308,7 @@ private void InitializeComponent ( )
     this.bbiOutputlog.ImageOptions.Image = global::BatchRenamePro.Properties.Resources.save9_16x16;
     this.bbiOutputlog.ImageOptions.LargeImage = global::BatchRenamePro.Properties.Resources.save9_32x32;
     this.bbiOutputlog.Name = "bbiOutputlog";
-    this.bbiOutputlog.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bbiOutputlog_ItemClick);
+    this.bbiOutputlog.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExitApplication);
     // 
     // bbiNew
     // 
@@ -387,7 +382,7 @@ private void InitializeComponent ( )
     this.popupMenu1.ItemLinks.Add(this.bbiRowUnChecked);
     this.popupMenu1.ItemLinks.Add(this.bbiInverseSelectAll);
     this.popupMenu1.Name = "popupMenu1";
-    this.popupMenu1.Ribbon = this.BapBarControl;
+    this.popupMenu1.Ribbon = this.ribbonControl;
     // 
     // bbiInverseSelectAllSelection
     // 
@@ -395,7 +390,7 @@ private void InitializeComponent ( )
     this.bbiInverseSelectAllSelection.Id = 29;
     this.bbiInverseSelectAllSelection.ImageOptions.Image = global::BatchRenamePro.Properties.Resources.menuItem_16x16;
     this.bbiInverseSelectAllSelection.Name = "bbiInverseSelectAllSelection";
-    this.bbiInverseSelectAllSelection.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bbiInverseSelectAllSelection_ItemClick);
+    this.bbiInverseSelectAllSelection.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnReplaceItemClick);
     // 
     // bbiSetFilter
     // 
@@ -451,7 +446,7 @@ private void InitializeComponent ( )
     this.bbiRowUnChecked.Id = 28;
     this.bbiRowUnChecked.ImageOptions.Image = global::BatchRenamePro.Properties.Resources.menuItem_16x16;
     this.bbiRowUnChecked.Name = "bbiRowUnChecked";
-    this.bbiRowUnChecked.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bbiRowUnChecked_ItemClick);
+    this.bbiRowUnChecked.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRemoveSuffixItemClick);
     // 
     // bbiInverseSelectAll
     // 
@@ -494,7 +489,7 @@ private void InitializeComponent ( )
     superToolTip6.Items.Add(toolTipSeparatorItem6);
     superToolTip6.Items.Add(toolTipFooterItem6);
     this.bbiOpenFile.SuperTip = superToolTip6;
-    this.bbiOpenFile.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bbiOpenFile_ItemClick);
+    this.bbiOpenFile.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.AddFiles);
     // 
     // bbiRefreshImageList
     // 
@@ -509,22 +504,22 @@ private void InitializeComponent ( )
     superToolTip7.Items.Add(toolTipTitleItem7);
     superToolTip7.Items.Add(toolTipItem7);
     this.bbiRefreshImageList.SuperTip = superToolTip7;
-    this.bbiRefreshImageList.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bbiRefreshImageList_ItemClick);
+    this.bbiRefreshImageList.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.AddFolderItems);
     // 
-    // bbiFileCommand
+    // renameButton
     // 
-    this.bbiFileCommand.Caption = QueryStrings.StringTable.GetString(36022);
-    this.bbiFileCommand.Enabled = false;
-    this.bbiFileCommand.Id = 8;
-    this.bbiFileCommand.ImageOptions.Image = global::BatchRenamePro.Properties.Resources.fileCommand_16x16;
-    this.bbiFileCommand.Name = "bbiFileCommand";
+    this.renameButton.Caption = QueryStrings.StringTable.GetString(36022);
+    this.renameButton.Enabled = false;
+    this.renameButton.Id = 8;
+    this.renameButton.ImageOptions.Image = global::BatchRenamePro.Properties.Resources.fileCommand_16x16;
+    this.renameButton.Name = "renameButton";
     toolTipTitleItem8.Text = QueryStrings.StringTable.GetString(36022);
     toolTipItem8.LeftIndent = 6;
     toolTipItem8.Text = QueryStrings.StringTable.GetString(36108);
     superToolTip8.Items.Add(toolTipTitleItem8);
     superToolTip8.Items.Add(toolTipItem8);
-    this.bbiFileCommand.SuperTip = superToolTip8;
-    this.bbiFileCommand.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bbiFileCommand_ItemClick);
+    this.renameButton.SuperTip = superToolTip8;
+    this.renameButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ValidateAndStartRename);
     // 
     // editButton
     // 
@@ -546,7 +541,7 @@ private void InitializeComponent ( )
     toolTipTitleItem10.Text = "删除";
     superToolTip10.Items.Add(toolTipTitleItem10);
     this.duplicateButton.SuperTip = superToolTip10;
-    this.duplicateButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bbiFileSoftDelete_ItemClick);
+    this.duplicateButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnMoveDownItemClick);
     // 
     // deleteButton
     // 
@@ -588,7 +583,7 @@ private void InitializeComponent ( )
     superToolTip13.Items.Add(toolTipTitleItem13);
     superToolTip13.Items.Add(toolTipItem13);
     this.bbiClearRecycleBin.SuperTip = superToolTip13;
-    this.bbiClearRecycleBin.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bbiClearRecycleBin_ItemClick);
+    this.bbiClearRecycleBin.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ClearAllItems);
     // 
     // bbiUncheckAllSelection
     // 
@@ -609,21 +604,21 @@ private void InitializeComponent ( )
     superToolTip14.Items.Add(toolTipTitleItem14);
     superToolTip14.Items.Add(toolTipItem14);
     this.bbiFileCommand2.SuperTip = superToolTip14;
-    this.bbiFileCommand2.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bbiFileCommand2_ItemClick);
+    this.bbiFileCommand2.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.RemoveSelectedItems);
     // 
-    // barStaticText
+    // totalStatus
     // 
-    this.barStaticText.Alignment = DevExpress.XtraBars.BarItemLinkAlignment.Right;
-    this.barStaticText.Caption = "文件数：";
-    this.barStaticText.Id = 34;
-    this.barStaticText.Name = "barStaticText";
+    this.totalStatus.Alignment = DevExpress.XtraBars.BarItemLinkAlignment.Right;
+    this.totalStatus.Caption = "文件数：";
+    this.totalStatus.Id = 34;
+    this.totalStatus.Name = "totalStatus";
     // 
-    // barStaticItem_OperateResultDescipTion
+    // statusItem
     // 
-    this.barStaticItem_OperateResultDescipTion.Alignment = DevExpress.XtraBars.BarItemLinkAlignment.Right;
-    this.barStaticItem_OperateResultDescipTion.Caption = "视频文件已刷新，找到视频文件：1000，找到图片文件：2000";
-    this.barStaticItem_OperateResultDescipTion.Id = 35;
-    this.barStaticItem_OperateResultDescipTion.Name = "barStaticItem_OperateResultDescipTion";
+    this.statusItem.Alignment = DevExpress.XtraBars.BarItemLinkAlignment.Right;
+    this.statusItem.Caption = "视频文件已刷新，找到视频文件：1000，找到图片文件：2000";
+    this.statusItem.Id = 35;
+    this.statusItem.Name = "statusItem";
     // 
     // bbiRowChecked
     // 
@@ -631,7 +626,7 @@ private void InitializeComponent ( )
     this.bbiRowChecked.Id = 36;
     this.bbiRowChecked.ImageOptions.Image = global::BatchRenamePro.Properties.Resources.rowChecked_16x16;
     this.bbiRowChecked.Name = "bbiRowChecked";
-    this.bbiRowChecked.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bbiRowChecked_ItemClick);
+    this.bbiRowChecked.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.SelectAllItems);
     // 
     // bbiCheckSelection
     // 
@@ -639,7 +634,7 @@ private void InitializeComponent ( )
     this.bbiCheckSelection.Id = 37;
     this.bbiCheckSelection.ImageOptions.Image = global::BatchRenamePro.Properties.Resources.checkSelection_16x16;
     this.bbiCheckSelection.Name = "bbiCheckSelection";
-    this.bbiCheckSelection.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bbiCheckSelection_ItemClick);
+    this.bbiCheckSelection.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ClearAllSelection);
     // 
     // barbtnInverseCheckSelected
     // 
@@ -647,7 +642,7 @@ private void InitializeComponent ( )
     this.barbtnInverseCheckSelected.Id = 38;
     this.barbtnInverseCheckSelected.ImageOptions.Image = global::BatchRenamePro.Properties.Resources.rtgAll16_16x16;
     this.barbtnInverseCheckSelected.Name = "barbtnInverseCheckSelected";
-    this.barbtnInverseCheckSelected.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barbtnInverseCheckSelected_ItemClick);
+    this.barbtnInverseCheckSelected.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.InvertSelection);
     // 
     // bbiUndo
     // 
@@ -672,13 +667,13 @@ private void InitializeComponent ( )
     this.bbiAbout.SuperTip = superToolTip15;
     this.bbiAbout.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowAboutClick);
     // 
-    // BarEditEditeortest
+    // pk_Edited
     // 
-    this.BarEditEditeortest.Edit = this.repositoryItemRadioGroup2;
-    this.BarEditEditeortest.EditValue = true;
-    this.BarEditEditeortest.EditWidth = 400;
-    this.BarEditEditeortest.Id = 47;
-    this.BarEditEditeortest.Name = "BarEditEditeortest";
+    this.pk_Edited.Edit = this.repositoryItemRadioGroup2;
+    this.pk_Edited.EditValue = true;
+    this.pk_Edited.EditWidth = 400;
+    this.pk_Edited.Id = 47;
+    this.pk_Edited.Name = "pk_Edited";
     // 
     // repositoryItemRadioGroup2
     // 
@@ -696,7 +691,7 @@ private void InitializeComponent ( )
     this.destinationDirectoryEdit.Enabled = false;
     this.destinationDirectoryEdit.Id = 48;
     this.destinationDirectoryEdit.Name = "destinationDirectoryEdit";
-    this.destinationDirectoryEdit.EditValueChanged += new System.EventHandler(this.BarEditFilterString_EditValueChanged);
+    this.destinationDirectoryEdit.EditValueChanged += new System.EventHandler(this.OnDestinationDirectoryChanged);
     // 
     // repositoryItemButtqonEdit2
     // 
@@ -762,19 +757,19 @@ private void InitializeComponent ( )
     this.bbiWebsite.SuperTip = superToolTip19;
     this.bbiWebsite.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OpenWebsiteClick);
     // 
-    // bbiSupportLink
+    // linkItem
     // 
-    this.bbiSupportLink.Caption = QueryStrings.StringTable.GetString(38048);
-    this.bbiSupportLink.Id = 54;
-    this.bbiSupportLink.ImageOptions.LargeImage = global::BatchRenamePro.Properties.Resources.supportLink_32x32;
-    this.bbiSupportLink.Name = "bbiSupportLink";
+    this.linkItem.Caption = QueryStrings.StringTable.GetString(38048);
+    this.linkItem.Id = 54;
+    this.linkItem.ImageOptions.LargeImage = global::BatchRenamePro.Properties.Resources.supportLink_32x32;
+    this.linkItem.Name = "linkItem";
     toolTipTitleItem20.Text = QueryStrings.StringTable.GetString(38048);
     toolTipItem20.LeftIndent = 6;
     toolTipItem20.Text = QueryStrings.StringTable.GetString(38106);
     superToolTip20.Items.Add(toolTipTitleItem20);
     superToolTip20.Items.Add(toolTipItem20);
-    this.bbiSupportLink.SuperTip = superToolTip20;
-    this.bbiSupportLink.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bbiSupportLink_ItemClick);
+    this.linkItem.SuperTip = superToolTip20;
+    this.linkItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnLinkClick);
     // 
     // bbiHelpLink
     // 
@@ -782,90 +777,90 @@ private void InitializeComponent ( )
     this.bbiHelpLink.Id = 55;
     this.bbiHelpLink.ImageOptions.LargeImage = global::BatchRenamePro.Properties.Resources.helpLink_32x32;
     this.bbiHelpLink.Name = "bbiHelpLink";
-    this.bbiHelpLink.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bbiHelpLink_ItemClick);
+    this.bbiHelpLink.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnHelpClick);
     // 
-    // bbiFileCommand3
+    // iconButton
     // 
-    this.bbiFileCommand3.Caption = QueryStrings.StringTable.GetString(38274);
-    this.bbiFileCommand3.Id = 56;
-    this.bbiFileCommand3.ImageOptions.Image = global::BatchRenamePro.Properties.Resources.fileCommand3_16x16;
-    this.bbiFileCommand3.ImageOptions.SvgImageSize = new System.Drawing.Size(16, 16);
-    this.bbiFileCommand3.Name = "bbiFileCommand3";
+    this.iconButton.Caption = QueryStrings.StringTable.GetString(38274);
+    this.iconButton.Id = 56;
+    this.iconButton.ImageOptions.Image = global::BatchRenamePro.Properties.Resources.fileCommand3_16x16;
+    this.iconButton.ImageOptions.SvgImageSize = new System.Drawing.Size(16, 16);
+    this.iconButton.Name = "iconButton";
     toolTipTitleItem21.Text = QueryStrings.StringTable.GetString(38274);
     toolTipItem21.LeftIndent = 6;
     toolTipItem21.Text = QueryStrings.StringTable.GetString(38352);
     superToolTip21.Items.Add(toolTipTitleItem21);
     superToolTip21.Items.Add(toolTipItem21);
-    this.bbiFileCommand3.SuperTip = superToolTip21;
-    this.bbiFileCommand3.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bbiFileCommand3_ItemClick);
+    this.iconButton.SuperTip = superToolTip21;
+    this.iconButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnCustomizeClick);
     // 
-    // bbiStatusCommand
+    // activateItem
     // 
-    this.bbiStatusCommand.Alignment = DevExpress.XtraBars.BarItemLinkAlignment.Right;
-    this.bbiStatusCommand.Caption = QueryStrings.StringTable.GetString(38394);
-    this.bbiStatusCommand.Id = 57;
-    this.bbiStatusCommand.ImageOptions.Image = global::BatchRenamePro.Properties.Resources.filmindex2_16x16;
-    this.bbiStatusCommand.Name = "bbiStatusCommand";
-    this.bbiStatusCommand.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
-    this.bbiStatusCommand.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bbiStatusCommand_ItemClick);
+    this.activateItem.Alignment = DevExpress.XtraBars.BarItemLinkAlignment.Right;
+    this.activateItem.Caption = QueryStrings.StringTable.GetString(38394);
+    this.activateItem.Id = 57;
+    this.activateItem.ImageOptions.Image = global::BatchRenamePro.Properties.Resources.filmindex2_16x16;
+    this.activateItem.Name = "activateItem";
+    this.activateItem.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+    this.activateItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnActivateClick);
     // 
-    // bbiCheckCountStatistic
+    // selectedStatus
     // 
-    this.bbiCheckCountStatistic.Alignment = DevExpress.XtraBars.BarItemLinkAlignment.Right;
-    this.bbiCheckCountStatistic.Caption = "选中文件数";
-    this.bbiCheckCountStatistic.Id = 60;
-    this.bbiCheckCountStatistic.ImageOptions.Image = global::BatchRenamePro.Properties.Resources.filmindex2_16x16;
-    this.bbiCheckCountStatistic.Name = "bbiCheckCountStatistic";
+    this.selectedStatus.Alignment = DevExpress.XtraBars.BarItemLinkAlignment.Right;
+    this.selectedStatus.Caption = "选中文件数";
+    this.selectedStatus.Id = 60;
+    this.selectedStatus.ImageOptions.Image = global::BatchRenamePro.Properties.Resources.filmindex2_16x16;
+    this.selectedStatus.Name = "selectedStatus";
     // 
     // rpgHome
     // 
     this.rpgHome.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
-            this.rpgFileOperate,
-            this.rpgFilter,
-            this.rpgTest,
-            this.rpgTaskOrder});
+            this.projectGroup,
+            this.toolsGroup,
+            this.fileGroup,
+            this.folderGroup});
     this.rpgHome.Name = "rpgHome";
     this.rpgHome.Text = "首页";
     // 
-    // rpgFileOperate
+    // projectGroup
     // 
-    this.rpgFileOperate.ItemLinks.Add(this.bbiNew, true);
-    this.rpgFileOperate.ItemLinks.Add(this.bbiSetting);
-    this.rpgFileOperate.ItemLinks.Add(this.bbiHelp);
-    this.rpgFileOperate.ItemLinks.Add(this.bbiClearRecycleBin, true);
-    this.rpgFileOperate.ItemLinks.Add(this.bbiUndo);
-    this.rpgFileOperate.Name = "rpgFileOperate";
-    this.rpgFileOperate.Text = "文件操作";
+    this.projectGroup.ItemLinks.Add(this.bbiNew, true);
+    this.projectGroup.ItemLinks.Add(this.bbiSetting);
+    this.projectGroup.ItemLinks.Add(this.bbiHelp);
+    this.projectGroup.ItemLinks.Add(this.bbiClearRecycleBin, true);
+    this.projectGroup.ItemLinks.Add(this.bbiUndo);
+    this.projectGroup.Name = "projectGroup";
+    this.projectGroup.Text = "文件操作";
     // 
-    // rpgFilter
+    // toolsGroup
     // 
-    this.rpgFilter.ItemLinks.Add(this.bbiExit);
-    this.rpgFilter.ItemLinks.Add(this.removeButton);
-    this.rpgFilter.ItemsLayout = DevExpress.XtraBars.Ribbon.RibbonPageGroupItemsLayout.TwoRows;
-    this.rpgFilter.Name = "rpgFilter";
-    this.rpgFilter.Text = "文件操作";
+    this.toolsGroup.ItemLinks.Add(this.bbiExit);
+    this.toolsGroup.ItemLinks.Add(this.removeButton);
+    this.toolsGroup.ItemsLayout = DevExpress.XtraBars.Ribbon.RibbonPageGroupItemsLayout.TwoRows;
+    this.toolsGroup.Name = "toolsGroup";
+    this.toolsGroup.Text = "文件操作";
     // 
-    // rpgTest
+    // fileGroup
     // 
-    this.rpgTest.ItemLinks.Add(this.bbiOpenFile);
-    this.rpgTest.ItemLinks.Add(this.bbiRefreshImageList);
-    this.rpgTest.ItemLinks.Add(this.bbiFileCommand);
-    this.rpgTest.ItemLinks.Add(this.bbiFileCommand2);
-    this.rpgTest.ItemLinks.Add(this.bbiClearSorting);
-    this.rpgTest.ItemLinks.Add(this.bbiFileCommand3);
-    this.rpgTest.ItemsLayout = DevExpress.XtraBars.Ribbon.RibbonPageGroupItemsLayout.TwoRows;
-    this.rpgTest.Name = "rpgTest";
-    this.rpgTest.Text = "测试";
+    this.fileGroup.ItemLinks.Add(this.bbiOpenFile);
+    this.fileGroup.ItemLinks.Add(this.bbiRefreshImageList);
+    this.fileGroup.ItemLinks.Add(this.renameButton);
+    this.fileGroup.ItemLinks.Add(this.bbiFileCommand2);
+    this.fileGroup.ItemLinks.Add(this.bbiClearSorting);
+    this.fileGroup.ItemLinks.Add(this.iconButton);
+    this.fileGroup.ItemsLayout = DevExpress.XtraBars.Ribbon.RibbonPageGroupItemsLayout.TwoRows;
+    this.fileGroup.Name = "fileGroup";
+    this.fileGroup.Text = "测试";
     // 
-    // rpgTaskOrder
+    // folderGroup
     // 
-    this.rpgTaskOrder.ItemLinks.Add(this.editButton);
-    this.rpgTaskOrder.ItemLinks.Add(this.duplicateButton);
-    this.rpgTaskOrder.ItemLinks.Add(this.deleteButton);
-    this.rpgTaskOrder.ItemLinks.Add(this.clearButton);
-    this.rpgTaskOrder.ItemsLayout = DevExpress.XtraBars.Ribbon.RibbonPageGroupItemsLayout.TwoRows;
-    this.rpgTaskOrder.Name = "rpgTaskOrder";
-    this.rpgTaskOrder.Text = QueryStrings.StringTable.GetString(38880);
+    this.folderGroup.ItemLinks.Add(this.editButton);
+    this.folderGroup.ItemLinks.Add(this.duplicateButton);
+    this.folderGroup.ItemLinks.Add(this.deleteButton);
+    this.folderGroup.ItemLinks.Add(this.clearButton);
+    this.folderGroup.ItemsLayout = DevExpress.XtraBars.Ribbon.RibbonPageGroupItemsLayout.TwoRows;
+    this.folderGroup.Name = "folderGroup";
+    this.folderGroup.Text = QueryStrings.StringTable.GetString(38880);
     // 
     // rpgSrceenShotDelete
     // 
@@ -886,7 +881,7 @@ private void InitializeComponent ( )
     // ribbonPageGroup5
     // 
     this.ribbonPageGroup5.ItemLinks.Add(this.bbiSupport);
-    this.ribbonPageGroup5.ItemLinks.Add(this.bbiSupportLink);
+    this.ribbonPageGroup5.ItemLinks.Add(this.linkItem);
     this.ribbonPageGroup5.Name = "ribbonPageGroup5";
     this.ribbonPageGroup5.Text = "截图管理";
     // 
@@ -942,15 +937,15 @@ private void InitializeComponent ( )
     // 
     // barStatus
     // 
-    this.barStatus.ItemLinks.Add(this.barStaticItem_OperateResultDescipTion);
-    this.barStatus.ItemLinks.Add(this.barStaticText);
-    this.barStatus.ItemLinks.Add(this.BarEditEditeortest);
+    this.barStatus.ItemLinks.Add(this.statusItem);
+    this.barStatus.ItemLinks.Add(this.totalStatus);
+    this.barStatus.ItemLinks.Add(this.pk_Edited);
     this.barStatus.ItemLinks.Add(this.destinationDirectoryEdit);
-    this.barStatus.ItemLinks.Add(this.bbiStatusCommand);
-    this.barStatus.ItemLinks.Add(this.bbiCheckCountStatistic);
+    this.barStatus.ItemLinks.Add(this.activateItem);
+    this.barStatus.ItemLinks.Add(this.selectedStatus);
     this.barStatus.Location = new System.Drawing.Point(0, 696);
     this.barStatus.Name = "barStatus";
-    this.barStatus.Ribbon = this.BapBarControl;
+    this.barStatus.Ribbon = this.ribbonControl;
     this.barStatus.Size = new System.Drawing.Size(1356, 31);
     // 
     // layoutControl1
@@ -998,8 +993,8 @@ private void InitializeComponent ( )
     this.taskView.OptionsView.ShowGroupPanel = false;
     this.taskView.ShownEditor += new System.EventHandler(this.OnFocusedColumnChanged);
     this.taskView.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.OnTaskFocusedRowChanged);
-    this.taskView.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.grvImageCount_CellValueChanged);
-    this.taskView.LostFocus += new System.EventHandler(this.grvImageCount_LostFocus);
+    this.taskView.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.onChangedRenamedData);
+    this.taskView.LostFocus += new System.EventHandler(this.onUpdateRibbonForDockpanelGVCells);
     this.taskView.GotFocus += new System.EventHandler(this.OnRowFocusedUpdateTips);
     // 
     // ImageType
@@ -1090,7 +1085,7 @@ private void InitializeComponent ( )
     this.fileGrid.TabIndex = 4;
     this.fileGrid.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
             this.fileView});
-    this.fileGrid.MouseUp += new System.Windows.Forms.MouseEventHandler(this.grdFileImageList_MouseUp);
+    this.fileGrid.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ShowGridContextMenu);
     // 
     // fileView
     // 
@@ -1124,8 +1119,8 @@ private void InitializeComponent ( )
     this.fileView.OptionsSelection.MultiSelect = true;
     this.fileView.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CheckBoxRowSelect;
     this.fileView.OptionsView.ShowGroupPanel = false;
-    this.fileView.RowCellStyle += new DevExpress.XtraGrid.Views.Grid.RowCellStyleEventHandler(this.grvFileDetailOftenRead_RowCellStyle);
-    this.fileView.SelectionChanged += new DevExpress.Data.SelectionChangedEventHandler(this.grvFileDetailOftenRead_SelectionChanged);
+    this.fileView.RowCellStyle += new DevExpress.XtraGrid.Views.Grid.RowCellStyleEventHandler(this.HighlightFlaggedCell);
+    this.fileView.SelectionChanged += new DevExpress.Data.SelectionChangedEventHandler(this.fileView_SelectionChanged);
     this.fileView.LostFocus += new System.EventHandler(this.OnGridDataChanged);
     this.fileView.GotFocus += new System.EventHandler(this.OnSelectionChanged);
     // 
@@ -1320,7 +1315,7 @@ private void InitializeComponent ( )
     this.gridPopupMenu.ItemLinks.Add(this.duplicateButton);
     this.gridPopupMenu.ItemLinks.Add(this.clearButton);
     this.gridPopupMenu.Name = "popupMenu2";
-    this.gridPopupMenu.Ribbon = this.BapBarControl;
+    this.gridPopupMenu.Ribbon = this.ribbonControl;
     // 
     // workspaceManager
     // 
@@ -1334,17 +1329,17 @@ private void InitializeComponent ( )
     this.ClientSize = new System.Drawing.Size(1356, 727);
     this.Controls.Add(this.layoutControl1);
     this.Controls.Add(this.barStatus);
-    this.Controls.Add(this.BapBarControl);
+    this.Controls.Add(this.ribbonControl);
     this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
-    this.Name = "frmMain";
-    this.Ribbon = this.BapBarControl;
+    this.Name = "BatchRenamePro_MainForm";
+    this.Ribbon = this.ribbonControl;
     this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
     this.StatusBar = this.barStatus;
     this.Text = "Pabo";
     this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainFormClosing);
     this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MainFormClosed);
-    this.Load += new System.EventHandler(this.frmMain_Load);
-    ((System.ComponentModel.ISupportInitialize)(BapBarControl)).EndInit();
+    this.Load += new System.EventHandler(this.HandleFormLoad);
+    ((System.ComponentModel.ISupportInitialize)(ribbonControl)).EndInit();
     ((System.ComponentModel.ISupportInitialize)(RibbonApplicationMenu)).EndInit();
     ((System.ComponentModel.ISupportInitialize)(popupMenu1)).EndInit();
     ((System.ComponentModel.ISupportInitialize)(repositoryItemRadioGroup2)).EndInit();

@@ -4,15 +4,11 @@ using BatchRenamePro.Properties;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
-using DevExpress.XtraBars.Ribbon.ViewInfo;
-using DevExpress.XtraDialogs;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraTab;
 using DevExpress.XtraVerticalGrid;
 
 namespace BatchRenamePro

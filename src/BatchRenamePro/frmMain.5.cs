@@ -557,14 +557,14 @@ namespace BatchRenamePro
             {
                 if (orderedTasks[i].IsEnabled)
                 {
-                    if (orderedTasks[i].TaskType == TaskTypes.AddPrefix) { changed += ApplyAddPrefix(orderedTasks[i].TaskID); ++applied; }
-                    if (orderedTasks[i].TaskType == TaskTypes.AddSuffix) { changed += ApplyAddSuffix(orderedTasks[i].TaskID); ++applied; }
-                    if (orderedTasks[i].TaskType == TaskTypes.RemovePrefix) { changed += ApplyRemovePrefix(orderedTasks[i].TaskID); ++applied; }
-                    if (orderedTasks[i].TaskType == TaskTypes.RemoveSuffix) { changed += ApplyRemoveSuffix(orderedTasks[i].TaskID); ++applied; }
-                    if (orderedTasks[i].TaskType == TaskTypes.Replace) { changed += ApplyReplace(orderedTasks[i].TaskID); ++applied; }
-                    if (orderedTasks[i].TaskType == TaskTypes.Remove) { changed += ApplyRemove(orderedTasks[i].TaskID); ++applied; }
-                    if (orderedTasks[i].TaskType == TaskTypes.ChangeCase) { changed += ApplyChangeCase(orderedTasks[i].TaskID); ++applied; }
-                    if (orderedTasks[i].TaskType == TaskTypes.ChangeExtension) { changed += ApplyChangeExtension(orderedTasks[i].TaskID); ++applied; }
+                    if (orderedTasks[i].TaskType == TaskTypes.AddPrefix) { changed += ApplyPrefix(orderedTasks[i].TaskID); ++applied; }
+                    if (orderedTasks[i].TaskType == TaskTypes.AddSuffix) { changed += ApplySuffix(orderedTasks[i].TaskID); ++applied; }
+                    if (orderedTasks[i].TaskType == TaskTypes.RemovePrefix) { changed += RemovePrefixLength(orderedTasks[i].TaskID); ++applied; }
+                    if (orderedTasks[i].TaskType == TaskTypes.RemoveSuffix) { changed += RemoveSuffixLength(orderedTasks[i].TaskID); ++applied; }
+                    if (orderedTasks[i].TaskType == TaskTypes.Replace) { changed += ReplaceText(orderedTasks[i].TaskID); ++applied; }
+                    if (orderedTasks[i].TaskType == TaskTypes.Remove) { changed += RemoveText(orderedTasks[i].TaskID); ++applied; }
+                    if (orderedTasks[i].TaskType == TaskTypes.ChangeCase) { changed += ChangeLetterCase(orderedTasks[i].TaskID); ++applied; }
+                    if (orderedTasks[i].TaskType == TaskTypes.ChangeExtension) { changed += ChangeExtension(orderedTasks[i].TaskID); ++applied; }
                     if (orderedTasks[i].TaskType == TaskTypes.AddNumericalOrder) { changed += ApplyNumericalOrder(orderedTasks[i].TaskID); ++applied; }
                 }
             }

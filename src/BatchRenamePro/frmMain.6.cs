@@ -41,7 +41,7 @@ namespace BatchRenamePro
                     int num2 = this.fileView.ViewRowHandleToDataSourceIndex(selectedRows[index]);
                     // An item changes only when its type matches the step's target, or when the
                     // target is All. Every step here except ChangeExtension uses the same filter.
-                    if ((this.renameItems[num2].ItemType == ItemTypes.File && (targetType == TargetTypes.File || targetType == TargetTypes.All)) || (this.renameItems[num2].ItemType == ItemTypes.Folder && (targetType == TargetTypes.Folder || targetType == TargetTypes.All)))
+                    if ((this.renameItems[num2].ItemType == ItemTypes.File && (targetType == TargetTypes.File || targetType == TargetTypes.FileAndFolder)) || (this.renameItems[num2].ItemType == ItemTypes.Folder && (targetType == TargetTypes.Folder || targetType == TargetTypes.FileAndFolder)))
                     this.renameItems[num2].ItemNewName = prefix + this.renameItems[num2].ItemNewName;
                 }
                 return 0;
@@ -69,7 +69,7 @@ namespace BatchRenamePro
                 for (int index = 0; index < selectedRowsCount; ++index)
                 {
                     int num2 = this.fileView.ViewRowHandleToDataSourceIndex(selectedRows[index]);
-                    if ((this.renameItems[num2].ItemType == ItemTypes.File && (targetType == TargetTypes.File || targetType == TargetTypes.All)) || (this.renameItems[num2].ItemType == ItemTypes.Folder && (targetType == TargetTypes.Folder || targetType == TargetTypes.All)))
+                    if ((this.renameItems[num2].ItemType == ItemTypes.File && (targetType == TargetTypes.File || targetType == TargetTypes.FileAndFolder)) || (this.renameItems[num2].ItemType == ItemTypes.Folder && (targetType == TargetTypes.Folder || targetType == TargetTypes.FileAndFolder)))
                     {
                         // Path.GetExtension takes only the text after the last dot, so
                         // "archive.tar.gz" becomes "archive.tar_v2.gz".
@@ -103,7 +103,7 @@ namespace BatchRenamePro
                 for (int index = 0; index < selectedRowsCount; ++index)
                 {
                     int num2 = this.fileView.ViewRowHandleToDataSourceIndex(selectedRows[index]);
-                    if ((this.renameItems[num2].ItemType == ItemTypes.File && (targetType == TargetTypes.File || targetType == TargetTypes.All)) || (this.renameItems[num2].ItemType == ItemTypes.Folder && (targetType == TargetTypes.Folder || targetType == TargetTypes.All)))
+                    if ((this.renameItems[num2].ItemType == ItemTypes.File && (targetType == TargetTypes.File || targetType == TargetTypes.FileAndFolder)) || (this.renameItems[num2].ItemType == ItemTypes.Folder && (targetType == TargetTypes.Folder || targetType == TargetTypes.FileAndFolder)))
                     {
                         string str;
                         if (this.renameItems[num2].ItemType == ItemTypes.File)
@@ -143,7 +143,7 @@ namespace BatchRenamePro
                 for (int index = 0; index < selectedRowsCount; ++index)
                 {
                     int num2 = this.fileView.ViewRowHandleToDataSourceIndex(selectedRows[index]);
-                    if (this.renameItems[num2].ItemType == ItemTypes.File && (targetType == TargetTypes.File || targetType == TargetTypes.All) || this.renameItems[num2].ItemType == ItemTypes.Folder && (targetType == TargetTypes.Folder || targetType == TargetTypes.All))
+                    if (this.renameItems[num2].ItemType == ItemTypes.File && (targetType == TargetTypes.File || targetType == TargetTypes.FileAndFolder) || this.renameItems[num2].ItemType == ItemTypes.Folder && (targetType == TargetTypes.Folder || targetType == TargetTypes.FileAndFolder))
                     {
                         string str = "";
                         if (this.renameItems[num2].ItemType == ItemTypes.File)
@@ -187,7 +187,7 @@ namespace BatchRenamePro
                 for (int index = 0; index < selectedRowsCount; ++index)
                 {
                     int num2 = this.fileView.ViewRowHandleToDataSourceIndex(selectedRows[index]);
-                    if ((this.renameItems[num2].ItemType == ItemTypes.File && (targetType == TargetTypes.File || targetType == TargetTypes.All)) || (this.renameItems[num2].ItemType == ItemTypes.Folder && (targetType == TargetTypes.Folder || targetType == TargetTypes.All)))
+                    if ((this.renameItems[num2].ItemType == ItemTypes.File && (targetType == TargetTypes.File || targetType == TargetTypes.FileAndFolder)) || (this.renameItems[num2].ItemType == ItemTypes.Folder && (targetType == TargetTypes.Folder || targetType == TargetTypes.FileAndFolder)))
                     {
                         string str2;
                         if (this.renameItems[num2].ItemType == ItemTypes.File)
@@ -201,7 +201,7 @@ namespace BatchRenamePro
                             // name.
                             if (str2.IndexOf(oldString) < 0)
                                 continue;
-                            if (actionType == Replace_ActionTypes.Same)
+                            if (actionType == Replace_ActionTypes.AllOccurrences)
                                 str2 = str2.Replace(oldString, newString);
                             if (actionType == Replace_ActionTypes.FirstOccurrence)
                             {
@@ -232,7 +232,7 @@ namespace BatchRenamePro
                             // "Photo" finds "PHOTO".
                             if (str2.IndexOf(oldString, StringComparison.CurrentCultureIgnoreCase) < 0)
                                 continue;
-                            if (actionType == Replace_ActionTypes.Same)
+                            if (actionType == Replace_ActionTypes.AllOccurrences)
                                 str2 = Regex.Replace(str2, Regex.Escape(oldString), newString.Replace("$", "$$"), RegexOptions.IgnoreCase);
                             if (actionType == Replace_ActionTypes.FirstOccurrence)
                             {
@@ -286,7 +286,7 @@ namespace BatchRenamePro
                 for (int index = 0; index < selectedRowsCount; ++index)
                 {
                     int num2 = this.fileView.ViewRowHandleToDataSourceIndex(selectedRows[index]);
-                    if ((this.renameItems[num2].ItemType == ItemTypes.File && (targetType == TargetTypes.File || targetType == TargetTypes.All)) || (this.renameItems[num2].ItemType == ItemTypes.Folder && (targetType == TargetTypes.Folder || targetType == TargetTypes.All)))
+                    if ((this.renameItems[num2].ItemType == ItemTypes.File && (targetType == TargetTypes.File || targetType == TargetTypes.FileAndFolder)) || (this.renameItems[num2].ItemType == ItemTypes.Folder && (targetType == TargetTypes.Folder || targetType == TargetTypes.FileAndFolder)))
                     {
                         string str;
                         if (this.renameItems[num2].ItemType == ItemTypes.File)
@@ -298,7 +298,7 @@ namespace BatchRenamePro
                             // Names without a match keep their current new name.
                             if (str.IndexOf(substring) < 0)
                                 continue;
-                            if (actionType == Remove_ActionTypes.Same)
+                            if (actionType == Remove_ActionTypes.AllOccurrences)
                                 str = str.Replace(substring, "");
                             if (actionType == Remove_ActionTypes.FirstOccurrence)
                             {
@@ -315,7 +315,7 @@ namespace BatchRenamePro
                         {
                             if (str.IndexOf(substring, StringComparison.CurrentCultureIgnoreCase) < 0)
                                 continue;
-                            if (actionType == Remove_ActionTypes.Same)
+                            if (actionType == Remove_ActionTypes.AllOccurrences)
                                 str = Regex.Replace(str, Regex.Escape(substring), "", RegexOptions.IgnoreCase);
                             if (actionType == Remove_ActionTypes.FirstOccurrence)
                             {
@@ -354,7 +354,7 @@ namespace BatchRenamePro
                 for (int index = 0; index < selectedRowsCount; ++index)
                 {
                     int num2 = this.fileView.ViewRowHandleToDataSourceIndex(selectedRows[index]);
-                    if ((this.renameItems[num2].ItemType == ItemTypes.File && (targetType == TargetTypes.File || targetType == TargetTypes.All)) || (this.renameItems[num2].ItemType == ItemTypes.Folder && (targetType == TargetTypes.Folder || targetType == TargetTypes.All)))
+                    if ((this.renameItems[num2].ItemType == ItemTypes.File && (targetType == TargetTypes.File || targetType == TargetTypes.FileAndFolder)) || (this.renameItems[num2].ItemType == ItemTypes.Folder && (targetType == TargetTypes.Folder || targetType == TargetTypes.FileAndFolder)))
                     {
                         string s = "";
                         if (this.renameItems[num2].ItemType == ItemTypes.File)
@@ -468,10 +468,10 @@ namespace BatchRenamePro
                 for (int index1 = 0; index1 < selectedRowsCount; ++index1)
                 {
                     int num3 = this.fileView.ViewRowHandleToDataSourceIndex(selectedRows[index1]);
-                    if ((this.renameItems[num3].ItemType == ItemTypes.File && (targetType == TargetTypes.File || targetType == TargetTypes.All)) || (this.renameItems[num3].ItemType == ItemTypes.Folder && (targetType == TargetTypes.Folder || targetType == TargetTypes.All)))
+                    if ((this.renameItems[num3].ItemType == ItemTypes.File && (targetType == TargetTypes.File || targetType == TargetTypes.FileAndFolder)) || (this.renameItems[num3].ItemType == ItemTypes.Folder && (targetType == TargetTypes.Folder || targetType == TargetTypes.FileAndFolder)))
                     {
                         string s = str2 + num2.ToString(str1) + str3;
-                        if (actionType == AddNumericalOrder_ActionTypes.Replace)
+                        if (actionType == AddNumericalOrder_ActionTypes.ReplaceWhole)
                         {
                             if (this.renameItems[num3].ItemType == ItemTypes.File)
                                 this.renameItems[num3].ItemNewName = s + Path.GetExtension(this.renameItems[num3].ItemNewName);
@@ -514,7 +514,7 @@ namespace BatchRenamePro
             checked
             {
                 int dataSourceIndex = this.fileView.ViewRowHandleToDataSourceIndex(cellStyleEventArgs.RowHandle);
-                if (!this.renameItems[dataSourceIndex].IsFlagged())
+                if (!this.renameItems[dataSourceIndex].IsChecked())
                 {
                     return;
                 }

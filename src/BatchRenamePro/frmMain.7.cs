@@ -186,11 +186,11 @@ namespace BatchRenamePro
             comExec = new SQLiteCommand(LicenseState.SqliteConnection);
             comExec.CommandText = strQuery;
             comExec.ExecuteNonQuery();
-            strQuery = Langs.ID(318);
+            strQuery = "DROP TABLE IF EXISTS Executions;CREATE TABLE Executions(ExecutionID INT, ExecutionDateTime DATETIME);";
             comExec = new SQLiteCommand(LicenseState.SqliteConnection);
             comExec.CommandText = strQuery;
             comExec.ExecuteNonQuery();
-            strQuery = Langs.ID(319);
+            strQuery = "DROP TABLE IF EXISTS ExecutionDetails;CREATE TABLE ExecutionDetails(RecordID INT, ExecutionID INT, ItemType INT, OldPath STRING, NewPath STRING);";
             comExec = new SQLiteCommand(LicenseState.SqliteConnection);
             comExec.CommandText = strQuery;
             comExec.ExecuteNonQuery();
@@ -209,8 +209,8 @@ namespace BatchRenamePro
             else
             {
                 SaveFileDialog SaveProject = new SaveFileDialog();
-                SaveProject.DefaultExt = Langs.ID(320);
-                SaveProject.Filter = Langs.ID(321);
+                SaveProject.DefaultExt = "sqlite";
+                SaveProject.Filter = "批重命名项目文件(*.sqlite)|*.sqlite";
                 SaveProject.AddExtension = true;
                 SaveProject.ValidateNames = true;
                 SaveProject.FileName = Langs.ID(322);
@@ -262,7 +262,7 @@ namespace BatchRenamePro
                 // Order matters here: open the file, create the tables, then write the single
                 // settings row, which needs tbProject to exist. These defaults match the reset
                 // values in DoInitTaskForm.
-                LicenseState.SqliteConnection = new SQLiteConnection(Langs.ID(326) + strFile);
+                LicenseState.SqliteConnection = new SQLiteConnection("Data Source=" + strFile);
                 LicenseState.SqliteConnection.Open();
                 DoInitVariables();
 
@@ -318,7 +318,7 @@ namespace BatchRenamePro
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                LicenseState.SqliteConnection = new SQLiteConnection(Langs.ID(326) + strFile);
+                LicenseState.SqliteConnection = new SQLiteConnection("Data Source=" + strFile);
                 LicenseState.SqliteConnection.Open();
 
                 DoPrepareOpenProject();
@@ -427,8 +427,8 @@ namespace BatchRenamePro
                 if (Task.TaskType == TaskTypes.AddPrefix)
                 {
                     var objAddPrefix = new AddPrefixTasks.TaskRecord();
-                    objAddPrefix.LoadTask(Task.TaskID);
-                    objAddPrefix.ReadTask();
+                    objAddPrefix.Query(Task.TaskID);
+                    objAddPrefix.ReadNext();
                     addPrefixTasks.Add(objAddPrefix);
                     objAddPrefix.CloseReader();
                     // TaskName and Description are taken from the per-type row, because
@@ -474,7 +474,7 @@ namespace BatchRenamePro
                 {
                     var objReplace = new BatchRenameTasks2.RenameTask();
                     objReplace.LoadTask(Task.TaskID);
-                    objReplace.ReadTask();
+                    objReplace.ReadNextRecord();
                     replaceTasks.Add(objReplace);
                     objReplace.CloseReader();
                     Task.TaskName = objReplace.TaskName;
@@ -564,9 +564,9 @@ namespace BatchRenamePro
                     MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (recp == DialogResult.Yes)
                 {
-                    // If IsBlocked is still set after RunRenameClick, the answer becomes Cancel so
+                    // If IsBlocked is still set after OnSaveClick, the answer becomes Cancel so
                     // the caller stops.
-                    RunRenameClick(null, null);
+                    OnSaveClick(null, null);
                     if (LicenseState.IsBlocked)
                     {
                         recp = DialogResult.Cancel;
@@ -607,8 +607,8 @@ namespace BatchRenamePro
             if (LicenseState.IsReady)
             {
                 SaveFileDialog SaveProject = new SaveFileDialog();
-                SaveProject.DefaultExt = Langs.ID(320);
-                SaveProject.Filter = Langs.ID(321);
+                SaveProject.DefaultExt = "sqlite";
+                SaveProject.Filter = "批重命名项目文件(*.sqlite)|*.sqlite";
                 SaveProject.AddExtension = true;
                 SaveProject.ValidateNames = true;
                 SaveProject.FileName = Langs.ID(322);
@@ -725,7 +725,7 @@ namespace BatchRenamePro
         {
             // tbTask_AddSuffix
             var objAddSuffix = new AddSuffixTasks.TaskRecord();
-            objAddSuffix.ExecuteStatement();
+            objAddSuffix.DeleteAll();
 
             for (int i = 0; i < addSuffixTasks.Count; i++)
             {

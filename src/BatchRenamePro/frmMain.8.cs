@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
-using DevExpress.XtraBars.Docking;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
@@ -20,7 +19,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.Data;
 using DevExpress.XtraVerticalGrid;
 using System.Data.SQLite;
-using DevExpress.XtraDialogs;
 using System.Management;
 using DevExpress.Utils;
 using Globals;
@@ -70,7 +68,7 @@ namespace BatchRenamePro
 			RemoveSuffixTasks.TaskRecord clsDefaultTarget = new RemoveSuffixTasks.TaskRecord();
 			// Cleared first so the saved rows mirror removeSuffixTasks exactly, including when the
 			// list is empty.
-			clsDefaultTarget.ExecuteStatement();
+			clsDefaultTarget.DeleteAll();
 			//保存新数据
 			for (int index = 0; index < removeSuffixTasks.Count; index++)
 			{
@@ -238,24 +236,25 @@ namespace BatchRenamePro
 		#region "文件"菜单事件处理器
 		private void RunRenameClick(object sender, ItemClickEventArgs e)
 		{
-			DoNewProject();
+			if (PrepareSaveProject() == DialogResult.Cancel) { return; }
+			DoNewProject(false);
 		}
 
 		private void OnSaveClick(object sender, ItemClickEventArgs e)
 		{
-			// Cancel in the save prompt stops the whole command, so nothing is written.
-			if (SaveProjectBeforeSwitch() == DialogResult.Cancel)
+			// With no pending changes there is nothing to write.
+			if (LicenseState.IsBlocked == false)
 			{
 				return;
 			}
 
-			DoSaveProject(false);
+			DoPrepareSaveAs_Project();
 		}
 
 		private void OnOpenProjectClick(object sender, ItemClickEventArgs e)
 		{
 			//如有需要则保存当前项目
-			if (SaveProjectBeforeSwitch() == DialogResult.Cancel)
+			if (PrepareSaveProject() == DialogResult.Cancel)
 			{
 				return;
 			}
@@ -281,7 +280,6 @@ namespace BatchRenamePro
 			}
 
 			//清除搜索状态
-			SearchCancel();
 			LicenseState.IsReady = false;
 
 			//打开项目
@@ -300,7 +298,7 @@ namespace BatchRenamePro
 		private void MainFormClosing(object sender, FormClosingEventArgs e)
 		{
 			//保存项目
-			if (SaveProjectBeforeSwitch() == DialogResult.Cancel)
+			if (PrepareSaveProject() == DialogResult.Cancel)
 			{
 				// Cancel keeps the window open, but the directories, window state and bounds below
 				// are still written to the settings.
@@ -423,7 +421,7 @@ namespace BatchRenamePro
 				{
 					// Only files move to the chosen destination; folders keep the destination they
 					// already have.
-					if (item.ItemType == BatchRename.Items.ItemType.File)
+					if (item.ItemType == ItemTypes.File)
 					{
 						item.ItemDestinationDirectory = LicenseState.RegisteredName;
 					}
@@ -464,7 +462,7 @@ namespace BatchRenamePro
 			//更新所有文件的目标目录
 			for (int index = 0; index < renameItems.Count; index++)
 			{
-				if (renameItems[index].ItemType == BatchRename.Items.ItemType.File)
+				if (renameItems[index].ItemType == ItemTypes.File)
 				{
 					renameItems[index].ItemDestinationDirectory = directory;
 				}

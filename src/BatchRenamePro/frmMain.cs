@@ -74,11 +74,11 @@ namespace BatchRenamePro
                 }
             }
             LicenseState.ActivationKey = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            // The suffix from entry 17848 is added only when the path does not already end with
+            // The directory separator is added only when the path does not already end with
             // it, so it never appears twice.
-            if (LicenseState.ActivationKey.Substring(LicenseState.ActivationKey.Length - 1, 1) != QueryStrings.StringTable.Get(17848))
+            if (LicenseState.ActivationKey.Substring(LicenseState.ActivationKey.Length - 1, 1) != @"\")
             {
-                LicenseState.ActivationKey = LicenseState.ActivationKey + QueryStrings.StringTable.Get(17848);
+                LicenseState.ActivationKey = LicenseState.ActivationKey + @"\";
             }
             LicenseState.ActivationKey = LicenseState.ActivationKey + LicenseState.ActivationUrl + QueryStrings.StringTable.Get(24512);
 

@@ -6,6 +6,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using App.Models;
 
 namespace BatchRenamePro
 {
@@ -114,7 +115,7 @@ namespace BatchRenamePro
             // loaded and the grid stays empty.
             for (int i = 0; i < Globals.LicenseState.LicenseRecords.Count; i++)
             {
-                if (Globals.LicenseState.LicenseRecords[i].email == Globals.LicenseState.UserEmail
+                if (Globals.LicenseState.LicenseRecords[i].email == Globals.LicenseState.LicenseEmail
                     && Globals.LicenseState.LicenseRecords[i].license_id == Globals.LicenseState.UserLicenseId)
                 {
                     return;

@@ -99,7 +99,7 @@ namespace BatchRenamePro
             this.records.Clear();
             RenameRecord reader = new RenameRecord();
             reader.LoadByExecution(executionId);
-            while (reader.WHoOriix0e())
+            while (reader.GetNextRecord())
             {
                 RenameRecord record = new RenameRecord();
                 record.RecordID = reader.RecordID;
@@ -396,7 +396,7 @@ namespace BatchRenamePro
             base.Controls.Add(this.layoutControl);
             base.Controls.Add(this.btnClose);
             base.Controls.Add(this.btnUndo);
-            base.Icon = (Icon) resources.GetObject(StringTable.oe99zcqiRZ(0x4522));
+            base.Icon = (Icon) resources.GetObject("$this.Icon");
             base.Name = StringTable.oe99zcqiRZ(0x55F8);
             base.ShowInTaskbar = false;
             base.StartPosition = FormStartPosition.CenterParent;

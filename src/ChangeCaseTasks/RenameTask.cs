@@ -273,7 +273,7 @@ namespace ChangeCaseTasks
                         return BatchRename.Resources.UiStrings.ResourceString08;
 
                     case BatchRenamePro.ChangeCase_ActionTypes.ChangeFirstLowercase:
-                        return BatchRename.Resources.UiStrings.FirstLowercaseText;
+                        return BatchRename.Resources.UiStrings.ResourceString09;
                 }
                 return str;
             }
@@ -293,7 +293,7 @@ namespace ChangeCaseTasks
                 {
                     this.ActionType = BatchRenamePro.ChangeCase_ActionTypes.ChangeFirstUppercase;
                 }
-                if (value == BatchRename.Resources.UiStrings.FirstLowercaseText)
+                if (value == BatchRename.Resources.UiStrings.ResourceString09)
                 {
                     this.ActionType = BatchRenamePro.ChangeCase_ActionTypes.ChangeFirstLowercase;
                 }

@@ -73,7 +73,7 @@ namespace Records
 		{
 			get
 			{
-				if (ItemType == BatchRenamePro.ItemTypes.eFile)
+				if (ItemType == BatchRenamePro.ItemTypes.File)
 					return "File";
 				else
 					return "Folder";

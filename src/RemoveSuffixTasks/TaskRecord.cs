@@ -167,6 +167,12 @@ namespace RemoveSuffixTasks
         /// </summary>
         /// <param name="TaskID"></param>
         /// <returns></returns>
+        public int DeleteAll()
+        {
+            IDbCommand command = new SQLiteCommand("DELETE FROM RemoveSuffix", Globals.LicenseState.SqliteConnection);
+            return command.ExecuteNonQuery();
+        }
+
         public int DeleteTask(int TaskID)
         {
             // Every row with this TaskID is removed. The return value is the number of rows

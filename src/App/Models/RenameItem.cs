@@ -48,7 +48,7 @@ namespace App.Models
             get
             {
                 string getStatusText = "";
-                if (Status == BatchRenamePro.ItemStatus.Original) getStatusText = BatchRename.Resources.UiStrings.ResourceString19;
+                if (Status == BatchRenamePro.ItemStatus.None) getStatusText = BatchRename.Resources.UiStrings.ResourceString19;
                 if (Status == BatchRenamePro.ItemStatus.Ready) getStatusText = BatchRename.Resources.UiStrings.ResourceString20;
                 if (Status == BatchRenamePro.ItemStatus.Skip) getStatusText = BatchRename.Resources.UiStrings.ResourceString21;
                 if (Status == BatchRenamePro.ItemStatus.Readonly) getStatusText = BatchRename.Resources.UiStrings.ResourceString22;

@@ -405,5 +405,226 @@ namespace BatchRenamePro.Properties {
             object obj = ResourceLookup.GetObject("credit_card", resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }
+        internal static System.Drawing.Bitmap DeleteDataSource_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("DeleteDataSource_16x16", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap GSS16_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("GSS16_16x16", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Power_Light2 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("Power_Light2", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap about_32x32 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("about_32x32", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap batch_rename_banner {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("batch_rename_banner", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap checkSelection_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("checkSelection_16x16", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap clearSorting_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("clearSorting_16x16", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap delete_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("delete_16x16", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap delete_32x32 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("delete_32x32", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap exit_white {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("exit_white", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap fileCommand2_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("fileCommand2_16x16", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap fileCommand3_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("fileCommand3_16x16", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap fileCommand_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("fileCommand_16x16", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap filmindex2_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("filmindex2_16x16", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap helpLink_32x32 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("helpLink_32x32", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap help_32x32 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("help_32x32", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap historyUndo_32x32 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("historyUndo_32x32", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap menuItem_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("menuItem_16x16", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap moveUp_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("moveUp_16x16", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap new2_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("new2_16x16", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap new2_32x32 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("new2_32x32", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap newgroup_32x32 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("newgroup_32x32", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap open_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("open_16x16", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap refresh2_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("refresh2_16x16", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap refresh2_32x32 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("refresh2_32x32", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap restasp_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("restasp_16x16", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap restasp_32x32 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("restasp_32x32", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap rowChecked_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("rowChecked_16x16", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap rtgAll16_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("rtgAll16_16x16", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap save9_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("save9_16x16", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap save9_32x32 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("save9_32x32", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap save_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("save_16x16", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap settings2_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("settings2_16x16", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap supportLink_32x32 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("supportLink_32x32", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap support_32x32 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("support_32x32", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap undo_32x32 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("undo_32x32", resourceCulture)));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap website_32x32 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceLookup.GetObject("website_32x32", resourceCulture)));
+            }
+        }
     }
 }

@@ -30,11 +30,11 @@ namespace BatchRenamePro.Properties {
         public global::System.Windows.Forms.FormWindowState MainState {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ((global::System.Windows.Forms.FormWindowState)(this[global::QueryStrings.StringTable.Get(41646)]));
+                return ((global::System.Windows.Forms.FormWindowState)(this[nameof(MainState)]));
             }
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
-                this[global::QueryStrings.StringTable.Get(41646)] = value;
+                this[nameof(MainState)] = value;
             }
         }
         
@@ -44,11 +44,11 @@ namespace BatchRenamePro.Properties {
         public global::System.Drawing.Point MainLocation {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ((global::System.Drawing.Point)(this[global::QueryStrings.StringTable.Get(41668)]));
+                return ((global::System.Drawing.Point)(this[nameof(MainLocation)]));
             }
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
-                this[global::QueryStrings.StringTable.Get(41668)] = value;
+                this[nameof(MainLocation)] = value;
             }
         }
         
@@ -58,11 +58,11 @@ namespace BatchRenamePro.Properties {
         public global::System.Drawing.Size MainSize {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ((global::System.Drawing.Size)(this[global::QueryStrings.StringTable.Get(41696)]));
+                return ((global::System.Drawing.Size)(this[nameof(MainSize)]));
             }
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
-                this[global::QueryStrings.StringTable.Get(41696)] = value;
+                this[nameof(MainSize)] = value;
             }
         }
         
@@ -72,11 +72,11 @@ namespace BatchRenamePro.Properties {
         public string LatestFileDirectory {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ((string)(this[global::QueryStrings.StringTable.Get(41716)]));
+                return ((string)(this[nameof(LatestFileDirectory)]));
             }
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
-                this[global::QueryStrings.StringTable.Get(41716)] = value;
+                this[nameof(LatestFileDirectory)] = value;
             }
         }
         
@@ -86,11 +86,11 @@ namespace BatchRenamePro.Properties {
         public string LatestFolderDirectory {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ((string)(this[global::QueryStrings.StringTable.Get(41758)]));
+                return ((string)(this[nameof(LatestFolderDirectory)]));
             }
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
-                this[global::QueryStrings.StringTable.Get(41758)] = value;
+                this[nameof(LatestFolderDirectory)] = value;
             }
         }
         
@@ -100,11 +100,11 @@ namespace BatchRenamePro.Properties {
         public string LatestProjectDirectory {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ((string)(this[global::QueryStrings.StringTable.Get(41804)]));
+                return ((string)(this[nameof(LatestProjectDirectory)]));
             }
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
-                this[global::QueryStrings.StringTable.Get(41804)] = value;
+                this[nameof(LatestProjectDirectory)] = value;
             }
         }
 

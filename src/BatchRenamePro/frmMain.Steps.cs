@@ -1,0 +1,120 @@
+using System;
+using DevExpress.XtraEditors;
+
+namespace BatchRenamePro
+{
+    /// <summary>
+    /// The target, mode and case combos that the Configure* methods put in the property grid:
+    /// each sets the focused step's value from the chosen index.
+    /// </summary>
+    public partial class frmMain : DevExpress.XtraBars.Ribbon.RibbonForm
+    {
+        private static int ChosenIndex(object sender) => ((ComboBoxEdit)sender).SelectedIndex;
+
+        /// <summary>Keeps the step list in step with a changed target, marks the project changed and refreshes the preview.</summary>
+        private void StepChanged(TargetTypes? target)
+        {
+            if (target.HasValue)
+            {
+                orderedTasks[taskView.FocusedRowHandle].TargetType = target.Value;
+                taskGrid.RefreshDataSource();
+            }
+            Globals.LicenseState.IsBlocked = true;
+            RefreshRenamePreview();
+        }
+
+        private int FocusedTaskId => orderedTasks[taskView.FocusedRowHandle].TaskID;
+
+        private void BasicItemTypeChanged(object sender, EventArgs e)
+        {
+            var step = addPrefixTasks[FindPrefixTaskIndex(FocusedTaskId)];
+            step.TargetType = (TargetTypes)ChosenIndex(sender);
+            StepChanged(step.TargetType);
+        }
+
+        private void SpinItemTypeChanged(object sender, EventArgs e)
+        {
+            var step = removePrefixTasks[FindRemovePrefixTaskIndex(FocusedTaskId)];
+            step.TargetType = (TargetTypes)ChosenIndex(sender);
+            StepChanged(step.TargetType);
+        }
+
+        private void ExtraItemTypeChanged(object sender, EventArgs e)
+        {
+            var step = actionTasks[FindCaseTaskIndex(FocusedTaskId)];
+            step.TargetType = (TargetTypes)ChosenIndex(sender);
+            StepChanged(step.TargetType);
+        }
+
+        private void ExtraModeChanged(object sender, EventArgs e)
+        {
+            actionTasks[FindCaseTaskIndex(FocusedTaskId)].ActionType = (ChangeCase_ActionTypes)ChosenIndex(sender);
+            StepChanged(null);
+        }
+
+        private void AltItemTypeChanged(object sender, EventArgs e)
+        {
+            var step = addSuffixTasks[FindSuffixTaskIndex(FocusedTaskId)];
+            step.TargetType = (TargetTypes)ChosenIndex(sender);
+            StepChanged(step.TargetType);
+        }
+
+        private void SpinLayoutItemTypeChanged(object sender, EventArgs e)
+        {
+            var step = removeSuffixTasks[FindRemoveSuffixTaskIndex(FocusedTaskId)];
+            step.TargetType = (TargetTypes)ChosenIndex(sender);
+            StepChanged(step.TargetType);
+        }
+
+        private void LayoutOneTargetChanged(object sender, EventArgs e)
+        {
+            var step = replaceTasks[FindReplaceTaskIndex(FocusedTaskId)];
+            step.TargetType = (TargetTypes)ChosenIndex(sender);
+            StepChanged(step.TargetType);
+        }
+
+        private void LayoutOneModeChanged(object sender, EventArgs e)
+        {
+            replaceTasks[FindReplaceTaskIndex(FocusedTaskId)].ActionType = (Replace_ActionTypes)ChosenIndex(sender);
+            StepChanged(null);
+        }
+
+        private void LayoutOneOptionChanged(object sender, EventArgs e)
+        {
+            replaceTasks[FindReplaceTaskIndex(FocusedTaskId)].CaseSensitive = ChosenIndex(sender) == 0;
+            StepChanged(null);
+        }
+
+        private void LayoutTwoTargetChanged(object sender, EventArgs e)
+        {
+            var step = removeTasks[FindRemoveTaskIndex(FocusedTaskId)];
+            step.TargetType = (TargetTypes)ChosenIndex(sender);
+            StepChanged(step.TargetType);
+        }
+
+        private void LayoutTwoModeChanged(object sender, EventArgs e)
+        {
+            removeTasks[FindRemoveTaskIndex(FocusedTaskId)].ActionType = (Remove_ActionTypes)ChosenIndex(sender);
+            StepChanged(null);
+        }
+
+        private void LayoutTwoOptionChanged(object sender, EventArgs e)
+        {
+            removeTasks[FindRemoveTaskIndex(FocusedTaskId)].CaseSensitive = ChosenIndex(sender) == 0;
+            StepChanged(null);
+        }
+
+        private void LayoutFourTargetChanged(object sender, EventArgs e)
+        {
+            var step = numberingTasks[FindNumberingTaskIndex(FocusedTaskId)];
+            step.TargetType = (TargetTypes)ChosenIndex(sender);
+            StepChanged(step.TargetType);
+        }
+
+        private void LayoutFourModeChanged(object sender, EventArgs e)
+        {
+            numberingTasks[FindNumberingTaskIndex(FocusedTaskId)].ActionType = (AddNumericalOrder_ActionTypes)ChosenIndex(sender);
+            StepChanged(null);
+        }
+    }
+}
