@@ -50,9 +50,10 @@ namespace LicenseService
             return TrialDays;
         }
 
+        // The day of the first run counts as the first day used.
         public static int GetDaysUsed()
         {
-            return (int)(DateTime.Today - FirstRun().Date).TotalDays;
+            return (int)(DateTime.Today - FirstRun().Date).TotalDays + 1;
         }
 
         // The registration state is only ever "unregistered": the first-run record is kept.

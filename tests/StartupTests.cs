@@ -1,62 +1,56 @@
-using System;
-using System.Globalization;
+using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
-using BatchRenamePro;
 using Xunit;
 
 namespace BatchRenamePro.Tests
 {
     /// <summary>Start-up (J1) and the trial (J14): the main window as Main opens it.</summary>
-    public class StartupTests : IDisposable
+    public class StartupTests
     {
-        private readonly string firstRun = Path.Combine(Path.GetTempPath(), "brp-firstrun-" + Guid.NewGuid().ToString("N") + ".txt");
-
-        public StartupTests()
+        [Fact]
+        public void StartRestoresTheLastFoldersAndTheWindowBounds()
         {
-            LicenseService.KeyGenerator.FirstRunFile = firstRun;
-            // As at a fresh start: no project file named on the command line.
-            Globals.LicenseState.StartupFilePath = "";
-        }
-
-        public void Dispose() { File.Delete(firstRun); }
-
-        private static T Field<T>(object form, string name) =>
-            (T)typeof(frmMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-
-        private frmMain StartWithFirstRun(int daysAgo)
-        {
-            File.WriteAllText(firstRun, DateTime.Today.AddDays(-daysAgo).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
-            var form = new frmMain();
-            form.Show();
-            Application.DoEvents();
-            return form;
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            var settings = Properties.Settings.Default;
+            settings.LatestFileDirectory = folder;
+            settings.LatestFolderDirectory = folder;
+            settings.MainState = FormWindowState.Normal;
+            settings.MainLocation = new Point(40, 30);
+            settings.MainSize = new Size(900, 600);
+            using (var main = new MainWindow())
+            {
+                Assert.Equal(folder, Globals.LicenseState.PendingMessage);
+                Assert.Equal(folder, Globals.LicenseState.ProductCode);
+                Assert.Equal(new Rectangle(40, 30, 900, 600), main.Form.Bounds);
+                Assert.Equal(QueryStrings.StringTable.Get(24604) + "15" + QueryStrings.StringTable.Get(24534), main.Field<DevExpress.XtraBars.BarStaticItem>("statusItem").Caption);
+                main.Form.SetBounds(50, 60, 800, 500);
+            }
+            Assert.Equal(new Point(50, 60), settings.MainLocation);
+            Assert.Equal(new Size(800, 500), settings.MainSize);
         }
 
         [Fact]
-        public void InsideTheTrialTheDaysLeftAreShownAndTheGroupsStayEnabled()
+        public void OnTheTrialsLastDayOneDayIsLeftAndTheGroupsStayEnabled()
         {
-            using (var form = StartWithFirstRun(15))
+            using (var main = new MainWindow(14))
             {
-                var status = Field<DevExpress.XtraBars.BarStaticItem>(form, "statusItem");
+                var status = main.Field<DevExpress.XtraBars.BarStaticItem>("statusItem");
                 Assert.Equal(QueryStrings.StringTable.Get(24604) + "1" + QueryStrings.StringTable.Get(24560), status.Caption);
-                Assert.True(Field<DevExpress.XtraBars.Ribbon.RibbonPageGroup>(form, "fileGroup").Enabled);
+                Assert.True(main.Field<DevExpress.XtraBars.Ribbon.RibbonPageGroup>("fileGroup").Enabled);
                 Assert.False(Globals.LicenseState.IsLicensed);
-                form.Close();
             }
         }
 
         [Fact]
         public void AfterTheTrialTheRibbonGroupsAreDisabled()
         {
-            using (var form = StartWithFirstRun(16))
+            using (var main = new MainWindow(15))
             {
-                var status = Field<DevExpress.XtraBars.BarStaticItem>(form, "statusItem");
+                var status = main.Field<DevExpress.XtraBars.BarStaticItem>("statusItem");
                 Assert.Equal(QueryStrings.StringTable.Get(24604) + QueryStrings.StringTable.Get(24584) + QueryStrings.StringTable.Get(24650), status.Caption);
                 foreach (var group in new[] { "fileGroup", "folderGroup", "projectGroup", "toolsGroup" })
-                    Assert.False(Field<DevExpress.XtraBars.Ribbon.RibbonPageGroup>(form, group).Enabled);
-                form.Close();
+                    Assert.False(main.Field<DevExpress.XtraBars.Ribbon.RibbonPageGroup>(group).Enabled);
             }
         }
     }

@@ -763,6 +763,7 @@ private void InitializeComponent ( )
     this.linkItem.Id = 54;
     this.linkItem.ImageOptions.LargeImage = global::BatchRenamePro.Properties.Resources.supportLink_32x32;
     this.linkItem.Name = "linkItem";
+    this.linkItem.Tag = "Www.renamer.example/support";
     toolTipTitleItem20.Text = QueryStrings.StringTable.GetString(38048);
     toolTipItem20.LeftIndent = 6;
     toolTipItem20.Text = QueryStrings.StringTable.GetString(38106);
@@ -1127,7 +1128,7 @@ private void InitializeComponent ( )
     // DOR_CKL_CheckLamp
     // 
     this.DOR_CKL_CheckLamp.Caption = "check";
-    this.DOR_CKL_CheckLamp.FieldName = "Selected";
+    this.DOR_CKL_CheckLamp.FieldName = nameof(BatchRename.Items.RenameItem.ItemPath);
     this.DOR_CKL_CheckLamp.Name = "DOR_CKL_CheckLamp";
     this.DOR_CKL_CheckLamp.OptionsColumn.AllowEdit = false;
     this.DOR_CKL_CheckLamp.OptionsColumn.AllowShowHide = false;
@@ -1135,7 +1136,7 @@ private void InitializeComponent ( )
     // DOR_Id
     // 
     this.DOR_Id.Caption = "编号";
-    this.DOR_Id.FieldName = "Id";
+    this.DOR_Id.FieldName = nameof(BatchRename.Items.RenameItem.ItemID);
     this.DOR_Id.Name = "DOR_Id";
     this.DOR_Id.OptionsColumn.AllowShowHide = false;
     this.DOR_Id.Visible = true;
@@ -1145,7 +1146,7 @@ private void InitializeComponent ( )
     // DOR_ImageType
     // 
     this.DOR_ImageType.Caption = "名称";
-    this.DOR_ImageType.FieldName = "ImageType";
+    this.DOR_ImageType.FieldName = nameof(BatchRename.Items.RenameItem.ItemType);
     this.DOR_ImageType.Name = "DOR_ImageType";
     this.DOR_ImageType.OptionsColumn.AllowShowHide = false;
     this.DOR_ImageType.Visible = true;
@@ -1155,7 +1156,7 @@ private void InitializeComponent ( )
     // DOR_FileName
     // 
     this.DOR_FileName.Caption = "文件名";
-    this.DOR_FileName.FieldName = "FileName";
+    this.DOR_FileName.FieldName = nameof(BatchRename.Items.RenameItem.ItemName);
     this.DOR_FileName.Name = "DOR_FileName";
     this.DOR_FileName.Visible = true;
     this.DOR_FileName.VisibleIndex = 3;
@@ -1166,7 +1167,7 @@ private void InitializeComponent ( )
     this.DOR_MatchRuleFileName.AppearanceCell.ForeColor = System.Drawing.Color.ForestGreen;
     this.DOR_MatchRuleFileName.AppearanceCell.Options.UseForeColor = true;
     this.DOR_MatchRuleFileName.Caption = "FullPath";
-    this.DOR_MatchRuleFileName.FieldName = "FullPath";
+    this.DOR_MatchRuleFileName.FieldName = nameof(BatchRename.Items.RenameItem.ItemNewName);
     this.DOR_MatchRuleFileName.Name = "DOR_MatchRuleFileName";
     this.DOR_MatchRuleFileName.OptionsColumn.AllowShowHide = false;
     this.DOR_MatchRuleFileName.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.False;
@@ -1177,7 +1178,7 @@ private void InitializeComponent ( )
     // DOR_LastRelated_FileName
     // 
     this.DOR_LastRelated_FileName.Caption = "LastPathName";
-    this.DOR_LastRelated_FileName.FieldName = "LastPathName";
+    this.DOR_LastRelated_FileName.FieldName = nameof(BatchRename.Items.RenameItem.ItemDirectory);
     this.DOR_LastRelated_FileName.Name = "DOR_LastRelated_FileName";
     this.DOR_LastRelated_FileName.Visible = true;
     this.DOR_LastRelated_FileName.VisibleIndex = 5;
@@ -1186,10 +1187,12 @@ private void InitializeComponent ( )
     // DOR_FileLength
     // 
     this.DOR_FileLength.Caption = "大小";
-    this.DOR_FileLength.DisplayFormat.FormatString = "0.00";
-    this.DOR_FileLength.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-    this.DOR_FileLength.FieldName = "FileLength";
+    this.DOR_FileLength.AppearanceCell.Options.UseTextOptions = true;
+    this.DOR_FileLength.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+    this.DOR_FileLength.FieldName = nameof(BatchRename.Items.RenameItem.FileSizeString);
     this.DOR_FileLength.Name = "DOR_FileLength";
+    this.DOR_FileLength.SortMode = DevExpress.XtraGrid.ColumnSortMode.Custom;
+    this.DOR_FileLength.VisibleIndex = 6;
     this.DOR_FileLength.Width = 82;
     // 
     // DOR_E_FileLastModifyTime
@@ -1197,9 +1200,9 @@ private void InitializeComponent ( )
     this.DOR_E_FileLastModifyTime.AppearanceCell.Options.UseTextOptions = true;
     this.DOR_E_FileLastModifyTime.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
     this.DOR_E_FileLastModifyTime.Caption = "修改时间";
-    this.DOR_E_FileLastModifyTime.FieldName = "E_FileLastModifyTime";
+    this.DOR_E_FileLastModifyTime.FieldName = nameof(BatchRename.Items.RenameItem.DateModified);
     this.DOR_E_FileLastModifyTime.Name = "DOR_E_FileLastModifyTime";
-    this.DOR_E_FileLastModifyTime.SortMode = DevExpress.XtraGrid.ColumnSortMode.Custom;
+    this.DOR_E_FileLastModifyTime.VisibleIndex = 7;
     this.DOR_E_FileLastModifyTime.Width = 72;
     // 
     // DOR_FileLength_Str
@@ -1207,21 +1210,22 @@ private void InitializeComponent ( )
     this.DOR_FileLength_Str.Caption = "filesize";
     this.DOR_FileLength_Str.DisplayFormat.FormatString = "0.00";
     this.DOR_FileLength_Str.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-    this.DOR_FileLength_Str.FieldName = "FileLength_Str";
+    this.DOR_FileLength_Str.FieldName = nameof(BatchRename.Items.RenameItem.ItemDestinationDirectory);
     this.DOR_FileLength_Str.Name = "DOR_FileLength_Str";
     this.DOR_FileLength_Str.Width = 117;
     // 
     // DOR_E_FileCreateTime
     // 
     this.DOR_E_FileCreateTime.Caption = "E_FileCreateTime";
-    this.DOR_E_FileCreateTime.FieldName = "E_FileCreateTime";
+    this.DOR_E_FileCreateTime.FieldName = nameof(BatchRename.Items.RenameItem.DateCreated);
     this.DOR_E_FileCreateTime.Name = "DOR_E_FileCreateTime";
+    this.DOR_E_FileCreateTime.VisibleIndex = 8;
     this.DOR_E_FileCreateTime.OptionsColumn.AllowShowHide = false;
     // 
     // DOR_Extra
     // 
     this.DOR_Extra.Caption = QueryStrings.StringTable.GetString(22982);
-    this.DOR_Extra.FieldName = QueryStrings.StringTable.GetString(24802);
+    this.DOR_Extra.FieldName = nameof(BatchRename.Items.RenameItem.FileSize);
     this.DOR_Extra.Name = "DOR_Extra";
     this.DOR_Extra.OptionsColumn.AllowShowHide = false;
     // 

@@ -603,12 +603,12 @@ namespace BatchRenamePro
                     // checks for this row are skipped.
                     for (int other = 0; other < row; other++)
                     {
-                        if (fileView.GetRowCellValue(other, QueryStrings.StringTable.GetString(22696)).ToString().ToLower() == lowerName)
+                        if (fileView.GetRowCellValue(other, nameof(BatchRename.Items.RenameItem.ItemNewName)).ToString().ToLower() == lowerName)
                         {
-                            if (fileView.GetRowCellValue(other, QueryStrings.StringTable.GetString(23128)).ToString().ToLower() == lowerDirectory)
+                            if (fileView.GetRowCellValue(other, nameof(BatchRename.Items.RenameItem.ItemDirectory)).ToString().ToLower() == lowerDirectory)
                             {
                                 ItemIdMatcher matcher = new ItemIdMatcher();
-                                matcher.TargetItemId = int.Parse(fileView.GetRowCellValue(row, QueryStrings.StringTable.GetString(23008)).ToString());
+                                matcher.TargetItemId = int.Parse(fileView.GetRowCellValue(row, nameof(BatchRename.Items.RenameItem.ItemID)).ToString());
                                 // The search covers only the first rowCount entries of
                                 // renameItems, which assumes the grid shows every item. If the ID
                                 // is not found in that range the row stays unmarked.
@@ -628,12 +628,12 @@ namespace BatchRenamePro
                     {
                         if (!fileView.IsRowSelected(other))
                         {
-                            if (fileView.GetRowCellValue(other, QueryStrings.StringTable.GetString(22696)).ToString().ToLower() == lowerName)
+                            if (fileView.GetRowCellValue(other, nameof(BatchRename.Items.RenameItem.ItemNewName)).ToString().ToLower() == lowerName)
                             {
-                                if (fileView.GetRowCellValue(other, QueryStrings.StringTable.GetString(23128)).ToString().ToLower() == lowerDirectory)
+                                if (fileView.GetRowCellValue(other, nameof(BatchRename.Items.RenameItem.ItemDirectory)).ToString().ToLower() == lowerDirectory)
                                 {
                                     ItemIdFilter filter = new ItemIdFilter();
-                                    filter.ExpectedItemId = int.Parse(fileView.GetRowCellValue(row, QueryStrings.StringTable.GetString(23008)).ToString());
+                                    filter.ExpectedItemId = int.Parse(fileView.GetRowCellValue(row, nameof(BatchRename.Items.RenameItem.ItemID)).ToString());
                                     int found = renameItems.FindIndex(0, rowCount, filter.MatchesExpectedItemId);
                                     if (found < 0) { break; }
                                     renameItems[found].SetChecked(true);

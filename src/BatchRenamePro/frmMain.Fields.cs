@@ -109,8 +109,6 @@ namespace BatchRenamePro
     private DevExpress.XtraLayout.SplitterItem splitterItem3;
     private DevExpress.XtraBars.PopupMenu gridPopupMenu;
     private DevExpress.Utils.WorkspaceManager workspaceManager;
-    private System.Drawing.SizeF AutoScaleDimensions;
-    private System.Drawing.Size ClientSize;
 
         private readonly List<BatchRename.Items.RenameItem> renameItems = new List<BatchRename.Items.RenameItem>();
         private readonly List<Tasks.TaskRecord> orderedTasks = new List<Tasks.TaskRecord>();

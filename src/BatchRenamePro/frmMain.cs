@@ -274,12 +274,12 @@ namespace BatchRenamePro
                 return;
             }
             // Rows sorted by this column are ordered by the values of another field.
-            if (o.Column.FieldName == QueryStrings.StringTable.Get(24770))
+            if (o.Column.FieldName == nameof(BatchRename.Items.RenameItem.FileSizeString))
             {
                 try
                 {
-                    object v1 = objGridView.GetListSourceRowCellValue(o.ListSourceRowIndex1, QueryStrings.StringTable.Get(24802));
-                    object v2 = objGridView.GetListSourceRowCellValue(o.ListSourceRowIndex2, QueryStrings.StringTable.Get(24802));
+                    object v1 = objGridView.GetListSourceRowCellValue(o.ListSourceRowIndex1, nameof(BatchRename.Items.RenameItem.FileSize));
+                    object v2 = objGridView.GetListSourceRowCellValue(o.ListSourceRowIndex2, nameof(BatchRename.Items.RenameItem.FileSize));
                     // If reading either value throws, Handled stays false and the grid sorts the
                     // column normally.
                     o.Handled = true;
@@ -338,7 +338,6 @@ namespace BatchRenamePro
                 objFile.InitialDirectory = LicenseState.PendingMessage;
                 objFile.Title = QueryStrings.StringTable.Get(24822);
                 objFile.Multiselect = true;
-                objFile.Filter = QueryStrings.StringTable.Get(24844);
                 if (objFile.ShowDialog() == DialogResult.OK)
                 {
                     int intFileCount = objFile.FileNames.GetLength(0);
@@ -401,7 +400,7 @@ namespace BatchRenamePro
                         int min_id = intMaxId - intAddCount + 1;
                         for (int i = 0, loopTo1 = intRowCount - 1; i <= loopTo1; i++)
                         {
-                            int intRowId = int.Parse(fileView.GetRowCellValue(i, QueryStrings.StringTable.Get(23008)).ToString());
+                            int intRowId = int.Parse(fileView.GetRowCellValue(i, nameof(BatchRename.Items.RenameItem.ItemID)).ToString());
                             // Selection goes by ID rather than by position because the grid may be
                             // sorted, which puts the new rows anywhere.
                             if (intRowId >= min_id & intRowId <= intMaxId)
@@ -478,7 +477,7 @@ namespace BatchRenamePro
                 {
                     // Only one item was added, so the first row with its ID is the only one and
                     // the search stops there.
-                    if (int.Parse(fileView.GetRowCellValue(i, QueryStrings.StringTable.Get(23008)).ToString()) == intMaxId)
+                    if (int.Parse(fileView.GetRowCellValue(i, nameof(BatchRename.Items.RenameItem.ItemID)).ToString()) == intMaxId)
                     {
                         suppressSelectionEvents = true;
                         fileView.SelectRow(i);
@@ -532,7 +531,7 @@ namespace BatchRenamePro
                     int min_id = intMaxId - intAddCount + 1;
                     for (int i = 0, loopTo1 = intRowCount - 1; i <= loopTo1; i++)
                     {
-                        int intRowId = int.Parse(fileView.GetRowCellValue(i, QueryStrings.StringTable.Get(23008)).ToString());
+                        int intRowId = int.Parse(fileView.GetRowCellValue(i, nameof(BatchRename.Items.RenameItem.ItemID)).ToString());
                         if (intRowId >= min_id & intRowId <= intMaxId)
                         {
                             suppressSelectionEvents = true;

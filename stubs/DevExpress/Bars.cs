@@ -148,10 +148,10 @@ namespace DevExpress.XtraBars
         internal override ToolStripItem CreateView(bool large)
         {
             editor = Edit.CreateEditor();
-            if (editor is TextEdit text) { text.Width = EditWidth; text.TextChanged += (s, e) => EditValue = text.Text; }
+            if (editor is TextEdit text) { text.TextChanged += (s, e) => EditValue = text.Text; }
             if (editor is RadioGroup radio) radio.Properties.SelectedIndexChanged += (s, e) => EditValue = radio.EditValue;
             ShowValue();
-            return Register(new ToolStripControlHost(editor) { AutoSize = true }, false);
+            return Register(new ToolStripControlHost(editor) { AutoSize = false, Size = new Size(EditWidth, 24) }, false);
         }
 
         protected override void UpdateView(ToolStripItem view)
@@ -282,9 +282,9 @@ namespace DevExpress.XtraBars.Ribbon
                     var box = new GroupBox { Text = group.Text, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Enabled = group.Enabled, Padding = new Padding(2) };
                     var strip = new ToolStrip
                     {
-                        Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, AutoSize = true,
+                        Dock = DockStyle.None, Location = new Point(3, 16), GripStyle = ToolStripGripStyle.Hidden, CanOverflow = false,
                         LayoutStyle = group.ItemsLayout == RibbonPageGroupItemsLayout.TwoRows ? ToolStripLayoutStyle.Flow : ToolStripLayoutStyle.HorizontalStackWithOverflow,
-                        MaximumSize = new Size(group.ItemsLayout == RibbonPageGroupItemsLayout.TwoRows ? 260 : 0, 0)
+                        AutoSize = group.ItemsLayout != RibbonPageGroupItemsLayout.TwoRows, Size = new Size(260, 72)
                     };
                     foreach (var link in group.ItemLinks)
                     {
@@ -328,5 +328,13 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonControl Ribbon { get; set; }
         public RibbonStatusBar StatusBar { get; set; }
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); Ribbon?.UpdateTitle(); }
+
+        // As on .NET, a place that the Load handlers give the form is kept (Mono would center it afterwards).
+        protected override void OnLoad(EventArgs e)
+        {
+            var before = Location;
+            base.OnLoad(e);
+            if (Location != before) StartPosition = FormStartPosition.Manual;
+        }
     }
 }

@@ -96,7 +96,9 @@ namespace DevExpress.XtraGrid
             set { dataSource = value; RefreshDataSource(); }
         }
 
-        public bool IsFocused => ContainsFocus;
+        // A click on a ribbon button keeps the grid as the form's active control, as in the library.
+        public bool IsFocused => ContainsFocus || FindForm()?.ActiveControl == this;
+        public new bool Focused => IsFocused;
 
         public void RefreshDataSource() { (mainView as GridView)?.RefreshData(); }
     }

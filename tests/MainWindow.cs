@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BatchRenamePro;
+
+namespace BatchRenamePro.Tests
+{
+    /// <summary>frmMain opened as Main opens it, inside the trial; its items are clicked as a user clicks them.</summary>
+    internal sealed class MainWindow : IDisposable
+    {
+        public static readonly string FirstRunFile = Path.Combine(Path.GetTempPath(), "brp-firstrun-" + Guid.NewGuid().ToString("N") + ".txt");
+        public readonly frmMain Form;
+
+        public MainWindow(int firstRunDaysAgo = 0)
+        {
+            LicenseService.KeyGenerator.FirstRunFile = FirstRunFile;
+            File.WriteAllText(FirstRunFile, DateTime.Today.AddDays(-firstRunDaysAgo).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+            Globals.LicenseState.StartupFilePath = "";
+            Form = new frmMain();
+            Form.Show();
+            Application.DoEvents();
+            // The trial tip would open two seconds later; the test does not wait for it.
+            Field<Timer>("trialTimer")?.Stop();
+        }
+
+        public T Field<T>(string name) =>
+            (T)typeof(frmMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);
+
+        public object Call(string method, params object[] args) =>
+            typeof(frmMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(Form, args);
+
+        public DevExpress.XtraGrid.Views.Grid.GridView Files => Field<DevExpress.XtraGrid.Views.Grid.GridView>("fileView");
+        public List<BatchRename.Items.RenameItem> Items => Field<List<BatchRename.Items.RenameItem>>("renameItems");
+
+        /// <summary>Clicks a ribbon, menu or status bar item.</summary>
+        public void Click(string item)
+        {
+            Field<DevExpress.XtraBars.BarItem>(item).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>Gives a grid the focus, as a click into it does.</summary>
+        public void FocusGrid(string grid)
+        {
+            Form.ActiveControl = Field<Control>(grid);
+        }
+
+        /// <summary>Adds files through the Add files button and its dialog.</summary>
+        public void AddFiles(string directory, params string[] names)
+        {
+            Globals.LicenseState.PendingMessage = directory;
+            Dialogs.Answer(dialog => Dialogs.ChooseFiles(dialog, names));
+            Click("bbiOpenFile");
+        }
+
+        /// <summary>Clicks a column header of the file grid.</summary>
+        public void ClickHeader(string fieldName)
+        {
+            var grid = Field<DataGridView>("fileGrid");
+            var column = grid.Columns.Cast<DataGridViewColumn>().First(c => ((DevExpress.XtraGrid.Columns.GridColumn)c.Tag)?.FieldName == fieldName);
+            typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(column.Index, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+            Application.DoEvents();
+        }
+
+        public string[] NamesInRowOrder() =>
+            Enumerable.Range(0, Files.RowCount).Select(i => (string)Files.GetRowCellValue(i, "ItemName")).ToArray();
+
+        public void Dispose()
+        {
+            Form.Close();
+            Form.Dispose();
+        }
+    }
+
+    /// <summary>Answers the modal dialogs that a click opens, as a user would.</summary>
+    internal static class Dialogs
+    {
+        /// <summary>Runs the answer on the next dialog that opens over the main window.</summary>
+        public static void Answer(Action<Form> answer)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+                if (dialog == null) return;
+                timer.Stop();
+                timer.Dispose();
+                answer(dialog);
+            };
+            timer.Start();
+        }
+
+        public static void Press(Form dialog, string text) => All<Button>(dialog).First(b => b.Text == text).PerformClick();
+
+        /// <summary>Types the names into a file dialog, in the folder it opened in, and presses its Open or Save button.</summary>
+        public static void ChooseFiles(Form dialog, params string[] names)
+        {
+            var nameBox = All<ComboBox>(dialog).First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+            nameBox.Text = names.Length == 1 ? names[0] : string.Join(" ", names.Select(n => "\"" + n + "\""));
+            All<Button>(dialog).First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+        }
+
+        public static IEnumerable<T> All<T>(Control parent) where T : Control =>
+            parent.Controls.Cast<Control>().SelectMany(c => (c is T t ? new[] { t } : new T[0]).Concat(All<T>(c)));
+    }
+}
