@@ -7,7 +7,7 @@ runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.conso
 set +e
 # The tests' settings, workspace and first-run record go to a home of their own.
 home=$(mktemp -d)
-HOME="$home" MONO_IOMAP=all xvfb-run -a mono "$runner" tests/bin/Debug/net48/BatchRenamePro.Tests.dll -parallel none | tee /tmp/brp-tests.log
+HOME="$home" MONO_IOMAP=all timeout 900 xvfb-run -a mono "$runner" tests/bin/Debug/net48/BatchRenamePro.Tests.dll -parallel none | tee /tmp/brp-tests.log
 rc=${PIPESTATUS[0]}
 set -e
 summary=$(grep "Total:" /tmp/brp-tests.log | tail -n 1)

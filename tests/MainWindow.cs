@@ -67,6 +67,28 @@ namespace BatchRenamePro.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Adds a step through its item in the add-step menu; returns the step the property grid shows.</summary>
+        public T AddStep<T>(string menuItem)
+        {
+            Click(menuItem);
+            return (T)Field<DevExpress.XtraVerticalGrid.PropertyGridControl>("propertyGrid").SelectedObject;
+        }
+
+        public List<Tasks.TaskRecord> Steps => Field<List<Tasks.TaskRecord>>("orderedTasks");
+
+        /// <summary>The editor that the property grid shows for a field of the focused step.</summary>
+        public T Editor<T>(string fieldName) where T : Control
+        {
+            var grid = Field<DevExpress.XtraVerticalGrid.PropertyGridControl>("propertyGrid");
+            var caption = grid.GetRowByFieldName(fieldName).Properties.Caption;
+            var controls = grid.Controls.Cast<Control>().ToList();
+            return (T)controls[controls.FindIndex(c => c is Label && c.Text == caption) + 1];
+        }
+
+        public void Preview() => Call("RefreshRenamePreview");
+
+        public string[] NewNames() => Items.Select(i => i.ItemNewName).ToArray();
+
         public string[] NamesInRowOrder() =>
             Enumerable.Range(0, Files.RowCount).Select(i => (string)Files.GetRowCellValue(i, "ItemName")).ToArray();
 
@@ -83,14 +105,18 @@ namespace BatchRenamePro.Tests
         /// <summary>Runs the answer on the next dialog that opens over the main window.</summary>
         public static void Answer(Action<Form> answer)
         {
-            var timer = new Timer { Interval = 100 };
+            var timer = new Timer { Interval = 250 };
+            Form seen = null;
             timer.Tick += (s, e) =>
             {
                 var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
-                if (dialog == null) return;
+                // The dialog is answered once it has stayed open for a tick, so that it has finished loading.
+                if (dialog == null || dialog != seen) { seen = dialog; return; }
+                // A dialog still being built lacks its controls: it is answered at a later tick.
+                try { answer(dialog); }
+                catch (InvalidOperationException) { return; }
                 timer.Stop();
                 timer.Dispose();
-                answer(dialog);
             };
             timer.Start();
         }

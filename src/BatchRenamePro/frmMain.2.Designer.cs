@@ -1001,7 +1001,7 @@ private void InitializeComponent ( )
     // ImageType
     // 
     this.ImageType.Caption = "str";
-    this.ImageType.FieldName = "Name";
+    this.ImageType.FieldName = nameof(Tasks.TaskRecord.IsEnabled);
     this.ImageType.Name = "ImageType";
     this.ImageType.OptionsColumn.AllowShowHide = false;
     this.ImageType.Visible = true;
@@ -1011,7 +1011,7 @@ private void InitializeComponent ( )
     // colIcon
     // 
     this.colIcon.Caption = "filetype";
-    this.colIcon.FieldName = "Icon";
+    this.colIcon.FieldName = nameof(Tasks.TaskRecord.TaskType);
     this.colIcon.Name = "Icon";
     this.colIcon.OptionsColumn.AllowEdit = false;
     this.colIcon.Width = 24;
@@ -1019,7 +1019,7 @@ private void InitializeComponent ( )
     // Count
     // 
     this.Count.Caption = "val";
-    this.Count.FieldName = "Count";
+    this.Count.FieldName = nameof(Tasks.TaskRecord.TaskOrder);
     this.Count.Name = "Count";
     this.Count.OptionsColumn.AllowEdit = false;
     this.Count.OptionsColumn.AllowShowHide = false;
@@ -1028,7 +1028,7 @@ private void InitializeComponent ( )
     // Size_Str
     // 
     this.Size_Str.Caption = "size";
-    this.Size_Str.FieldName = "Size_Str";
+    this.Size_Str.FieldName = nameof(Tasks.TaskRecord.TaskName);
     this.Size_Str.Name = "Size_Str";
     this.Size_Str.OptionsColumn.AllowEdit = false;
     this.Size_Str.Visible = true;
@@ -1038,7 +1038,7 @@ private void InitializeComponent ( )
     // TaskDetail
     // 
     this.TaskDetail.Caption = QueryStrings.StringTable.GetString(39784);
-    this.TaskDetail.FieldName = QueryStrings.StringTable.GetString(25614);
+    this.TaskDetail.FieldName = nameof(Tasks.TaskRecord.TargetTypeString);
     this.TaskDetail.Name = "TaskDetail";
     this.TaskDetail.OptionsColumn.AllowEdit = false;
     this.TaskDetail.Visible = true;
@@ -1048,7 +1048,7 @@ private void InitializeComponent ( )
     // TaskInfo
     // 
     this.TaskInfo.Caption = QueryStrings.StringTable.GetString(3052);
-    this.TaskInfo.FieldName = QueryStrings.StringTable.GetString(3052);
+    this.TaskInfo.FieldName = nameof(Tasks.TaskRecord.Description);
     this.TaskInfo.Name = "TaskInfo";
     this.TaskInfo.OptionsColumn.AllowEdit = false;
     this.TaskInfo.Visible = true;

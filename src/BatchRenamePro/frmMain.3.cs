@@ -20,16 +20,16 @@ namespace BatchRenamePro
 		{
 			// These hidden rows still exist in the grid and keep their values; they are only not
 			// shown.
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25570)).Visible = false;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2894)).Visible = false;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.NewRecord)).Visible = false;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskID)).Visible = false;
 			// The caption is set before the row is made read-only and pinned, but all three steps
 			// apply to the same row, so their order does not matter.
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Properties.Caption = QueryStrings.StringTable.GetString(25592);
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Properties.AllowEdit = false;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Properties.Caption = QueryStrings.StringTable.GetString(25592);
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Properties.AllowEdit = false;
 			// Pinning to the top keeps this read-only header in view while the other rows scroll.
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Fixed = FixedStyle.Top;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2930)).Visible = false;
-			BaseRow baseRow = this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25614));
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Fixed = FixedStyle.Top;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetType)).Visible = false;
+			BaseRow baseRow = this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetTypeString));
 			baseRow.Properties.Caption = QueryStrings.StringTable.GetString(25650);
 			// A new editor is created on every call, so running the setup again replaces the row's
 			// editor instead of adding more items to an old list.
@@ -44,17 +44,17 @@ namespace BatchRenamePro
 			// editor and not for other combo rows.
 			repositoryItemComboBox.SelectedIndexChanged += new EventHandler(this.LayoutOneTargetChanged);
 			baseRow.Properties.RowEdit = repositoryItemComboBox;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(16044)).Properties.Caption = QueryStrings.StringTable.GetString(25798);
+			this.propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks2.RenameTask.OldString)).Properties.Caption = QueryStrings.StringTable.GetString(25798);
 			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
 			// Typed text stops at 64 characters; longer pasted text is cut at that length.
 			repositoryItemTextEdit.MaxLength = 64;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(16044)).Properties.RowEdit = repositoryItemTextEdit;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(16066)).Properties.Caption = QueryStrings.StringTable.GetString(25822);
+			this.propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks2.RenameTask.OldString)).Properties.RowEdit = repositoryItemTextEdit;
+			this.propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks2.RenameTask.NewString)).Properties.Caption = QueryStrings.StringTable.GetString(25822);
 			RepositoryItemTextEdit repositoryItemTextEdit2 = new RepositoryItemTextEdit();
 			repositoryItemTextEdit2.MaxLength = 64;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(16066)).Properties.RowEdit = repositoryItemTextEdit2;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2954)).Visible = false;
-			BaseRow baseRow2 = this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25706));
+			this.propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks2.RenameTask.NewString)).Properties.RowEdit = repositoryItemTextEdit2;
+			this.propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks2.RenameTask.ActionType)).Visible = false;
+			BaseRow baseRow2 = this.propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks2.RenameTask.ActionTypeString));
 			baseRow2.Properties.Caption = QueryStrings.StringTable.GetString(25742);
 			RepositoryItemComboBox repositoryItemComboBox2 = new RepositoryItemComboBox();
 			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString10);
@@ -63,7 +63,7 @@ namespace BatchRenamePro
 			repositoryItemComboBox2.TextEditStyle = TextEditStyles.DisableTextEditor;
 			repositoryItemComboBox2.SelectedIndexChanged += new EventHandler(this.LayoutOneModeChanged);
 			baseRow2.Properties.RowEdit = repositoryItemComboBox2;
-			BaseRow baseRow3 = this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(12754));
+			BaseRow baseRow3 = this.propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks2.RenameTask.CaseSensitive));
 			baseRow3.Properties.Caption = QueryStrings.StringTable.GetString(25846);
 			RepositoryItemComboBox repositoryItemComboBox3 = new RepositoryItemComboBox();
 			// Only two choices here, unlike the three-item combos above.
@@ -75,7 +75,7 @@ namespace BatchRenamePro
 			RepositoryItemTextEdit repositoryItemTextEdit3 = new RepositoryItemTextEdit();
 			// This row allows up to 255 characters, longer than the 64 of the other text rows.
 			repositoryItemTextEdit3.MaxLength = 255;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(3052)).Properties.RowEdit = repositoryItemTextEdit3;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.Description)).Properties.RowEdit = repositoryItemTextEdit3;
 		}
 
 		/// <summary>
@@ -85,13 +85,13 @@ namespace BatchRenamePro
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ConfigureLayoutTwo()
 		{
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25570)).Visible = false;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2894)).Visible = false;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Properties.Caption = QueryStrings.StringTable.GetString(25592);
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Properties.AllowEdit = false;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Fixed = FixedStyle.Top;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2930)).Visible = false;
-			BaseRow baseRow = this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25614));
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.NewRecord)).Visible = false;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskID)).Visible = false;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Properties.Caption = QueryStrings.StringTable.GetString(25592);
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Properties.AllowEdit = false;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Fixed = FixedStyle.Top;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetType)).Visible = false;
+			BaseRow baseRow = this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetTypeString));
 			baseRow.Properties.Caption = QueryStrings.StringTable.GetString(25650);
 			RepositoryItemComboBox repositoryItemComboBox = new RepositoryItemComboBox();
 			repositoryItemComboBox.Items.Add(UiStrings.ResourceString03);
@@ -102,12 +102,12 @@ namespace BatchRenamePro
 			baseRow.Properties.RowEdit = repositoryItemComboBox;
 			// The same string-table entry is used for both the field name and the caption, so the
 			// row shows its field name as its label.
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(12732)).Properties.Caption = QueryStrings.StringTable.GetString(12732);
+			this.propertyGrid.GetRowByFieldName(nameof(RemoveTasks.TaskRecord.Substring)).Properties.Caption = QueryStrings.StringTable.GetString(12732);
 			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
 			repositoryItemTextEdit.MaxLength = 64;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(12732)).Properties.RowEdit = repositoryItemTextEdit;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2954)).Visible = false;
-			BaseRow baseRow2 = this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25706));
+			this.propertyGrid.GetRowByFieldName(nameof(RemoveTasks.TaskRecord.Substring)).Properties.RowEdit = repositoryItemTextEdit;
+			this.propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks2.RenameTask.ActionType)).Visible = false;
+			BaseRow baseRow2 = this.propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks2.RenameTask.ActionTypeString));
 			baseRow2.Properties.Caption = QueryStrings.StringTable.GetString(25742);
 			RepositoryItemComboBox repositoryItemComboBox2 = new RepositoryItemComboBox();
 			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString13);
@@ -118,7 +118,7 @@ namespace BatchRenamePro
 			// mode's handlers.
 			repositoryItemComboBox2.SelectedIndexChanged += new EventHandler(this.LayoutTwoModeChanged);
 			baseRow2.Properties.RowEdit = repositoryItemComboBox2;
-			BaseRow baseRow3 = this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(12754));
+			BaseRow baseRow3 = this.propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks2.RenameTask.CaseSensitive));
 			baseRow3.Properties.Caption = QueryStrings.StringTable.GetString(25846);
 			RepositoryItemComboBox repositoryItemComboBox3 = new RepositoryItemComboBox();
 			repositoryItemComboBox3.Items.Add(UiStrings.ResourceString01);
@@ -128,7 +128,7 @@ namespace BatchRenamePro
 			baseRow3.Properties.RowEdit = repositoryItemComboBox3;
 			RepositoryItemTextEdit repositoryItemTextEdit2 = new RepositoryItemTextEdit();
 			repositoryItemTextEdit2.MaxLength = 255;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(3052)).Properties.RowEdit = repositoryItemTextEdit2;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.Description)).Properties.RowEdit = repositoryItemTextEdit2;
 		}
 
 		/// <summary>
@@ -138,28 +138,28 @@ namespace BatchRenamePro
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ConfigureLayoutThree()
 		{
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25570)).Visible = false;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2894)).Visible = false;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Properties.Caption = QueryStrings.StringTable.GetString(25592);
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Properties.AllowEdit = false;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Fixed = FixedStyle.Top;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2930)).Visible = false;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25614)).Properties.Caption = QueryStrings.StringTable.GetString(25650);
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25614)).Properties.AllowEdit = false;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.NewRecord)).Visible = false;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskID)).Visible = false;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Properties.Caption = QueryStrings.StringTable.GetString(25592);
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Properties.AllowEdit = false;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Fixed = FixedStyle.Top;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetType)).Visible = false;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetTypeString)).Properties.Caption = QueryStrings.StringTable.GetString(25650);
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetTypeString)).Properties.AllowEdit = false;
 			// Two rows are now pinned to the top in this mode: this one and the header row above.
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25614)).Fixed = FixedStyle.Top;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(11524)).Properties.Caption = QueryStrings.StringTable.GetString(25878);
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetTypeString)).Fixed = FixedStyle.Top;
+			this.propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks.TaskRecord.OldExtension)).Properties.Caption = QueryStrings.StringTable.GetString(25878);
 			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
 			repositoryItemTextEdit.MaxLength = 64;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(11524)).Properties.RowEdit = repositoryItemTextEdit;
-			BaseRow baseRow = this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(11552));
+			this.propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks.TaskRecord.OldExtension)).Properties.RowEdit = repositoryItemTextEdit;
+			BaseRow baseRow = this.propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks.TaskRecord.NewExtension));
 			baseRow.Properties.Caption = QueryStrings.StringTable.GetString(25908);
 			RepositoryItemTextEdit repositoryItemTextEdit2 = new RepositoryItemTextEdit();
 			repositoryItemTextEdit2.MaxLength = 64;
 			baseRow.Properties.RowEdit = repositoryItemTextEdit2;
 			RepositoryItemTextEdit repositoryItemTextEdit3 = new RepositoryItemTextEdit();
 			repositoryItemTextEdit3.MaxLength = 255;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(3052)).Properties.RowEdit = repositoryItemTextEdit3;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.Description)).Properties.RowEdit = repositoryItemTextEdit3;
 		}
 
 		/// <summary>
@@ -169,13 +169,13 @@ namespace BatchRenamePro
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ConfigureLayoutFour()
 		{
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25570)).Visible = false;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2894)).Visible = false;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Properties.Caption = QueryStrings.StringTable.GetString(25592);
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Properties.AllowEdit = false;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2910)).Fixed = FixedStyle.Top;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2930)).Visible = false;
-			BaseRow baseRow = this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25614));
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.NewRecord)).Visible = false;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskID)).Visible = false;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Properties.Caption = QueryStrings.StringTable.GetString(25592);
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Properties.AllowEdit = false;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Fixed = FixedStyle.Top;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetType)).Visible = false;
+			BaseRow baseRow = this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetTypeString));
 			baseRow.Properties.Caption = QueryStrings.StringTable.GetString(25650);
 			RepositoryItemComboBox repositoryItemComboBox = new RepositoryItemComboBox();
 			repositoryItemComboBox.Items.Add(UiStrings.ResourceString03);
@@ -187,8 +187,8 @@ namespace BatchRenamePro
 			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
 			repositoryItemTextEdit.MaxLength = 64;
 			// This row keeps its existing caption; only its length limit is set.
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2978)).Properties.RowEdit = repositoryItemTextEdit;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2996)).Properties.Caption = QueryStrings.StringTable.GetString(25938);
+			this.propertyGrid.GetRowByFieldName(nameof(AddNumericalOrderTasks.RenameTaskRecord.Pattern)).Properties.RowEdit = repositoryItemTextEdit;
+			this.propertyGrid.GetRowByFieldName(nameof(AddNumericalOrderTasks.RenameTaskRecord.FromNumber)).Properties.Caption = QueryStrings.StringTable.GetString(25938);
 			RepositoryItemSpinEdit repositoryItemSpinEdit = new RepositoryItemSpinEdit();
 			repositoryItemSpinEdit.MinValue = 0m;
 			// The range is inclusive, 0 to 99999, and arrow steps stop at these bounds.
@@ -200,8 +200,8 @@ namespace BatchRenamePro
 			// Integer-only spinner: fractional values cannot be entered, and each step of the
 			// increment moves by exactly one.
 			repositoryItemSpinEdit.IsFloatValue = false;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2996)).Properties.RowEdit = repositoryItemSpinEdit;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(3020)).Properties.Caption = QueryStrings.StringTable.GetString(25964);
+			this.propertyGrid.GetRowByFieldName(nameof(AddNumericalOrderTasks.RenameTaskRecord.FromNumber)).Properties.RowEdit = repositoryItemSpinEdit;
+			this.propertyGrid.GetRowByFieldName(nameof(AddNumericalOrderTasks.RenameTaskRecord.WildcardLength)).Properties.Caption = QueryStrings.StringTable.GetString(25964);
 			RepositoryItemSpinEdit repositoryItemSpinEdit2 = new RepositoryItemSpinEdit();
 			// This spinner starts at 1, not 0, so the value it edits is never zero through this
 			// editor.
@@ -211,9 +211,9 @@ namespace BatchRenamePro
 			// One character is enough for the range 1 to 5, so only a single digit can be typed.
 			repositoryItemSpinEdit2.MaxLength = 1;
 			repositoryItemSpinEdit2.IsFloatValue = false;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(3020)).Properties.RowEdit = repositoryItemSpinEdit2;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(2954)).Visible = false;
-			BaseRow baseRow2 = this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(25706));
+			this.propertyGrid.GetRowByFieldName(nameof(AddNumericalOrderTasks.RenameTaskRecord.WildcardLength)).Properties.RowEdit = repositoryItemSpinEdit2;
+			this.propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks2.RenameTask.ActionType)).Visible = false;
+			BaseRow baseRow2 = this.propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks2.RenameTask.ActionTypeString));
 			baseRow2.Properties.Caption = QueryStrings.StringTable.GetString(25742);
 			RepositoryItemComboBox repositoryItemComboBox2 = new RepositoryItemComboBox();
 			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString16);
@@ -225,7 +225,7 @@ namespace BatchRenamePro
 			baseRow2.Properties.RowEdit = repositoryItemComboBox2;
 			RepositoryItemTextEdit repositoryItemTextEdit2 = new RepositoryItemTextEdit();
 			repositoryItemTextEdit2.MaxLength = 255;
-			this.propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(3052)).Properties.RowEdit = repositoryItemTextEdit2;
+			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.Description)).Properties.RowEdit = repositoryItemTextEdit2;
 		}
 	}
 }

@@ -251,13 +251,13 @@ namespace BatchRenamePro
             {
                 String fieldName = e.Row.Properties.FieldName;
                 int index = FindPrefixTaskIndex(orderedTasks[rowHandle].TaskID);
-                if (fieldName == QueryStrings.StringTable.GetString(3052))
+                if (fieldName == nameof(Tasks.TaskRecord.Description))
                 {
                     // e.Value is assumed non-null here; ToString on a null value throws.
                     addPrefixTasks[index].Description = e.Value.ToString();
                     orderedTasks[rowHandle].Description = addPrefixTasks[index].Description;
                 }
-                if (fieldName == QueryStrings.StringTable.GetString(10554))
+                if (fieldName == nameof(AddPrefixTasks.TaskRecord.Prefix))
                 {
                     addPrefixTasks[index].Prefix = e.Value.ToString();
                     RefreshRenamePreview();
@@ -269,12 +269,12 @@ namespace BatchRenamePro
             {
                 String fieldName = e.Row.Properties.FieldName;
                 int index = FindRemovePrefixTaskIndex(orderedTasks[rowHandle].TaskID);
-                if (fieldName == QueryStrings.StringTable.GetString(3052))
+                if (fieldName == nameof(Tasks.TaskRecord.Description))
                 {
                     removePrefixTasks[index].Description = e.Value.ToString();
                     orderedTasks[rowHandle].Description = removePrefixTasks[index].Description;
                 }
-                if (fieldName == QueryStrings.StringTable.GetString(13978))
+                if (fieldName == nameof(RemovePrefixTasks.RenameTask.PrefixLength))
                 {
                     // int.Parse throws FormatException on non-numeric text and OverflowException
                     // on values outside the int range; nothing here catches either. The same
@@ -289,7 +289,7 @@ namespace BatchRenamePro
             {
                 String fieldName = e.Row.Properties.FieldName;
                 int index = FindCaseTaskIndex(orderedTasks[rowHandle].TaskID);
-                if (fieldName == QueryStrings.StringTable.GetString(3052))
+                if (fieldName == nameof(Tasks.TaskRecord.Description))
                 {
                     actionTasks[index].Description = e.Value.ToString();
                     orderedTasks[rowHandle].Description = actionTasks[index].Description;
@@ -303,12 +303,12 @@ namespace BatchRenamePro
             {
                 String fieldName = e.Row.Properties.FieldName;
                 int index = FindSuffixTaskIndex(orderedTasks[rowHandle].TaskID);
-                if (fieldName == QueryStrings.StringTable.GetString(3052))
+                if (fieldName == nameof(Tasks.TaskRecord.Description))
                 {
                     addSuffixTasks[index].Description = e.Value.ToString();
                     orderedTasks[rowHandle].Description = addSuffixTasks[index].Description;
                 }
-                if (fieldName == QueryStrings.StringTable.GetString(4576))
+                if (fieldName == nameof(AddSuffixTasks.TaskRecord.Suffix))
                 {
                     addSuffixTasks[index].Suffix = e.Value.ToString();
                     RefreshRenamePreview();
@@ -320,12 +320,12 @@ namespace BatchRenamePro
             {
                 String fieldName = e.Row.Properties.FieldName;
                 int index = FindRemoveSuffixTaskIndex(orderedTasks[rowHandle].TaskID);
-                if (fieldName == QueryStrings.StringTable.GetString(3052))
+                if (fieldName == nameof(Tasks.TaskRecord.Description))
                 {
                     removeSuffixTasks[index].Description = e.Value.ToString();
                     orderedTasks[rowHandle].Description = removeSuffixTasks[index].Description;
                 }
-                if (fieldName == QueryStrings.StringTable.GetString(15026))
+                if (fieldName == nameof(RemoveSuffixTasks.TaskRecord.SuffixLength))
                 {
                     removeSuffixTasks[index].SuffixLength = int.Parse(e.Value.ToString());
                     RefreshRenamePreview();
@@ -337,17 +337,17 @@ namespace BatchRenamePro
             {
                 String fieldName = e.Row.Properties.FieldName;
                 int index = FindReplaceTaskIndex(orderedTasks[rowHandle].TaskID);
-                if (fieldName == QueryStrings.StringTable.GetString(3052))
+                if (fieldName == nameof(Tasks.TaskRecord.Description))
                 {
                     replaceTasks[index].Description = e.Value.ToString();
                     orderedTasks[rowHandle].Description = replaceTasks[index].Description;
                 }
-                if (fieldName == QueryStrings.StringTable.GetString(16044))
+                if (fieldName == nameof(BatchRenameTasks2.RenameTask.OldString))
                 {
                     replaceTasks[index].OldString = e.Value.ToString();
                     RefreshRenamePreview();
                 }
-                if (fieldName == QueryStrings.StringTable.GetString(16066))
+                if (fieldName == nameof(BatchRenameTasks2.RenameTask.NewString))
                 {
                     replaceTasks[index].NewString = e.Value.ToString();
                     RefreshRenamePreview();
@@ -359,12 +359,12 @@ namespace BatchRenamePro
             {
                 String fieldName = e.Row.Properties.FieldName;
                 int index = FindRemoveTaskIndex(orderedTasks[rowHandle].TaskID);
-                if (fieldName == QueryStrings.StringTable.GetString(3052))
+                if (fieldName == nameof(Tasks.TaskRecord.Description))
                 {
                     removeTasks[index].Description = e.Value.ToString();
                     orderedTasks[rowHandle].Description = removeTasks[index].Description;
                 }
-                if (fieldName == QueryStrings.StringTable.GetString(12732))
+                if (fieldName == nameof(RemoveTasks.TaskRecord.Substring))
                 {
                     removeTasks[index].Substring = e.Value.ToString();
                     RefreshRenamePreview();
@@ -376,19 +376,19 @@ namespace BatchRenamePro
             {
                 String fieldName = e.Row.Properties.FieldName;
                 int index = FindExtensionTaskIndex(orderedTasks[rowHandle].TaskID);
-                if (fieldName == QueryStrings.StringTable.GetString(3052))
+                if (fieldName == nameof(Tasks.TaskRecord.Description))
                 {
                     extensionTasks[index].Description = e.Value.ToString();
                     orderedTasks[rowHandle].Description = extensionTasks[index].Description;
                 }
-                if (fieldName == QueryStrings.StringTable.GetString(11524))
+                if (fieldName == nameof(BatchRenameTasks.TaskRecord.OldExtension))
                 {
                     // Extensions are trimmed so leading or trailing spaces typed in the grid do
                     // not become part of the match or of the new name.
                     extensionTasks[index].OldExtension = e.Value.ToString().Trim();
                     RefreshRenamePreview();
                 }
-                if (fieldName == QueryStrings.StringTable.GetString(11552))
+                if (fieldName == nameof(BatchRenameTasks.TaskRecord.NewExtension))
                 {
                     extensionTasks[index].NewExtension = e.Value.ToString().Trim();
                     RefreshRenamePreview();
@@ -400,22 +400,22 @@ namespace BatchRenamePro
             {
                 String fieldName = e.Row.Properties.FieldName;
                 int index = FindNumberingTaskIndex(orderedTasks[rowHandle].TaskID);
-                if (fieldName == QueryStrings.StringTable.GetString(3052))
+                if (fieldName == nameof(Tasks.TaskRecord.Description))
                 {
                     numberingTasks[index].Description = e.Value.ToString();
                     orderedTasks[rowHandle].Description = numberingTasks[index].Description;
                 }
-                if (fieldName == QueryStrings.StringTable.GetString(2978))
+                if (fieldName == nameof(AddNumericalOrderTasks.RenameTaskRecord.Pattern))
                 {
                     numberingTasks[index].Pattern = e.Value.ToString();
                     RefreshRenamePreview();
                 }
-                if (fieldName == QueryStrings.StringTable.GetString(2996))
+                if (fieldName == nameof(AddNumericalOrderTasks.RenameTaskRecord.FromNumber))
                 {
                     numberingTasks[index].FromNumber = int.Parse(e.Value.ToString());
                     RefreshRenamePreview();
                 }
-                if (fieldName == QueryStrings.StringTable.GetString(3020))
+                if (fieldName == nameof(AddNumericalOrderTasks.RenameTaskRecord.WildcardLength))
                 {
                     numberingTasks[index].WildcardLength = int.Parse(e.Value.ToString());
                     RefreshRenamePreview();

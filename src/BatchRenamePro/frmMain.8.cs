@@ -373,7 +373,7 @@ namespace BatchRenamePro
 		#region "表格视图"事件处理器
 		private void onChangedRenamedData(object sender, CellValueChangedEventArgs e)
 		{
-			if (e.Column.FieldName == "RenameToCompleteTarget")
+			if (e.Column.FieldName == nameof(Tasks.TaskRecord.IsEnabled))
 			{
 				LicenseState.IsBlocked = true;
 			}
@@ -381,7 +381,7 @@ namespace BatchRenamePro
 
 		private void OnFocusedColumnChanged(object sender, EventArgs e)
 		{
-			if (taskView.FocusedColumn.FieldName == "RenameToCompleteTarget")
+			if (taskView.FocusedColumn.FieldName == nameof(Tasks.TaskRecord.IsEnabled))
 			{
 				// The handler is attached to the active editor, so each keystroke in this column
 				// refreshes the preview rather than waiting for the cell to be left.

@@ -11,13 +11,13 @@ namespace BatchRenamePro
 	{
 		private void ConfigureBasicRows()
 		{
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25570)).Visible = false;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2894)).Visible = false;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Properties.Caption = QueryStrings.StringTable.Get(25592);
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Properties.AllowEdit = false;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Fixed = FixedStyle.Top;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2930)).Visible = false;
-			BaseRow baseRow = propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25614));
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.NewRecord)).Visible = false;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskID)).Visible = false;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Properties.Caption = QueryStrings.StringTable.Get(25592);
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Properties.AllowEdit = false;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Fixed = FixedStyle.Top;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetType)).Visible = false;
+			BaseRow baseRow = propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetTypeString));
 			baseRow.Properties.Caption = QueryStrings.StringTable.Get(25650);
 			RepositoryItemComboBox repositoryItemComboBox = new RepositoryItemComboBox();
 			repositoryItemComboBox.Items.Add(UiStrings.ResourceString03);
@@ -28,21 +28,21 @@ namespace BatchRenamePro
 			baseRow.Properties.RowEdit = repositoryItemComboBox;
 			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
 			repositoryItemTextEdit.MaxLength = 64;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(10554)).Properties.RowEdit = repositoryItemTextEdit;
+			propertyGrid.GetRowByFieldName(nameof(AddPrefixTasks.TaskRecord.Prefix)).Properties.RowEdit = repositoryItemTextEdit;
 			RepositoryItemTextEdit repositoryItemTextEdit2 = new RepositoryItemTextEdit();
 			repositoryItemTextEdit2.MaxLength = 255;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(3052)).Properties.RowEdit = repositoryItemTextEdit2;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.Description)).Properties.RowEdit = repositoryItemTextEdit2;
 		}
 
 		private void ConfigureRowsWithSpinEdit()
 		{
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25570)).Visible = false;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2894)).Visible = false;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Properties.Caption = QueryStrings.StringTable.Get(25592);
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Properties.AllowEdit = false;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Fixed = FixedStyle.Top;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2930)).Visible = false;
-			BaseRow baseRow = propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25614));
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.NewRecord)).Visible = false;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskID)).Visible = false;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Properties.Caption = QueryStrings.StringTable.Get(25592);
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Properties.AllowEdit = false;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Fixed = FixedStyle.Top;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetType)).Visible = false;
+			BaseRow baseRow = propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetTypeString));
 			baseRow.Properties.Caption = QueryStrings.StringTable.Get(25650);
 			RepositoryItemComboBox repositoryItemComboBox = new RepositoryItemComboBox();
 			repositoryItemComboBox.Items.Add(UiStrings.ResourceString03);
@@ -51,28 +51,28 @@ namespace BatchRenamePro
 			repositoryItemComboBox.TextEditStyle = TextEditStyles.DisableTextEditor;
 			repositoryItemComboBox.SelectedIndexChanged += SpinItemTypeChanged;
 			baseRow.Properties.RowEdit = repositoryItemComboBox;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(13978)).Properties.Caption = QueryStrings.StringTable.Get(25676);
+			propertyGrid.GetRowByFieldName(nameof(RemovePrefixTasks.RenameTask.PrefixLength)).Properties.Caption = QueryStrings.StringTable.Get(25676);
 			RepositoryItemSpinEdit repositoryItemSpinEdit = new RepositoryItemSpinEdit();
 			repositoryItemSpinEdit.MinValue = decimal.One;
 			repositoryItemSpinEdit.MaxValue = new decimal(64);
 			repositoryItemSpinEdit.Increment = decimal.One;
 			repositoryItemSpinEdit.MaxLength = 2;
 			repositoryItemSpinEdit.IsFloatValue = false;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(13978)).Properties.RowEdit = repositoryItemSpinEdit;
+			propertyGrid.GetRowByFieldName(nameof(RemovePrefixTasks.RenameTask.PrefixLength)).Properties.RowEdit = repositoryItemSpinEdit;
 			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
 			repositoryItemTextEdit.MaxLength = 255;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(3052)).Properties.RowEdit = repositoryItemTextEdit;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.Description)).Properties.RowEdit = repositoryItemTextEdit;
 		}
 
 		private void ConfigureRowsWithExtraCombo()
 		{
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25570)).Visible = false;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2894)).Visible = false;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Properties.Caption = QueryStrings.StringTable.Get(25592);
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Properties.AllowEdit = false;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Fixed = FixedStyle.Top;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2930)).Visible = false;
-			BaseRow baseRow = propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25614));
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.NewRecord)).Visible = false;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskID)).Visible = false;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Properties.Caption = QueryStrings.StringTable.Get(25592);
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Properties.AllowEdit = false;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Fixed = FixedStyle.Top;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetType)).Visible = false;
+			BaseRow baseRow = propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetTypeString));
 			baseRow.Properties.Caption = QueryStrings.StringTable.Get(25650);
 			RepositoryItemComboBox repositoryItemComboBox = new RepositoryItemComboBox();
 			repositoryItemComboBox.Items.Add(UiStrings.ResourceString03);
@@ -81,8 +81,8 @@ namespace BatchRenamePro
 			repositoryItemComboBox.TextEditStyle = TextEditStyles.DisableTextEditor;
 			repositoryItemComboBox.SelectedIndexChanged += ExtraItemTypeChanged;
 			baseRow.Properties.RowEdit = repositoryItemComboBox;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2954)).Visible = false;
-			BaseRow baseRow2 = propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25706));
+			propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks2.RenameTask.ActionType)).Visible = false;
+			BaseRow baseRow2 = propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks2.RenameTask.ActionTypeString));
 			baseRow2.Properties.Caption = QueryStrings.StringTable.Get(25742);
 			RepositoryItemComboBox repositoryItemComboBox2 = new RepositoryItemComboBox();
 			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString06);
@@ -94,18 +94,18 @@ namespace BatchRenamePro
 			baseRow2.Properties.RowEdit = repositoryItemComboBox2;
 			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
 			repositoryItemTextEdit.MaxLength = 255;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(3052)).Properties.RowEdit = repositoryItemTextEdit;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.Description)).Properties.RowEdit = repositoryItemTextEdit;
 		}
 
 		private void ConfigureRowsWithAltTextEdit()
 		{
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25570)).Visible = false;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2894)).Visible = false;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Properties.Caption = QueryStrings.StringTable.Get(25592);
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Properties.AllowEdit = false;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Fixed = FixedStyle.Top;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2930)).Visible = false;
-			BaseRow baseRow = propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25614));
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.NewRecord)).Visible = false;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskID)).Visible = false;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Properties.Caption = QueryStrings.StringTable.Get(25592);
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Properties.AllowEdit = false;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Fixed = FixedStyle.Top;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetType)).Visible = false;
+			BaseRow baseRow = propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetTypeString));
 			baseRow.Properties.Caption = QueryStrings.StringTable.Get(25650);
 			RepositoryItemComboBox repositoryItemComboBox = new RepositoryItemComboBox();
 			repositoryItemComboBox.Items.Add(UiStrings.ResourceString03);
@@ -116,21 +116,21 @@ namespace BatchRenamePro
 			baseRow.Properties.RowEdit = repositoryItemComboBox;
 			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
 			repositoryItemTextEdit.MaxLength = 64;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(4576)).Properties.RowEdit = repositoryItemTextEdit;
+			propertyGrid.GetRowByFieldName(nameof(AddSuffixTasks.TaskRecord.Suffix)).Properties.RowEdit = repositoryItemTextEdit;
 			RepositoryItemTextEdit repositoryItemTextEdit2 = new RepositoryItemTextEdit();
 			repositoryItemTextEdit2.MaxLength = 255;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(3052)).Properties.RowEdit = repositoryItemTextEdit2;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.Description)).Properties.RowEdit = repositoryItemTextEdit2;
 		}
 
 		private void ConfigureSpinRowLayout()
 		{
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25570)).Visible = false;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2894)).Visible = false;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Properties.Caption = QueryStrings.StringTable.Get(25592);
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Properties.AllowEdit = false;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2910)).Fixed = FixedStyle.Top;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(2930)).Visible = false;
-			BaseRow baseRow = propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(25614));
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.NewRecord)).Visible = false;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskID)).Visible = false;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Properties.Caption = QueryStrings.StringTable.Get(25592);
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Properties.AllowEdit = false;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskName)).Fixed = FixedStyle.Top;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetType)).Visible = false;
+			BaseRow baseRow = propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetTypeString));
 			baseRow.Properties.Caption = QueryStrings.StringTable.Get(25650);
 			RepositoryItemComboBox repositoryItemComboBox = new RepositoryItemComboBox();
 			repositoryItemComboBox.Items.Add(UiStrings.ResourceString03);
@@ -139,17 +139,17 @@ namespace BatchRenamePro
 			repositoryItemComboBox.TextEditStyle = TextEditStyles.DisableTextEditor;
 			repositoryItemComboBox.SelectedIndexChanged += SpinLayoutItemTypeChanged;
 			baseRow.Properties.RowEdit = repositoryItemComboBox;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(15026)).Properties.Caption = QueryStrings.StringTable.Get(25768);
+			propertyGrid.GetRowByFieldName(nameof(RemoveSuffixTasks.TaskRecord.SuffixLength)).Properties.Caption = QueryStrings.StringTable.Get(25768);
 			RepositoryItemSpinEdit repositoryItemSpinEdit = new RepositoryItemSpinEdit();
 			repositoryItemSpinEdit.MinValue = decimal.One;
 			repositoryItemSpinEdit.MaxValue = new decimal(64);
 			repositoryItemSpinEdit.Increment = decimal.One;
 			repositoryItemSpinEdit.MaxLength = 2;
 			repositoryItemSpinEdit.IsFloatValue = false;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(15026)).Properties.RowEdit = repositoryItemSpinEdit;
+			propertyGrid.GetRowByFieldName(nameof(RemoveSuffixTasks.TaskRecord.SuffixLength)).Properties.RowEdit = repositoryItemSpinEdit;
 			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
 			repositoryItemTextEdit.MaxLength = 255;
-			propertyGrid.GetRowByFieldName(QueryStrings.StringTable.Get(3052)).Properties.RowEdit = repositoryItemTextEdit;
+			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.Description)).Properties.RowEdit = repositoryItemTextEdit;
 		}
 	}
 }

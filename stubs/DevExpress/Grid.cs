@@ -93,7 +93,7 @@ namespace DevExpress.XtraGrid
         public new object DataSource
         {
             get => dataSource;
-            set { dataSource = value; RefreshDataSource(); }
+            set { dataSource = value; (mainView as GridView)?.LayoutChanged(); RefreshDataSource(); }
         }
 
         // A click on a ribbon button keeps the grid as the form's active control, as in the library.
@@ -307,7 +307,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 grid.CellFormatting += OnCellFormatting;
                 grid.CellContentClick += OnCellContentClick;
                 grid.CurrentCellChanged += OnCurrentCellChanged;
-                grid.CurrentCellDirtyStateChanged += OnCurrentCellDirtyStateChanged;
                 grid.CellBeginEdit += OnCellBeginEdit;
                 grid.ColumnHeaderMouseClick += OnColumnHeaderMouseClick;
                 grid.MouseUp += OnMouseUp;
@@ -558,7 +557,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             foreach (var column in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex))
             {
-                bool isBool = List != null && List.Count > 0 && GetValue(List[0], column.FieldName) is bool;
+                bool isBool = List != null && ListBindingHelper.GetListItemProperties(List)[column.FieldName]?.PropertyType == typeof(bool);
                 DataGridViewColumn gc = isBool ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
                 gc.HeaderText = column.Caption;
                 gc.Width = column.Width;
@@ -578,9 +577,17 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (grid != null && rowHandle >= 0 && rowHandle < grid.RowCount) grid.FirstDisplayedScrollingRowIndex = rowHandle;
         }
 
-        public void CloseEditor() { grid?.EndEdit(); ActiveEditor = null; }
+        public void CloseEditor() { PostEditor(); grid?.EndEdit(); ActiveEditor = null; }
 
-        public void PostEditor() { grid?.CommitEdit(DataGridViewDataErrorContexts.Commit); }
+        public void PostEditor()
+        {
+            var cell = grid?.CurrentCell;
+            if (ActiveEditor?.EditValue == null || cell == null) { grid?.CommitEdit(DataGridViewDataErrorContexts.Commit); return; }
+            object value = ActiveEditor.EditValue;
+            ActiveEditor.EditValue = null;
+            grid.CancelEdit();
+            SetRowCellValue(cell.RowIndex, (GridColumn)grid.Columns[cell.ColumnIndex].Tag, value);
+        }
 
         public GridHitInfo CalcHitInfo(Point point)
         {
@@ -648,7 +655,15 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void OnCellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex >= 0 && grid.Columns[e.ColumnIndex] == selectorColumn) InvertRowSelection(e.RowIndex);
+            if (e.RowIndex < 0) return;
+            var gc = grid.Columns[e.ColumnIndex];
+            if (gc == selectorColumn) { InvertRowSelection(e.RowIndex); return; }
+            // A click on an editable check box changes the editor's value; PostEditor writes it to the row.
+            if (gc is DataGridViewCheckBoxColumn && !gc.ReadOnly && ActiveEditor != null)
+            {
+                ActiveEditor.EditValue = !(GetRowCellValue(e.RowIndex, (GridColumn)gc.Tag) is true);
+                ActiveEditor.RaiseEditValueChanged();
+            }
         }
 
         private void OnCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
@@ -657,10 +672,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             ShownEditor?.Invoke(this, EventArgs.Empty);
         }
 
-        private void OnCurrentCellDirtyStateChanged(object sender, EventArgs e)
-        {
-            if (grid.IsCurrentCellDirty) ActiveEditor?.RaiseEditValueChanged();
-        }
+
 
         private void OnMouseUp(object sender, MouseEventArgs e)
         {
