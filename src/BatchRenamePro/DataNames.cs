@@ -26,7 +26,7 @@ namespace BatchRenameTasks2
         public const string Task_FieldName_NewString = "NewString";
         public const string Task_FieldName_CaseSensitive = "CaseSensitive";
         public const string Task_FieldName_Description = "Description";
-        public const string Task_SQLiteSelectCommand = "SELECT * FROM tbTask_Replace WHERE TaskID=";
+        public const string Task_SQLiteSelectCommand = "SELECT * FROM tbTask_Replace WHERE TaskID=@TaskID";
         public const string Task_SQLiteExecuteCommand = "DELETE FROM tbTask_Replace";
         public const string Task_SQLiteInsertCommand = "INSERT INTO tbTask_Replace (TaskID, TaskName, TargetType, ActionType, OldString, NewString, CaseSensitive, Description) VALUES (@TaskID, @TaskName, @TargetType, @ActionType, @OldString, @NewString, @CaseSensitive, @Description)";
         public const string Task_SQLiteUpdateCommand = "UPDATE tbTask_Replace SET TaskName=@TaskName, TargetType=@TargetType, ActionType=@ActionType, OldString=@OldString, NewString=@NewString, CaseSensitive=@CaseSensitive, Description=@Description WHERE TaskID=@TaskID";

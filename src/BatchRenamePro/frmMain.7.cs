@@ -59,9 +59,9 @@ namespace BatchRenamePro
             comExec.CommandText = strQuery;
             comExec.ExecuteNonQuery();
             strQuery =
-                "DROP TABLE IF EXISTS tbTask_AddPrefix;" +
-                "CREATE TABLE tbTask_AddPrefix(" +
-                "   TaskID              INT, " +
+                "DROP TABLE IF EXISTS TaskRecord;" +
+                "CREATE TABLE TaskRecord(" +
+                "   id                  INT, " +
                 "   TaskName            STRING, " +
                 "	TargetType			INT, " +
                 "	Prefix				STRING, " +
@@ -90,7 +90,7 @@ namespace BatchRenamePro
                 "   TaskID              INT, " +
                 "   TaskName            STRING, " +
                 "	TargetType			INT, " +
-                "	WordPos				INT, " +
+                "	PrefixLength		INT, " +
                 "	WordCount			INT, " +
                 "	Name				STRING, " +
                 "	Description			STRING" +
@@ -99,12 +99,12 @@ namespace BatchRenamePro
             comExec.CommandText = strQuery;
             comExec.ExecuteNonQuery();
             strQuery =
-                "DROP TABLE IF EXISTS tbTask_RemoveSuffix;" +
-                "CREATE TABLE tbTask_RemoveSuffix(" +
+                "DROP TABLE IF EXISTS RemoveSuffix;" +
+                "CREATE TABLE RemoveSuffix(" +
                 "   TaskID              INT, " +
                 "   TaskName            STRING, " +
                 "	TargetType			INT, " +
-                "	WordPos				INT, " +
+                "	SuffixLength		INT, " +
                 "	WordCount			INT, " +
                 "	Name				STRING, " +
                 "	Description			STRING" +
@@ -118,10 +118,10 @@ namespace BatchRenamePro
                 "   TaskID              INT, " +
                 "   TaskName            STRING, " +
                 "	TargetType			INT, " +
-                "	SearchFor			STRING, " +
-                "	ReplaceWith			STRING, " +
-                "	ModeSearch			INT, " +
-                "	PosSearch			INT, " +
+                "	OldString			STRING, " +
+                "	NewString			STRING, " +
+                "	ActionType			INT, " +
+                "	CaseSensitive		INT, " +
                 "	Name				STRING, " +
                 "	Description			STRING" +
                 ");";
@@ -134,9 +134,9 @@ namespace BatchRenamePro
                "   TaskID              INT, " +
                "   TaskName            STRING, " +
                "	TargetType			INT, " +
-               "	SearchText			STRING, " +
-               "	ModeSearch			INT, " +
-               "	PosSearch			INT, " +
+               "	Substring			STRING, " +
+               "	ActionType			INT, " +
+               "	CaseSensitive		INT, " +
                "	Name				STRING, " +
                "	Description			STRING" +
                ");";
@@ -149,7 +149,7 @@ namespace BatchRenamePro
                "   TaskID              INT, " +
                "   TaskName            STRING, " +
                "	TargetType			INT, " +
-               "	ModeCase			INT, " +
+               "	ActionType			INT, " +
                "	Name				STRING, " +
                "	Description			STRING" +
                ");";
@@ -162,7 +162,7 @@ namespace BatchRenamePro
                "   TaskID              INT, " +
                "   TaskName            STRING, " +
                "	TargetType			INT, " +
-               "	Extension			STRING, " +
+               "	OldExtension		STRING, NewExtension STRING, " +
                "	Name				STRING, " +
                "	Description			STRING" +
                ");";
@@ -170,18 +170,18 @@ namespace BatchRenamePro
             comExec.CommandText = strQuery;
             comExec.ExecuteNonQuery();
             strQuery =
-               "DROP TABLE IF EXISTS tbTask_AddNumericalOrder;" +
-               "CREATE TABLE tbTask_AddNumericalOrder(" +
-               "   TaskID              INT, " +
-               "   TaskName            STRING, " +
-               "	TargetType			INT, " +
-               "	Start				INT, " +
-               "   Increment			INT, " +
-               "	Decimals			INT, " +
+               "DROP TABLE IF EXISTS task_numeric_pattern;" +
+               "CREATE TABLE task_numeric_pattern(" +
+               "   task_id             INT, " +
+               "   task_name           STRING, " +
+               "	target_type			INT, " +
+               "	from_number			INT, " +
+               "   action_type			INT, " +
+               "	wildcard_length		INT, " +
                "	Position			INT, " +
-               "	Separator			STRING, " +
+               "	pattern				STRING, " +
                "	Name				STRING, " +
-               "	Description			STRING" +
+               "	description			STRING" +
                ");";
             comExec = new SQLiteCommand(LicenseState.SqliteConnection);
             comExec.CommandText = strQuery;

@@ -100,16 +100,17 @@ namespace BatchRenameTasks
 
 		public void LoadTask(int taskId)
 		{
-			// The id is appended as an integer, so only digits enter the statement text.
-			string sql = StringTable.oe99zcqiRZ(11248) + taskId.ToString();
+			// The id is passed as a parameter.
+			string sql = "SELECT * FROM tbTask_ChangeExtension WHERE TaskID=@TaskID";
 			SQLiteCommand command = new SQLiteCommand(LicenseState.SqliteConnection);
 			command.CommandText = sql;
+			command.Parameters.AddWithValue("@TaskID", taskId);
 			reader = command.ExecuteReader();
 		}
 
 		public int ExecuteStatement()
 		{
-			string sql = StringTable.oe99zcqiRZ(11352);
+			string sql = "DELETE FROM tbTask_ChangeExtension";
 			DbCommand command = new SQLiteCommand(LicenseState.SqliteConnection);
 			command.CommandText = sql;
 			return command.ExecuteNonQuery();
@@ -117,9 +118,10 @@ namespace BatchRenameTasks
 
 		public int DeleteById(int taskId)
 		{
-			string sql = StringTable.oe99zcqiRZ(11424) + taskId.ToString();
+			string sql = "DELETE FROM tbTask_ChangeExtension WHERE TaskID=@TaskID";
 			DbCommand command = new SQLiteCommand(LicenseState.SqliteConnection);
 			command.CommandText = sql;
+			((SQLiteCommand)command).Parameters.AddWithValue("@TaskID", taskId);
 			return command.ExecuteNonQuery();
 		}
 
@@ -130,19 +132,19 @@ namespace BatchRenameTasks
 			// LoadTask must have run first, or reader is null.
 			if (reader.Read())
 			{
-				ordinal = reader.GetOrdinal(StringTable.oe99zcqiRZ(2894));
+				ordinal = reader.GetOrdinal(nameof(TaskID));
 				TaskID = reader.GetInt32(ordinal);
-				ordinal = reader.GetOrdinal(StringTable.oe99zcqiRZ(2910));
+				ordinal = reader.GetOrdinal(nameof(TaskName));
 				TaskName = reader.GetString(ordinal);
-				ordinal = reader.GetOrdinal(StringTable.oe99zcqiRZ(2930));
+				ordinal = reader.GetOrdinal(nameof(TargetType));
 				// The stored integer is cast straight to the enum, so numbers outside the defined
 				// kinds pass through unchecked.
 				TargetType = (BatchRenamePro.TargetTypes)reader.GetInt32(ordinal);
-				ordinal = reader.GetOrdinal(StringTable.oe99zcqiRZ(11524));
+				ordinal = reader.GetOrdinal(nameof(OldExtension));
 				OldExtension = reader.GetString(ordinal);
-				ordinal = reader.GetOrdinal(StringTable.oe99zcqiRZ(11552));
+				ordinal = reader.GetOrdinal(nameof(NewExtension));
 				NewExtension = reader.GetString(ordinal);
-				ordinal = reader.GetOrdinal(StringTable.oe99zcqiRZ(3052));
+				ordinal = reader.GetOrdinal(nameof(Description));
 				// GetString throws on a database null, so every text column must hold a value.
 				Description = reader.GetString(ordinal);
 				return true;
@@ -152,24 +154,24 @@ namespace BatchRenameTasks
 
 		public bool Save()
 		{
-			string selectSql = StringTable.oe99zcqiRZ(11580);
+			string selectSql = "SELECT * FROM tbTask_ChangeExtension";
 			SQLiteDataAdapter adapter = new SQLiteDataAdapter(new SQLiteCommand(LicenseState.SqliteConnection) { CommandText = selectSql });
 
-			adapter.InsertCommand = new SQLiteCommand(StringTable.oe99zcqiRZ(11656), LicenseState.SqliteConnection);
-			adapter.InsertCommand.Parameters.Add(StringTable.oe99zcqiRZ(3636), DbType.Int32, 4, StringTable.oe99zcqiRZ(2894));
-			adapter.InsertCommand.Parameters.Add(StringTable.oe99zcqiRZ(3654), DbType.String, 255, StringTable.oe99zcqiRZ(2910));
-			adapter.InsertCommand.Parameters.Add(StringTable.oe99zcqiRZ(3676), DbType.Int32, 4, StringTable.oe99zcqiRZ(2930));
-			adapter.InsertCommand.Parameters.Add(StringTable.oe99zcqiRZ(12042), DbType.String, 64, StringTable.oe99zcqiRZ(11524));
-			adapter.InsertCommand.Parameters.Add(StringTable.oe99zcqiRZ(12072), DbType.String, 64, StringTable.oe99zcqiRZ(11552));
-			adapter.InsertCommand.Parameters.Add(StringTable.oe99zcqiRZ(3808), DbType.String, 255, StringTable.oe99zcqiRZ(3052));
+			adapter.InsertCommand = new SQLiteCommand("INSERT INTO tbTask_ChangeExtension (TaskID, TaskName, TargetType, OldExtension, NewExtension, Description) VALUES (@TaskID, @TaskName, @TargetType, @OldExtension, @NewExtension, @Description)", LicenseState.SqliteConnection);
+			adapter.InsertCommand.Parameters.Add("@TaskID", DbType.Int32, 4, nameof(TaskID));
+			adapter.InsertCommand.Parameters.Add("@TaskName", DbType.String, 255, nameof(TaskName));
+			adapter.InsertCommand.Parameters.Add("@TargetType", DbType.Int32, 4, nameof(TargetType));
+			adapter.InsertCommand.Parameters.Add("@OldExtension", DbType.String, 64, nameof(OldExtension));
+			adapter.InsertCommand.Parameters.Add("@NewExtension", DbType.String, 64, nameof(NewExtension));
+			adapter.InsertCommand.Parameters.Add("@Description", DbType.String, 255, nameof(Description));
 
-			adapter.UpdateCommand = new SQLiteCommand(StringTable.oe99zcqiRZ(12102), LicenseState.SqliteConnection);
-			adapter.UpdateCommand.Parameters.Add(StringTable.oe99zcqiRZ(3636), DbType.Int32, 4, StringTable.oe99zcqiRZ(2894));
-			adapter.UpdateCommand.Parameters.Add(StringTable.oe99zcqiRZ(3654), DbType.String, 255, StringTable.oe99zcqiRZ(2910));
-			adapter.UpdateCommand.Parameters.Add(StringTable.oe99zcqiRZ(3676), DbType.Int32, 4, StringTable.oe99zcqiRZ(2930));
-			adapter.UpdateCommand.Parameters.Add(StringTable.oe99zcqiRZ(12042), DbType.String, 64, StringTable.oe99zcqiRZ(11524));
-			adapter.UpdateCommand.Parameters.Add(StringTable.oe99zcqiRZ(12072), DbType.String, 64, StringTable.oe99zcqiRZ(11552));
-			adapter.UpdateCommand.Parameters.Add(StringTable.oe99zcqiRZ(3808), DbType.String, 255, StringTable.oe99zcqiRZ(3052));
+			adapter.UpdateCommand = new SQLiteCommand("UPDATE tbTask_ChangeExtension SET TaskName=@TaskName, TargetType=@TargetType, OldExtension=@OldExtension, NewExtension=@NewExtension, Description=@Description WHERE TaskID=@TaskID", LicenseState.SqliteConnection);
+			adapter.UpdateCommand.Parameters.Add("@TaskID", DbType.Int32, 4, nameof(TaskID));
+			adapter.UpdateCommand.Parameters.Add("@TaskName", DbType.String, 255, nameof(TaskName));
+			adapter.UpdateCommand.Parameters.Add("@TargetType", DbType.Int32, 4, nameof(TargetType));
+			adapter.UpdateCommand.Parameters.Add("@OldExtension", DbType.String, 64, nameof(OldExtension));
+			adapter.UpdateCommand.Parameters.Add("@NewExtension", DbType.String, 64, nameof(NewExtension));
+			adapter.UpdateCommand.Parameters.Add("@Description", DbType.String, 255, nameof(Description));
 
 			DataSet dataSet = new DataSet(StringTable.oe99zcqiRZ(12464));
 			adapter.Fill(dataSet);
@@ -189,12 +191,12 @@ namespace BatchRenameTasks
 				// throws here.
 				row = table.Rows[0];
 			}
-			row[StringTable.oe99zcqiRZ(2894)] = TaskID;
-			row[StringTable.oe99zcqiRZ(2910)] = TaskName;
-			row[StringTable.oe99zcqiRZ(2930)] = (int)TargetType;
-			row[StringTable.oe99zcqiRZ(11524)] = OldExtension;
-			row[StringTable.oe99zcqiRZ(11552)] = NewExtension;
-			row[StringTable.oe99zcqiRZ(3052)] = Description;
+			row[nameof(TaskID)] = TaskID;
+			row[nameof(TaskName)] = TaskName;
+			row[nameof(TargetType)] = (int)TargetType;
+			row[nameof(OldExtension)] = OldExtension;
+			row[nameof(NewExtension)] = NewExtension;
+			row[nameof(Description)] = Description;
 			// Nothing is written until Update runs; Save returns true whenever no exception is
 			// thrown.
 			adapter.Update(dataSet);

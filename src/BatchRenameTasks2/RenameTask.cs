@@ -202,11 +202,11 @@ namespace BatchRenameTasks2
         /// <param name="_TaskID_"></param>
         public void LoadTask(int _TaskID_)
         {
-            // The id is appended to the end of the select text, so that stored command must end
-            // with the comparison the id completes.
-            string _CommandString = STRINGS.Task_SQLiteSelectCommand + _TaskID_.ToString();
+            // The id is passed as the select's parameter.
+            string _CommandString = STRINGS.Task_SQLiteSelectCommand;
             SQLiteCommand Command = new SQLiteCommand(LicenseState.SqliteConnection);
             Command.CommandText = _CommandString;
+            Command.Parameters.AddWithValue("@TaskID", _TaskID_);
             // The reader stays open on the shared connection until CloseReader or DisposeReader is
             // called; a second LoadTask replaces _reader without closing the previous one.
             _reader = Command.ExecuteReader();

@@ -38,15 +38,16 @@ namespace ChangeCaseTasks
         /// </summary>
         public void LoadById(int e)
         {
-            string s = QueryStrings.StringTable.Get(0x1496) + e.ToString();
+            string s = "SELECT * FROM tbTask_ChangeCase WHERE TaskID=@TaskID";
             SQLiteCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             command.CommandText = s;
+            command.Parameters.AddWithValue("@TaskID", e);
             this.reader = command.ExecuteReader();
         }
 
         public int RunRawCommand()
         {
-            string s = QueryStrings.StringTable.Get(0x14F4);
+            string s = "DELETE FROM tbTask_ChangeCase";
             SQLiteCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             command.CommandText = s;
             return command.ExecuteNonQuery();
@@ -54,9 +55,10 @@ namespace ChangeCaseTasks
 
         public int DeleteById(int e)
         {
-            string s = QueryStrings.StringTable.Get(0x1532) + e.ToString();
+            string s = "DELETE FROM tbTask_ChangeCase WHERE TaskID=@TaskID";
             SQLiteCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             command.CommandText = s;
+            command.Parameters.AddWithValue("@TaskID", e);
             return command.ExecuteNonQuery();
         }
 
@@ -69,17 +71,17 @@ namespace ChangeCaseTasks
             int ordinal = 0;
             if (this.reader.Read())
             {
-                ordinal = this.reader.GetOrdinal(QueryStrings.StringTable.Get(0xB4E));
+                ordinal = this.reader.GetOrdinal(nameof(TaskID));
                 this.TaskID = this.reader.GetInt32(ordinal);
-                ordinal = this.reader.GetOrdinal(QueryStrings.StringTable.Get(0xB5E));
+                ordinal = this.reader.GetOrdinal(nameof(TaskName));
                 this.TaskName = this.reader.GetString(ordinal);
-                ordinal = this.reader.GetOrdinal(QueryStrings.StringTable.Get(0xB72));
+                ordinal = this.reader.GetOrdinal(nameof(TargetType));
                 // The cast does no range check, so any stored integer is accepted. A value that
                 // matches no member makes TargetTypeString return an empty string.
                 this.TargetType = (BatchRenamePro.TargetTypes)this.reader.GetInt32(ordinal);
-                ordinal = this.reader.GetOrdinal(QueryStrings.StringTable.Get(0xB8A));
+                ordinal = this.reader.GetOrdinal(nameof(ActionType));
                 this.ActionType = (BatchRenamePro.ChangeCase_ActionTypes)this.reader.GetInt32(ordinal);
-                ordinal = this.reader.GetOrdinal(QueryStrings.StringTable.Get(0xBEC));
+                ordinal = this.reader.GetOrdinal(nameof(Description));
                 // GetString throws on a database NULL, so TaskName and Description must be
                 // non-null in every stored row.
                 this.Description = this.reader.GetString(ordinal);
@@ -95,23 +97,23 @@ namespace ChangeCaseTasks
         /// </summary>
         public bool Save()
         {
-            string s = QueryStrings.StringTable.Get(0x158C);
+            string s = "SELECT * FROM tbTask_ChangeCase";
             SQLiteDataAdapter adapter = new SQLiteDataAdapter(new SQLiteCommand(Globals.LicenseState.SqliteConnection) { CommandText = s });
-            adapter.InsertCommand = new SQLiteCommand(QueryStrings.StringTable.Get(0x15CE), Globals.LicenseState.SqliteConnection);
+            adapter.InsertCommand = new SQLiteCommand("INSERT INTO tbTask_ChangeCase (TaskID, TaskName, TargetType, ActionType, Description) VALUES (@TaskID, @TaskName, @TargetType, @ActionType, @Description)", Globals.LicenseState.SqliteConnection);
             // Each parameter is bound by its source column name. These names must match the row
             // columns set below and read in ReadNext.
-            adapter.InsertCommand.Parameters.Add(QueryStrings.StringTable.Get(0xE34), DbType.Int32, 4, QueryStrings.StringTable.Get(0xB4E));
+            adapter.InsertCommand.Parameters.Add("@TaskID", DbType.Int32, 4, nameof(TaskID));
             // 0xFF gives string parameters a size of 255.
-            adapter.InsertCommand.Parameters.Add(QueryStrings.StringTable.Get(0xE46), DbType.String, 0xFF, QueryStrings.StringTable.Get(0xB5E));
-            adapter.InsertCommand.Parameters.Add(QueryStrings.StringTable.Get(0xE5C), DbType.Int32, 4, QueryStrings.StringTable.Get(0xB72));
-            adapter.InsertCommand.Parameters.Add(QueryStrings.StringTable.Get(0xE76), DbType.Int32, 4, QueryStrings.StringTable.Get(0xB8A));
-            adapter.InsertCommand.Parameters.Add(QueryStrings.StringTable.Get(0xEE0), DbType.String, 0xFF, QueryStrings.StringTable.Get(0xBEC));
-            adapter.UpdateCommand = new SQLiteCommand(QueryStrings.StringTable.Get(0x1704), Globals.LicenseState.SqliteConnection);
-            adapter.UpdateCommand.Parameters.Add(QueryStrings.StringTable.Get(0xE34), DbType.Int32, 4, QueryStrings.StringTable.Get(0xB4E));
-            adapter.UpdateCommand.Parameters.Add(QueryStrings.StringTable.Get(0xE46), DbType.String, 0xFF, QueryStrings.StringTable.Get(0xB5E));
-            adapter.UpdateCommand.Parameters.Add(QueryStrings.StringTable.Get(0xE5C), DbType.Int32, 4, QueryStrings.StringTable.Get(0xB72));
-            adapter.UpdateCommand.Parameters.Add(QueryStrings.StringTable.Get(0xE76), DbType.Int32, 4, QueryStrings.StringTable.Get(0xB8A));
-            adapter.UpdateCommand.Parameters.Add(QueryStrings.StringTable.Get(0xEE0), DbType.String, 0xFF, QueryStrings.StringTable.Get(0xBEC));
+            adapter.InsertCommand.Parameters.Add("@TaskName", DbType.String, 0xFF, nameof(TaskName));
+            adapter.InsertCommand.Parameters.Add("@TargetType", DbType.Int32, 4, nameof(TargetType));
+            adapter.InsertCommand.Parameters.Add("@ActionType", DbType.Int32, 4, nameof(ActionType));
+            adapter.InsertCommand.Parameters.Add("@Description", DbType.String, 0xFF, nameof(Description));
+            adapter.UpdateCommand = new SQLiteCommand("UPDATE tbTask_ChangeCase SET TaskName=@TaskName, TargetType=@TargetType, ActionType=@ActionType, Description=@Description WHERE TaskID=@TaskID", Globals.LicenseState.SqliteConnection);
+            adapter.UpdateCommand.Parameters.Add("@TaskID", DbType.Int32, 4, nameof(TaskID));
+            adapter.UpdateCommand.Parameters.Add("@TaskName", DbType.String, 0xFF, nameof(TaskName));
+            adapter.UpdateCommand.Parameters.Add("@TargetType", DbType.Int32, 4, nameof(TargetType));
+            adapter.UpdateCommand.Parameters.Add("@ActionType", DbType.Int32, 4, nameof(ActionType));
+            adapter.UpdateCommand.Parameters.Add("@Description", DbType.String, 0xFF, nameof(Description));
             DataSet dataSet = new DataSet(QueryStrings.StringTable.Get(0x1824));
             adapter.Fill(dataSet);
             DataTable table = dataSet.Tables[0];
@@ -127,11 +129,11 @@ namespace ChangeCaseTasks
                 // record being saved. If it returns no rows, this throws.
                 row = table.Rows[0];
             }
-            row[QueryStrings.StringTable.Get(0xB4E)] = this.TaskID;
-            row[QueryStrings.StringTable.Get(0xB5E)] = this.TaskName;
-            row[QueryStrings.StringTable.Get(0xB72)] = (int)this.TargetType;
-            row[QueryStrings.StringTable.Get(0xB8A)] = (int)this.ActionType;
-            row[QueryStrings.StringTable.Get(0xBEC)] = this.Description;
+            row[nameof(TaskID)] = this.TaskID;
+            row[nameof(TaskName)] = this.TaskName;
+            row[nameof(TargetType)] = (int)this.TargetType;
+            row[nameof(ActionType)] = (int)this.ActionType;
+            row[nameof(Description)] = this.Description;
             adapter.Update(dataSet);
             return true;
         }

@@ -180,12 +180,13 @@ namespace RemovePrefixTasks
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void LoadTask(int taskID)
         {
-             // The id is appended as text to the query, so the result set and the order of rows
+             // The id is passed as a parameter, so the result set and the order of rows
              // depend on that query; the reader stays open in the field until DisposeReader or
              // CloseReader is called.
-             string sql = QueryStrings.StringTable.GetString(13720) + taskID.ToString();
+             string sql = "SELECT * FROM tbTask_RemovePrefix WHERE TaskID=@TaskID";
             SQLiteCommand cmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             cmd.CommandText = sql;
+            cmd.Parameters.AddWithValue("@TaskID", taskID);
             // The command object is not kept; only the reader is stored, and ReadNextTask assumes
             // this method ran first, otherwise the null reader throws.
             reader = cmd.ExecuteReader(); 
@@ -196,7 +197,7 @@ namespace RemovePrefixTasks
         {
             // Runs a fixed statement with no parameters and returns the affected row count from
             // ExecuteNonQuery.
-            string sql = QueryStrings.StringTable.GetString(13818);
+            string sql = "DELETE FROM tbTask_RemovePrefix";
             SQLiteCommand cmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             cmd.CommandText = sql;
            return  cmd.ExecuteNonQuery();
@@ -205,11 +206,12 @@ namespace RemovePrefixTasks
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Int32 DeleteTask(int TaskID)
         {
-            // The id is appended as text; the return value is the number of rows the delete
+            // The id is passed as a parameter; the return value is the number of rows the delete
             // removed, 0 when no task has that id.
-            string sql = QueryStrings.StringTable.GetString(13884) + TaskID.ToString();
+            string sql = "DELETE FROM tbTask_RemovePrefix WHERE TaskID=@TaskID";
             SQLiteCommand cmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             cmd.CommandText = sql;
+            cmd.Parameters.AddWithValue("@TaskID", TaskID);
             return cmd.ExecuteNonQuery();
         }
 
@@ -222,24 +224,24 @@ namespace RemovePrefixTasks
             // rows and leaves the properties holding the last row read.
             if (reader.Read())
             {
-                columnIndex = reader.GetOrdinal(QueryStrings.StringTable.GetString(2894));
+                columnIndex = reader.GetOrdinal(nameof(TaskID));
                     this.TaskID = reader.GetInt32(columnIndex);
 
-                columnIndex = reader.GetOrdinal(QueryStrings.StringTable.GetString(2910));
+                columnIndex = reader.GetOrdinal(nameof(TaskName));
                     // GetString throws on a database NULL, so the name and description columns
                     // must hold text for every row.
                     this.TaskName = reader.GetString(columnIndex);
 
-                columnIndex = reader.GetOrdinal(QueryStrings.StringTable.GetString(2930));
+                columnIndex = reader.GetOrdinal(nameof(TargetType));
                     // The stored integer is cast straight to the enum, so a value outside the
                     // defined members still loads and then shows as an empty string in
                     // TargetTypeString.
                     this.TargetType = (BatchRenamePro.TargetTypes)reader.GetInt32(columnIndex);
 
-                columnIndex = reader.GetOrdinal(QueryStrings.StringTable.GetString(13978));
+                columnIndex = reader.GetOrdinal(nameof(PrefixLength));
                     this.PrefixLength = reader.GetInt32(columnIndex);
 
-                columnIndex = reader.GetOrdinal(QueryStrings.StringTable.GetString(3052));
+                columnIndex = reader.GetOrdinal(nameof(Description));
                     this.Description = reader.GetString(columnIndex);
 
                 return true; // we are done.
@@ -253,7 +255,7 @@ namespace RemovePrefixTasks
         {
             // A generic save method data routine. Saves a data row to the database. Works with insert and update
 
-            string sql = QueryStrings.StringTable.GetString(14006);
+            string sql = "SELECT * FROM tbTask_RemovePrefix";
             SQLiteCommand dbCmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             dbCmd.CommandText = sql;
 
@@ -261,23 +263,23 @@ namespace RemovePrefixTasks
 
             // Both commands bind the same five source columns by name, so each column name used
             // here must match the names written into the row below and read in ReadNextTask.
-            dbData.InsertCommand = new SQLiteCommand(QueryStrings.StringTable.GetString(14076), Globals.LicenseState.SqliteConnection);
+            dbData.InsertCommand = new SQLiteCommand("INSERT INTO tbTask_RemovePrefix (TaskID, TaskName, TargetType, PrefixLength, Description) VALUES (@TaskID, @TaskName, @TargetType, @PrefixLength, @Description)", Globals.LicenseState.SqliteConnection);
             // handle the required columns
-            dbData.InsertCommand.Parameters.Add(QueryStrings.StringTable.GetString(3636), DbType.Int32, 4, QueryStrings.StringTable.GetString(2894));
-            dbData.InsertCommand.Parameters.Add(QueryStrings.StringTable.GetString(3654), DbType.String, 255, QueryStrings.StringTable.GetString(2910));
-            dbData.InsertCommand.Parameters.Add(QueryStrings.StringTable.GetString(3676), DbType.Int32, 4, QueryStrings.StringTable.GetString(2930));
+            dbData.InsertCommand.Parameters.Add("@TaskID", DbType.Int32, 4, nameof(TaskID));
+            dbData.InsertCommand.Parameters.Add("@TaskName", DbType.String, 255, nameof(TaskName));
+            dbData.InsertCommand.Parameters.Add("@TargetType", DbType.Int32, 4, nameof(TargetType));
             // The prefix length is stored as a 4-byte integer; the property accepts any int,
             // including zero or negative values.
-            dbData.InsertCommand.Parameters.Add(QueryStrings.StringTable.GetString(14398), DbType.Int32, 4, QueryStrings.StringTable.GetString(13978));
-            dbData.InsertCommand.Parameters.Add(QueryStrings.StringTable.GetString(3808), DbType.String, 255, QueryStrings.StringTable.GetString(3052));
+            dbData.InsertCommand.Parameters.Add("@PrefixLength", DbType.Int32, 4, nameof(PrefixLength));
+            dbData.InsertCommand.Parameters.Add("@Description", DbType.String, 255, nameof(Description));
 
-            dbData.UpdateCommand = new SQLiteCommand(QueryStrings.StringTable.GetString(14428), Globals.LicenseState.SqliteConnection);
+            dbData.UpdateCommand = new SQLiteCommand("UPDATE tbTask_RemovePrefix SET TaskName=@TaskName, TargetType=@TargetType, PrefixLength=@PrefixLength, Description=@Description WHERE TaskID=@TaskID", Globals.LicenseState.SqliteConnection);
             // handle the required columns
-            dbData.UpdateCommand.Parameters.Add(QueryStrings.StringTable.GetString(3636), DbType.Int32, 4, QueryStrings.StringTable.GetString(2894));
-            dbData.UpdateCommand.Parameters.Add(QueryStrings.StringTable.GetString(3654), DbType.String, 255, QueryStrings.StringTable.GetString(2910));
-            dbData.UpdateCommand.Parameters.Add(QueryStrings.StringTable.GetString(3676), DbType.Int32, 4, QueryStrings.StringTable.GetString(2930));
-            dbData.UpdateCommand.Parameters.Add(QueryStrings.StringTable.GetString(14398), DbType.Int32, 4, QueryStrings.StringTable.GetString(13978));
-            dbData.UpdateCommand.Parameters.Add(QueryStrings.StringTable.GetString(3808), DbType.String, 255, QueryStrings.StringTable.GetString(3052));
+            dbData.UpdateCommand.Parameters.Add("@TaskID", DbType.Int32, 4, nameof(TaskID));
+            dbData.UpdateCommand.Parameters.Add("@TaskName", DbType.String, 255, nameof(TaskName));
+            dbData.UpdateCommand.Parameters.Add("@TargetType", DbType.Int32, 4, nameof(TargetType));
+            dbData.UpdateCommand.Parameters.Add("@PrefixLength", DbType.Int32, 4, nameof(PrefixLength));
+            dbData.UpdateCommand.Parameters.Add("@Description", DbType.String, 255, nameof(Description));
 
             DataSet dbDataSet = new DataSet(QueryStrings.StringTable.GetString(14728));
             // Fill runs the select text on the shared connection; Tables[0] is the only table the
@@ -303,11 +305,11 @@ namespace RemovePrefixTasks
                 addRow = dbDataTable.Rows[0];   // this is the first and only record
 
             // fill in the data elements into the data row
-            addRow[QueryStrings.StringTable.GetString(2894)] = this.TaskID;
-            addRow[QueryStrings.StringTable.GetString(2910)] = this.TaskName;
-            addRow[QueryStrings.StringTable.GetString(2930)] = (int)this.TargetType;
-            addRow[QueryStrings.StringTable.GetString(13978)] = this.PrefixLength;
-            addRow[QueryStrings.StringTable.GetString(3052)] = this.Description;
+            addRow[nameof(TaskID)] = this.TaskID;
+            addRow[nameof(TaskName)] = this.TaskName;
+            addRow[nameof(TargetType)] = (int)this.TargetType;
+            addRow[nameof(PrefixLength)] = this.PrefixLength;
+            addRow[nameof(Description)] = this.Description;
 
             // now use the dbconnection to commit the changes 
             dbData.Update(dbDataSet);

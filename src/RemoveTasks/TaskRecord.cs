@@ -225,9 +225,10 @@ namespace RemoveTasks
         /// </summary>
         public void LoadTask(int taskId)
         {
-            string sqlExec = (QueryStrings.StringTable.Get(12510)) + taskId.ToString();
+            string sqlExec = "SELECT * FROM tbTask_Remove WHERE TaskID=@TaskID";
             SQLiteCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             command.CommandText = sqlExec;
+            command.Parameters.AddWithValue("@TaskID", taskId);
             this.reader = command.ExecuteReader();
         }
 
@@ -237,7 +238,7 @@ namespace RemoveTasks
         /// </summary>
         public int ExecuteSetup()
         {
-            string sqlExec = (QueryStrings.StringTable.Get(12596));
+            string sqlExec = "DELETE FROM tbTask_Remove";
             IDbCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             command.CommandText = sqlExec;
             return command.ExecuteNonQuery();
@@ -248,9 +249,10 @@ namespace RemoveTasks
         /// </summary>
         public int DeleteTask(int taskId)
         {
-            string sqlExec = (QueryStrings.StringTable.Get(12650)) + taskId.ToString();
+            string sqlExec = "DELETE FROM tbTask_Remove WHERE TaskID=@TaskID";
             IDbCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             command.CommandText = sqlExec;
+            ((SQLiteCommand)command).Parameters.AddWithValue("@TaskID", taskId);
             return command.ExecuteNonQuery();
         }
 
@@ -264,27 +266,27 @@ namespace RemoveTasks
             int ordinal = 0;
             if (this.reader.Read())
             {
-                ordinal = this.reader.GetOrdinal(QueryStrings.StringTable.Get(2894));
+                ordinal = this.reader.GetOrdinal(nameof(TaskID));
                 this.TaskID = this.reader.GetInt32(ordinal);
-                ordinal = this.reader.GetOrdinal(QueryStrings.StringTable.Get(2910));
+                ordinal = this.reader.GetOrdinal(nameof(TaskName));
                 // GetString throws if the column holds NULL, so name, substring and description
                 // must always be stored as text.
                 this.TaskName = this.reader.GetString(ordinal);
-                ordinal = this.reader.GetOrdinal(QueryStrings.StringTable.Get(2930));
+                ordinal = this.reader.GetOrdinal(nameof(TargetType));
                 // The stored integer is cast without a range check. A value outside the three
                 // known targets is kept as it is, and TargetTypeString then shows an empty string.
                 this.TargetType = (TargetTypes)this.reader.GetInt32(ordinal);
-                ordinal = this.reader.GetOrdinal(QueryStrings.StringTable.Get(2954));
+                ordinal = this.reader.GetOrdinal(nameof(ActionType));
                 // The cast is not range-checked either. An unknown value makes ActionTypeString
                 // return an empty string.
                 this.ActionType = (Remove_ActionTypes)this.reader.GetInt32(ordinal);
-                ordinal = this.reader.GetOrdinal(QueryStrings.StringTable.Get(12732));
+                ordinal = this.reader.GetOrdinal(nameof(Substring));
                 this.Substring = this.reader.GetString(ordinal);
-                ordinal = this.reader.GetOrdinal(QueryStrings.StringTable.Get(12754));
+                ordinal = this.reader.GetOrdinal(nameof(CaseSensitive));
                 // The column is stored as an integer. Only the value 1 reads as true; 0, 2 or any
                 // other value gives false.
                 this.CaseSensitive = this.reader.GetInt32(ordinal) == 1;
-                ordinal = this.reader.GetOrdinal(QueryStrings.StringTable.Get(3052));
+                ordinal = this.reader.GetOrdinal(nameof(Description));
                 this.Description = this.reader.GetString(ordinal);
                 return true;
             }
@@ -295,27 +297,27 @@ namespace RemoveTasks
         {
             DataSet dataSet;
             DataRow row;
-            string sqlExec = (QueryStrings.StringTable.Get(12784));
+            string sqlExec = "SELECT * FROM tbTask_Remove";
             SQLiteDataAdapter dataAdapter = new SQLiteDataAdapter(new SQLiteCommand(Globals.LicenseState.SqliteConnection) { CommandText = sqlExec });
             // Insert and update bind the same seven parameters to the same source columns, so a
             // column added to one command must be added to both. Text sizes are 255 for name and
             // description and 64 for the substring.
-            dataAdapter.InsertCommand = new SQLiteCommand((QueryStrings.StringTable.Get(12842)), Globals.LicenseState.SqliteConnection);
-            dataAdapter.InsertCommand.Parameters.Add((QueryStrings.StringTable.Get(3636)), DbType.Int32, 4, (QueryStrings.StringTable.Get(2894)));
-            dataAdapter.InsertCommand.Parameters.Add((QueryStrings.StringTable.Get(3654)), DbType.String, 0xff, (QueryStrings.StringTable.Get(2910)));
-            dataAdapter.InsertCommand.Parameters.Add((QueryStrings.StringTable.Get(3676)), DbType.Int32, 4, (QueryStrings.StringTable.Get(2930)));
-            dataAdapter.InsertCommand.Parameters.Add((QueryStrings.StringTable.Get(3702)), DbType.Int32, 4, (QueryStrings.StringTable.Get(2954)));
-            dataAdapter.InsertCommand.Parameters.Add((QueryStrings.StringTable.Get(13252)), DbType.String, 0x40, (QueryStrings.StringTable.Get(12732)));
-            dataAdapter.InsertCommand.Parameters.Add((QueryStrings.StringTable.Get(13276)), DbType.Int32, 4, (QueryStrings.StringTable.Get(12754)));
-            dataAdapter.InsertCommand.Parameters.Add((QueryStrings.StringTable.Get(3808)), DbType.String, 0xff, (QueryStrings.StringTable.Get(3052)));
-            dataAdapter.UpdateCommand = new SQLiteCommand((QueryStrings.StringTable.Get(13308)), Globals.LicenseState.SqliteConnection);
-            dataAdapter.UpdateCommand.Parameters.Add((QueryStrings.StringTable.Get(3636)), DbType.Int32, 4, (QueryStrings.StringTable.Get(2894)));
-            dataAdapter.UpdateCommand.Parameters.Add((QueryStrings.StringTable.Get(3654)), DbType.String, 0xff, (QueryStrings.StringTable.Get(2910)));
-            dataAdapter.UpdateCommand.Parameters.Add((QueryStrings.StringTable.Get(3676)), DbType.Int32, 4, (QueryStrings.StringTable.Get(2930)));
-            dataAdapter.UpdateCommand.Parameters.Add((QueryStrings.StringTable.Get(3702)), DbType.Int32, 4, (QueryStrings.StringTable.Get(2954)));
-            dataAdapter.UpdateCommand.Parameters.Add((QueryStrings.StringTable.Get(13252)), DbType.String, 0x40, (QueryStrings.StringTable.Get(12732)));
-            dataAdapter.UpdateCommand.Parameters.Add((QueryStrings.StringTable.Get(13276)), DbType.Int32, 4, (QueryStrings.StringTable.Get(12754)));
-            dataAdapter.UpdateCommand.Parameters.Add((QueryStrings.StringTable.Get(3808)), DbType.String, 0xff, (QueryStrings.StringTable.Get(3052)));
+            dataAdapter.InsertCommand = new SQLiteCommand("INSERT INTO tbTask_Remove (TaskID, TaskName, TargetType, ActionType, Substring, CaseSensitive, Description) VALUES (@TaskID, @TaskName, @TargetType, @ActionType, @Substring, @CaseSensitive, @Description)", Globals.LicenseState.SqliteConnection);
+            dataAdapter.InsertCommand.Parameters.Add("@TaskID", DbType.Int32, 4, nameof(TaskID));
+            dataAdapter.InsertCommand.Parameters.Add("@TaskName", DbType.String, 0xff, nameof(TaskName));
+            dataAdapter.InsertCommand.Parameters.Add("@TargetType", DbType.Int32, 4, nameof(TargetType));
+            dataAdapter.InsertCommand.Parameters.Add("@ActionType", DbType.Int32, 4, nameof(ActionType));
+            dataAdapter.InsertCommand.Parameters.Add("@Substring", DbType.String, 0x40, nameof(Substring));
+            dataAdapter.InsertCommand.Parameters.Add("@CaseSensitive", DbType.Int32, 4, nameof(CaseSensitive));
+            dataAdapter.InsertCommand.Parameters.Add("@Description", DbType.String, 0xff, nameof(Description));
+            dataAdapter.UpdateCommand = new SQLiteCommand("UPDATE tbTask_Remove SET TaskName=@TaskName, TargetType=@TargetType, ActionType=@ActionType, Substring=@Substring, CaseSensitive=@CaseSensitive, Description=@Description WHERE TaskID=@TaskID", Globals.LicenseState.SqliteConnection);
+            dataAdapter.UpdateCommand.Parameters.Add("@TaskID", DbType.Int32, 4, nameof(TaskID));
+            dataAdapter.UpdateCommand.Parameters.Add("@TaskName", DbType.String, 0xff, nameof(TaskName));
+            dataAdapter.UpdateCommand.Parameters.Add("@TargetType", DbType.Int32, 4, nameof(TargetType));
+            dataAdapter.UpdateCommand.Parameters.Add("@ActionType", DbType.Int32, 4, nameof(ActionType));
+            dataAdapter.UpdateCommand.Parameters.Add("@Substring", DbType.String, 0x40, nameof(Substring));
+            dataAdapter.UpdateCommand.Parameters.Add("@CaseSensitive", DbType.Int32, 4, nameof(CaseSensitive));
+            dataAdapter.UpdateCommand.Parameters.Add("@Description", DbType.String, 0xff, nameof(Description));
             dataSet = new DataSet((QueryStrings.StringTable.Get(13692)));
             dataAdapter.Fill(dataSet);
             DataTable table = dataSet.Tables[0];
@@ -331,15 +333,15 @@ namespace RemoveTasks
             {
                 row = table.Rows[0];
             }
-            row[(QueryStrings.StringTable.Get(2894))] = this.TaskID;
-            row[(QueryStrings.StringTable.Get(2910))] = this.TaskName;
-            row[(QueryStrings.StringTable.Get(2930))] = (int)this.TargetType;
-            row[(QueryStrings.StringTable.Get(2954))] = (int)this.ActionType;
-            row[(QueryStrings.StringTable.Get(12732))] = this.Substring;
+            row[nameof(TaskID)] = this.TaskID;
+            row[nameof(TaskName)] = this.TaskName;
+            row[nameof(TargetType)] = (int)this.TargetType;
+            row[nameof(ActionType)] = (int)this.ActionType;
+            row[nameof(Substring)] = this.Substring;
             // The bool goes into the row and is converted when the command runs. ReadTask expects
             // it to come back as the integer 1 for true.
-            row[(QueryStrings.StringTable.Get(12754))] = this.CaseSensitive;
-            row[(QueryStrings.StringTable.Get(3052))] = this.Description;
+            row[nameof(CaseSensitive)] = this.CaseSensitive;
+            row[nameof(Description)] = this.Description;
             // This returns true whenever Update finishes. Any database failure comes out as an
             // exception, never as false.
             dataAdapter.Update(dataSet);

@@ -1,0 +1,170 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace BatchRenamePro.Tests
+{
+    /// <summary>Projects (J13): new, save, open and the prompts, through frmMain's buttons and dialogs.</summary>
+    public class ProjectTests : IDisposable
+    {
+        private readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+        private MainWindow main = new MainWindow();
+
+        public void Dispose()
+        {
+            main.Dispose();
+            foreach (var file in Directory.GetFiles(folder)) File.SetAttributes(file, FileAttributes.Normal);
+            Directory.Delete(folder, true);
+        }
+
+        private string Project => Path.Combine(folder, "project.sqlite");
+
+        private void SaveAs()
+        {
+            Globals.LicenseState.ProductName = folder;
+            Dialogs.Answer(dialog => Dialogs.ChooseFiles(dialog, "project.sqlite"));
+            main.Click("bbiNew");
+        }
+
+        private void Open(string name)
+        {
+            Globals.LicenseState.ProductName = folder;
+            Dialogs.Answer(dialog => Dialogs.ChooseFiles(dialog, name));
+            main.Click("bbiSetting");
+        }
+
+        private void AddStepsOfEveryType()
+        {
+            var replace = main.AddStep<BatchRenameTasks2.RenameTask>("bbiInverseSelectAllSelection");
+            replace.OldString = "a"; replace.NewString = "b"; replace.ActionType = Replace_ActionTypes.LastOccurrence; replace.CaseSensitive = false;
+            var remove = main.AddStep<RemoveTasks.TaskRecord>("bbiSetFilter");
+            remove.Substring = "c"; remove.ActionType = Remove_ActionTypes.FirstOccurrence; remove.CaseSensitive = false; remove.TargetType = TargetTypes.Folder;
+            main.AddStep<ChangeCaseTasks.RenameTask>("bbiRefreshDirctory").ActionType = ChangeCase_ActionTypes.ChangeFirstLowercase;
+            var numbering = main.AddStep<AddNumericalOrderTasks.RenameTaskRecord>("bbiClearFilters");
+            numbering.Pattern = "n{0}"; numbering.FromNumber = 5; numbering.WildcardLength = 2; numbering.ActionType = AddNumericalOrder_ActionTypes.AddSuffix;
+            main.AddStep<AddPrefixTasks.TaskRecord>("bbiNewDirectory").Prefix = "p";
+            main.AddStep<RemovePrefixTasks.RenameTask>("bbiSelectall").PrefixLength = 3;
+            main.AddStep<AddSuffixTasks.TaskRecord>("bbiCheckAllSelected").Suffix = "s";
+            main.AddStep<RemoveSuffixTasks.TaskRecord>("bbiRowUnChecked").SuffixLength = 4;
+            var extension = main.AddStep<BatchRenameTasks.TaskRecord>("bbiInverseSelectAll");
+            extension.OldExtension = "txt"; extension.NewExtension = "md";
+            main.Steps[1].TargetType = TargetTypes.Folder;
+            main.Steps[2].IsEnabled = false;
+        }
+
+        private static string Fields(object step) =>
+            string.Join("|", step.GetType().GetProperties().Where(p => p.Name != "NewRecord").Select(p => p.Name + "=" + p.GetValue(step)));
+
+        private string[] AllSteps()
+        {
+            var lists = new[] { "replaceTasks", "removeTasks", "actionTasks", "numberingTasks", "addPrefixTasks", "removePrefixTasks", "addSuffixTasks", "removeSuffixTasks", "extensionTasks" };
+            return main.Steps.Select(s => Fields(s)).Concat(lists.SelectMany(l => main.Field<System.Collections.IList>(l).Cast<object>().Select(Fields))).ToArray();
+        }
+
+        [Fact]
+        public void ASavedProjectOpensWithEveryStepAndItsFields()
+        {
+            AddStepsOfEveryType();
+            main.Field<DevExpress.XtraBars.BarEditItem>("pk_Edited").EditValue = false;
+            main.Field<DevExpress.XtraBars.BarEditItem>("destinationDirectoryEdit").EditValue = folder;
+            var before = AllSteps();
+            SaveAs();
+            Assert.Equal(Project, Globals.LicenseState.StartupFilePath);
+            Assert.False(Globals.LicenseState.IsBlocked);
+
+            main.Dispose();
+            main = new MainWindow();
+            Assert.Empty(main.Steps);
+            Open("project.sqlite");
+
+            Assert.Equal(string.Join("\n", before), string.Join("\n", AllSteps()));
+            Assert.False(Globals.LicenseState.IsEvaluation);
+            Assert.Equal(folder, Globals.LicenseState.RegisteredName);
+            Assert.Equal(Project, Globals.LicenseState.StartupFilePath);
+        }
+
+        [Fact]
+        public void SavingAgainLeavesNoStaleRowsAndKeepsTheSettings()
+        {
+            AddStepsOfEveryType();
+            SaveAs();
+            main.FocusGrid("taskGrid");
+            for (int i = 0; i < 4; i++)
+            {
+                Dialogs.Answer(dialog => Dialogs.Press(dialog, "Yes"));
+                main.Click("removeButton");
+            }
+            Globals.LicenseState.IsUpdateAllowed = false;
+            Globals.LicenseState.LicenseType = Path.Combine(folder, "run.log");
+            main.Click("bbiNew");
+
+            // Each table was emptied before it was written again: one row per step, none left from the first save.
+            using (var db = new SQLiteConnection("Data Source=" + Project))
+            {
+                db.Open();
+                Func<string, long> rows = table => (long)new SQLiteCommand("SELECT COUNT(*) FROM " + table, db).ExecuteScalar();
+                Assert.Equal(5L, rows("tbTask"));
+                Assert.Equal(1L, rows("tbProject"));
+                foreach (var table in new[] { "tbTask_Replace", "tbTask_Remove", "tbTask_ChangeCase", "task_numeric_pattern", "TaskRecord", "tbTask_RemovePrefix", "tbTask_AddSuffix", "RemoveSuffix", "tbTask_ChangeExtension" })
+                    Assert.True(rows(table) == 1, table);
+            }
+            Globals.LicenseState.IsUpdateAllowed = true;
+            Globals.LicenseState.LicenseType = "";
+            Open("project.sqlite");
+            Assert.False(Globals.LicenseState.IsUpdateAllowed);
+            Assert.Equal(Path.Combine(folder, "run.log"), Globals.LicenseState.LicenseType);
+            Assert.True(Globals.LicenseState.IsEvaluation);
+        }
+
+        [Fact]
+        public void AReadOnlyProjectIsRefused()
+        {
+            AddStepsOfEveryType();
+            SaveAs();
+            File.SetAttributes(Project, FileAttributes.ReadOnly);
+            main.Dispose();
+            main = new MainWindow();
+            var current = Globals.LicenseState.StartupFilePath;
+            bool warned = false;
+            Dialogs.Answer(dialog =>
+            {
+                Dialogs.ChooseFiles(dialog, "project.sqlite");
+                Dialogs.Answer(warning => { warned = true; Dialogs.Press(warning, "OK"); });
+            });
+            main.Click("bbiSetting");
+
+            Assert.True(warned);
+            Assert.Equal(current, Globals.LicenseState.StartupFilePath);
+            Assert.Empty(main.Steps);
+        }
+
+        [Fact]
+        public void ChangesAreOfferedForSavingAndTheTemporaryProjectIsDeletedOnClose()
+        {
+            var temporary = Globals.LicenseState.StartupFilePath;
+            main.Dispose();
+            Assert.False(File.Exists(temporary));
+            main = new MainWindow();
+
+            AddStepsOfEveryType();
+            SaveAs();
+            main.AddStep<AddPrefixTasks.TaskRecord>("bbiNewDirectory");
+            bool asked = false;
+            Dialogs.Answer(question => { asked = true; Dialogs.Press(question, "Cancel"); });
+            main.Click("bbiSetting");
+            Assert.True(asked);
+            Assert.Equal(10, main.Steps.Count);
+
+            Dialogs.Answer(question =>
+            {
+                Dialogs.Press(question, "No");
+                Dialogs.Answer(dialog => Dialogs.ChooseFiles(dialog, "new.sqlite"));
+            });
+            main.Click("bbiHelp");
+            Assert.Equal(Path.Combine(folder, "new.sqlite"), Globals.LicenseState.StartupFilePath);
+            Assert.Empty(main.Steps);
+        }
+    }
+}
