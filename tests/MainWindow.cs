@@ -131,6 +131,11 @@ namespace BatchRenamePro.Tests
             All<Button>(dialog).First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
         }
 
+        public static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+
+        public static void Click(object form, string button) => Field<Button>(form, button).PerformClick();
+
         public static IEnumerable<T> All<T>(Control parent) where T : Control =>
             parent.Controls.Cast<Control>().SelectMany(c => (c is T t ? new[] { t } : new T[0]).Concat(All<T>(c)));
     }

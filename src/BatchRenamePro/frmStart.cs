@@ -85,7 +85,7 @@ namespace BatchRenamePro
             this.txtLogPath.Text = Globals.LicenseState.LicenseType;
             if (Globals.LicenseState.LicenseType.Length == 0)
             {
-                this.txtLogPath.Text = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\BatchRenamePro\";
+                this.txtLogPath.Text = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\BatchRenamePro.log";
             }
 
             // The list is bound while still empty and filled by LoadItems; a plain List raises no

@@ -319,7 +319,15 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private IList List => grid?.DataSource as IList;
 
-        public int RowCount => order.Count;
+        // As in the library, rows added to an unsorted bound list count at once, before a refresh.
+        public int RowCount
+        {
+            get
+            {
+                if (List != null && List.Count != order.Count && SortedColumns.Count == 0) RefreshData();
+                return order.Count;
+            }
+        }
 
         public object GetRow(int rowHandle) => IsValid(rowHandle) ? List[order[rowHandle]] : null;
 
