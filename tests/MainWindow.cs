@@ -94,6 +94,9 @@ namespace BatchRenamePro.Tests
 
         public void Dispose()
         {
+            Dialogs.Forget();
+            // The test's unsaved changes are discarded, as the answer No to the question on closing does.
+            Globals.LicenseState.IsBlocked = false;
             Form.Close();
             Form.Dispose();
         }
@@ -102,10 +105,20 @@ namespace BatchRenamePro.Tests
     /// <summary>Answers the modal dialogs that a click opens, as a user would.</summary>
     internal static class Dialogs
     {
+        private static readonly List<Timer> waiting = new List<Timer>();
+
+        /// <summary>Stops the answers whose dialogs never opened, so that they cannot answer another test's.</summary>
+        public static void Forget()
+        {
+            foreach (var timer in waiting) timer.Dispose();
+            waiting.Clear();
+        }
+
         /// <summary>Runs the answer on the next dialog that opens over the main window.</summary>
         public static void Answer(Action<Form> answer)
         {
             var timer = new Timer { Interval = 250 };
+            waiting.Add(timer);
             Form seen = null;
             timer.Tick += (s, e) =>
             {
@@ -116,6 +129,7 @@ namespace BatchRenamePro.Tests
                 try { answer(dialog); }
                 catch (InvalidOperationException) { return; }
                 timer.Stop();
+                waiting.Remove(timer);
                 timer.Dispose();
             };
             timer.Start();

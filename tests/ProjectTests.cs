@@ -24,14 +24,14 @@ namespace BatchRenamePro.Tests
         private void SaveAs()
         {
             Globals.LicenseState.ProductName = folder;
-            Dialogs.Answer(dialog => Dialogs.ChooseFiles(dialog, "project.sqlite"));
+            Dialogs.Answer(dialog => Dialogs.ChooseFiles(dialog, Project));
             main.Click("bbiNew");
         }
 
         private void Open(string name)
         {
             Globals.LicenseState.ProductName = folder;
-            Dialogs.Answer(dialog => Dialogs.ChooseFiles(dialog, name));
+            Dialogs.Answer(dialog => Dialogs.ChooseFiles(dialog, Path.Combine(folder, name)));
             main.Click("bbiSetting");
         }
 
@@ -130,7 +130,7 @@ namespace BatchRenamePro.Tests
             bool warned = false;
             Dialogs.Answer(dialog =>
             {
-                Dialogs.ChooseFiles(dialog, "project.sqlite");
+                Dialogs.ChooseFiles(dialog, Project);
                 Dialogs.Answer(warning => { warned = true; Dialogs.Press(warning, "OK"); });
             });
             main.Click("bbiSetting");
@@ -160,7 +160,7 @@ namespace BatchRenamePro.Tests
             Dialogs.Answer(question =>
             {
                 Dialogs.Press(question, "No");
-                Dialogs.Answer(dialog => Dialogs.ChooseFiles(dialog, "new.sqlite"));
+                Dialogs.Answer(dialog => Dialogs.ChooseFiles(dialog, Path.Combine(folder, "new.sqlite")));
             });
             main.Click("bbiHelp");
             Assert.Equal(Path.Combine(folder, "new.sqlite"), Globals.LicenseState.StartupFilePath);
