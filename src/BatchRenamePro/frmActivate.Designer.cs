@@ -113,13 +113,11 @@ namespace BatchRenamePro
 
         private void btnBrowse_Click(object sender, EventArgs e)
         {
-            string filter = GetString(18720);
             using (var fd = new OpenFileDialog())
             {
                 fd.Title = GetString(18834);
                 fd.DefaultExt = GetString(18876);
                 fd.InitialDirectory = Globals.LicenseState.ProductName;
-                fd.Filter = filter;
                 if (fd.ShowDialog() == DialogResult.Cancel)
                 {
                     return;
