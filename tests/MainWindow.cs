@@ -27,8 +27,7 @@ namespace BatchRenamePro.Tests
             Field<Timer>("trialTimer")?.Stop();
         }
 
-        public T Field<T>(string name) =>
-            (T)typeof(frmMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);
+        public T Field<T>(string name) => Dialogs.Field<T>(Form, name);
 
         public object Call(string method, params object[] args) =>
             typeof(frmMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(Form, args);

@@ -680,8 +680,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             ShownEditor?.Invoke(this, EventArgs.Empty);
         }
 
-
-
         private void OnMouseUp(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left && grid.HitTest(e.X, e.Y).Type == DataGridViewHitTestType.RowHeader)
