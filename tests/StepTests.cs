@@ -75,6 +75,24 @@ namespace BatchRenamePro.Tests
         }
 
         [Fact]
+        public void ASpinValueReachesItsStepAndThePreviewAtOnceAndNoOtherStep()
+        {
+            var first = main.AddStep<AddNumericalOrderTasks.RenameTaskRecord>("bbiClearFilters");
+            var second = main.AddStep<AddNumericalOrderTasks.RenameTaskRecord>("bbiClearFilters");
+            first.Pattern = "N{0}";
+            var steps = main.Field<DevExpress.XtraGrid.Views.Grid.GridView>("taskView");
+            steps.FocusedRowHandle = 0;
+            // As a click on the editor's arrow does: the value changes without the editor ever being left.
+            main.Editor<NumericUpDown>("FromNumber").Value = 10;
+            Assert.Equal(10, first.FromNumber);
+            Assert.Equal(new[] { "N010.JPG", "N011.txt" }, main.NewNames());
+
+            steps.FocusedRowHandle = 1;
+            Assert.Equal(1, second.FromNumber);
+            Assert.Equal(10, first.FromNumber);
+        }
+
+        [Fact]
         public void StepsAreDeletedMovedAndSwitchedOnAndOff()
         {
             main.AddStep<AddPrefixTasks.TaskRecord>("bbiNewDirectory").Prefix = "A ";

@@ -241,7 +241,7 @@ namespace DevExpress.XtraBars.Ribbon
     /// <summary>The ribbon: an application menu button, then a tab for each page holding its groups.</summary>
     public class RibbonControl : Panel, ISupportInitialize
     {
-        private string applicationCaption = "";
+        private string applicationCaption = "", formText = "", title;
         public RibbonControl() { Dock = DockStyle.Top; Height = 118; }
         public ApplicationMenu ApplicationButtonDropDownControl { get; set; }
         public BarButtonItem ExpandCollapseItem { get; } = new BarButtonItem();
@@ -262,11 +262,14 @@ namespace DevExpress.XtraBars.Ribbon
             set { applicationCaption = value; UpdateTitle(); }
         }
 
+        // The title shows the form's own Text, kept apart from the title set here, and the current caption.
         internal void UpdateTitle()
         {
             var form = FindForm();
-            if (form != null && applicationCaption.Length > 0 && !form.Text.EndsWith(applicationCaption))
-                form.Text = form.Text.Length > 0 ? form.Text + " - " + applicationCaption : applicationCaption;
+            if (form == null || applicationCaption.Length == 0) return;
+            if (form.Text != title) formText = form.Text;
+            title = formText.Length > 0 ? formText + " - " + applicationCaption : applicationCaption;
+            if (form.Text != title) form.Text = title;
         }
 
         protected override void OnCreateControl()

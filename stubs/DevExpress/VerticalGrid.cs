@@ -148,7 +148,7 @@ namespace DevExpress.XtraVerticalGrid
                 var box = new ComboBoxEdit(combo) { Loading = true, Enabled = !readOnly };
                 box.SelectedIndex = value is bool b ? (b ? 0 : 1) : box.Items.IndexOf(value?.ToString());
                 box.Loading = false;
-                box.SelectedIndexChanged += (s, e) => { pendingEditor = null; Focus(row); };
+                box.SelectedIndexChanged += (s, e) => { CloseEditor(); Focus(row); };
                 return box;
             }
             if (row.Properties.RowEdit is RepositoryItemSpinEdit spin)
@@ -156,7 +156,7 @@ namespace DevExpress.XtraVerticalGrid
                 var number = (NumericUpDown)spin.CreateEditor();
                 number.Value = Math.Min(number.Maximum, Math.Max(number.Minimum, Convert.ToDecimal(value ?? 0)));
                 number.ReadOnly = readOnly;
-                number.ValueChanged += (s, e) => { pendingEditor = number; pendingRow = row; };
+                number.ValueChanged += (s, e) => Commit(row, number);
                 editor = number;
             }
             else if (value is bool flag && row.Properties.RowEdit == null)
