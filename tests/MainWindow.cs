@@ -66,6 +66,18 @@ namespace BatchRenamePro.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Clicks a grid's cell near its top left corner, beside a check box, as a user does.</summary>
+        public void ClickCell(string gridName, int column, int row)
+        {
+            var grid = Field<DataGridView>(gridName);
+            Form.ActiveControl = grid;
+            var corner = grid.GetCellDisplayRectangle(column, row, false).Location + new System.Drawing.Size(3, 3);
+            foreach (var handler in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(DataGridView).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, corner.X, corner.Y, 0) });
+            Application.DoEvents();
+        }
+
         /// <summary>Adds a step through its item in the add-step menu; returns the step the property grid shows.</summary>
         public T AddStep<T>(string menuItem)
         {

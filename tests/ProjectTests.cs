@@ -126,6 +126,7 @@ namespace BatchRenamePro.Tests
             File.SetAttributes(Project, FileAttributes.ReadOnly);
             main.Dispose();
             main = new MainWindow();
+            main.AddStep<AddPrefixTasks.TaskRecord>("bbiNewDirectory");
             var current = Globals.LicenseState.StartupFilePath;
             bool warned = false;
             Dialogs.Answer(dialog =>
@@ -137,7 +138,26 @@ namespace BatchRenamePro.Tests
 
             Assert.True(warned);
             Assert.Equal(current, Globals.LicenseState.StartupFilePath);
-            Assert.Empty(main.Steps);
+            Assert.Single(main.Steps);
+        }
+
+        [Fact]
+        public void AProjectOpenedOverAnotherHoldsOnlyItsOwnStepsAndStaysUnchanged()
+        {
+            AddStepsOfEveryType();
+            var before = AllSteps();
+            SaveAs();
+            Dialogs.Answer(dialog => Dialogs.ChooseFiles(dialog, Path.Combine(folder, "other.sqlite")));
+            main.Click("bbiHelp");
+            main.AddStep<AddPrefixTasks.TaskRecord>("bbiNewDirectory").Prefix = "P";
+            main.Click("bbiNew");
+
+            Open("project.sqlite");
+            Assert.Equal(string.Join("\n", before), string.Join("\n", AllSteps()));
+            // A click beside the first step's check box starts its edit; leaving the grid ends it, the value unchanged.
+            main.ClickCell("taskGrid", 0, 0);
+            main.FocusGrid("fileGrid");
+            Assert.False(Globals.LicenseState.IsBlocked);
         }
 
         [Fact]

@@ -314,6 +314,8 @@ namespace BatchRenamePro
                 return;
             }
 
+            // The opened project replaces the current steps: DoPrepareUpdateTaskForm only appends.
+            DoInitTaskForm();
             LicenseState.IsBlocked = false;
             try
             {

@@ -354,7 +354,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             object row = GetRow(rowHandle);
             var property = row == null ? null : TypeDescriptor.GetProperties(row)[column.FieldName];
-            if (property == null || property.IsReadOnly) return;
+            // As in the library, a value equal to the cell's own changes nothing and raises no event.
+            if (property == null || property.IsReadOnly || Equals(property.GetValue(row), value)) return;
             property.SetValue(row, value);
             grid?.InvalidateRow(rowHandle);
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
