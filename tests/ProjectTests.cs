@@ -119,6 +119,42 @@ namespace BatchRenamePro.Tests
         }
 
         [Fact]
+        public void AStepOrARunSavedAgainChangesOnlyItsOwnRow()
+        {
+            AddStepsOfEveryType();
+            AddStepsOfEveryType();
+            SaveAs();
+            var lists = new[] { "replaceTasks", "removeTasks", "actionTasks", "numberingTasks", "addPrefixTasks", "removePrefixTasks", "addSuffixTasks", "removeSuffixTasks", "extensionTasks" };
+            // The second step of each type (main.Steps[9 + k], as added) and the last step's row in tbTask.
+            var steps = lists.Select(l => main.Field<System.Collections.IList>(l)[1]).Append(main.Steps.Last()).ToArray();
+            for (int k = 0; k < steps.Length; k++)
+            {
+                steps[k].GetType().GetProperty("NewRecord").SetValue(steps[k], false);
+                if (steps[k] is Tasks.TaskRecord task) task.IsEnabled = false;
+                else main.Steps[9 + k].Description = "changed";
+                steps[k].GetType().GetProperty("Description").SetValue(steps[k], "changed");
+                steps[k].GetType().GetMethod("Save").Invoke(steps[k], null);
+            }
+            var suffix = main.Field<System.Collections.Generic.List<AddSuffixTasks.TaskRecord>>("addSuffixTasks")[0];
+            suffix.Suffix = "t";
+            Assert.Equal(1, suffix.ExecuteStatement());
+            var before = AllSteps();
+            Open("project.sqlite");
+            Assert.Equal(string.Join("\n", before), string.Join("\n", AllSteps()));
+
+            foreach (var id in new[] { 1, 2 })
+            {
+                new App.Data.ExecutionRecord { NewRecord = true, ExecutionID = id, ExecutionDateTime = new DateTime(2026, 1, id) }.Save();
+                new Records.RenameRecord { NewRecord = true, RecordID = 1, ExecutionID = id, OldPath = "a", NewPath = "b" }.Save();
+            }
+            new App.Data.ExecutionRecord { ExecutionID = 1, ExecutionDateTime = new DateTime(2026, 2, 1) }.Save();
+            new Records.RenameRecord { RecordID = 1, ExecutionID = 2, OldPath = "a", NewPath = "c" }.Save();
+            Func<string, object> scalar = sql => new SQLiteCommand(sql, Globals.LicenseState.SqliteConnection).ExecuteScalar();
+            Assert.Equal("2026-02-01,2026-01-02", scalar("SELECT group_concat(substr(ExecutionDateTime, 1, 10)) FROM (SELECT * FROM Executions ORDER BY ExecutionID)"));
+            Assert.Equal("b,c", scalar("SELECT group_concat(NewPath) FROM (SELECT * FROM ExecutionDetails ORDER BY ExecutionID)"));
+        }
+
+        [Fact]
         public void AReadOnlyProjectIsRefused()
         {
             AddStepsOfEveryType();
@@ -152,7 +188,9 @@ namespace BatchRenamePro.Tests
             main.AddStep<AddPrefixTasks.TaskRecord>("bbiNewDirectory").Prefix = "P";
             main.Click("bbiNew");
 
+            var other = Globals.LicenseState.SqliteConnection;
             Open("project.sqlite");
+            Assert.Equal(System.Data.ConnectionState.Closed, other.State);
             Assert.Equal(string.Join("\n", before), string.Join("\n", AllSteps()));
             // A click beside the first step's check box starts its edit; leaving the grid ends it, the value unchanged.
             main.ClickCell("taskGrid", 0, 0);
@@ -168,8 +206,11 @@ namespace BatchRenamePro.Tests
             Assert.False(File.Exists(temporary));
             main = new MainWindow();
 
-            AddStepsOfEveryType();
+            // Save asks the temporary project's file name even with nothing changed.
             SaveAs();
+            Assert.Equal(Project, Globals.LicenseState.StartupFilePath);
+            AddStepsOfEveryType();
+            main.Click("bbiNew");
             main.AddStep<AddPrefixTasks.TaskRecord>("bbiNewDirectory");
             bool asked = false;
             Dialogs.Answer(question => { asked = true; Dialogs.Press(question, "Cancel"); });

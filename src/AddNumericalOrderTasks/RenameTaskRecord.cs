@@ -210,7 +210,8 @@ namespace AddNumericalOrderTasks
         public void LoadById(int number)
         {
             string sql = "select * from task_numeric_pattern where task_id=@task_id";
-            SQLiteCommand command = new SQLiteCommand(LicenseState.SqliteConnection);
+            DisposeReader();
+            using SQLiteCommand command = new SQLiteCommand(LicenseState.SqliteConnection);
             command.CommandText = sql;
             command.Parameters.AddWithValue("@task_id", number);
             reader = command.ExecuteReader();
@@ -223,7 +224,7 @@ namespace AddNumericalOrderTasks
         public int DeleteAll()
         {
             string sql = "delete from task_numeric_pattern";
-            DbCommand command = new SQLiteCommand(LicenseState.SqliteConnection);
+            using DbCommand command = new SQLiteCommand(LicenseState.SqliteConnection);
             command.CommandText = sql;
             return command.ExecuteNonQuery();
         }
@@ -234,7 +235,7 @@ namespace AddNumericalOrderTasks
         public int DeleteById(int number)
         {
             string sql = "delete from task_numeric_pattern where task_id = @task_id";
-            SQLiteCommand command = new SQLiteCommand(LicenseState.SqliteConnection);
+            using SQLiteCommand command = new SQLiteCommand(LicenseState.SqliteConnection);
             command.CommandText = sql;
             command.Parameters.AddWithValue("@task_id", number);
             return command.ExecuteNonQuery();
@@ -281,9 +282,9 @@ namespace AddNumericalOrderTasks
         {
             string sql = "select * from task_numeric_pattern";
             // Save reloads the whole table so the adapter can decide between insert and update
-            // from the row state. A new row is added and inserted; otherwise the first row
-            // returned by the select is overwritten, and an empty table makes Rows[0] throw.
-            SQLiteDataAdapter adapt = new SQLiteDataAdapter(new SQLiteCommand(LicenseState.SqliteConnection) { CommandText = sql });
+            // from the row state. A new row is added and inserted; otherwise the row with this
+            // task_id is overwritten, and none there throws.
+            using SQLiteDataAdapter adapt = new SQLiteDataAdapter(sql, LicenseState.SqliteConnection);
             // The "?" placeholders are positional, so the order of the Add calls below must match
             // the column list. Parameter names such as "task_type" are not used for binding; the
             // source column name decides which row value is copied.
@@ -297,9 +298,9 @@ namespace AddNumericalOrderTasks
             adapt.InsertCommand.Parameters.Add("from_number", DbType.Int32, 4, "from_number");
             adapt.InsertCommand.Parameters.Add("wildcard_length", DbType.Int32, 4, "wildcard_length");
             adapt.InsertCommand.Parameters.Add("description", DbType.String, 255, "description");
-            // Same positional rule as the insert: the eight Add calls must stay in the order of
-            // the set list.
-            adapt.UpdateCommand = new SQLiteCommand("update task_numeric_pattern set task_id=?, task_name=?, target_type=?, action_type=?, pattern=?, from_number=?, wildcard_length=?, description=?",
+            // Same positional rule as the insert: the nine Add calls must stay in the order of
+            // the set list and the where clause.
+            adapt.UpdateCommand = new SQLiteCommand("update task_numeric_pattern set task_id=?, task_name=?, target_type=?, action_type=?, pattern=?, from_number=?, wildcard_length=?, description=? where task_id=?",
                 LicenseState.SqliteConnection);
             adapt.UpdateCommand.Parameters.Add("task_id", DbType.Int32, 4, "task_id");
             adapt.UpdateCommand.Parameters.Add("task_name", DbType.String, 255, "task_name");
@@ -309,6 +310,7 @@ namespace AddNumericalOrderTasks
             adapt.UpdateCommand.Parameters.Add("from_number", DbType.Int32, 4, "from_number");
             adapt.UpdateCommand.Parameters.Add("wildcard_length", DbType.Int32, 4, "wildcard_length");
             adapt.UpdateCommand.Parameters.Add("description", DbType.String, 255, "description");
+            adapt.UpdateCommand.Parameters.Add("where_task_id", DbType.Int32, 4, "task_id");
             DataSet dataset = new DataSet("task_name_pattern");
             adapt.Fill(dataset);
             DataTable table = dataset.Tables[0];
@@ -322,7 +324,7 @@ namespace AddNumericalOrderTasks
             }
             else
             {
-                row = table.Rows[0];
+                row = table.Select("task_id=" + _TaskID)[0];
             }
             row["task_id"] = _TaskID;
             row["task_name"] = _TaskName;

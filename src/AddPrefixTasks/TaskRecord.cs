@@ -46,18 +46,19 @@ namespace AddPrefixTasks
         public void Query(int e)
         {
             string o = "select * from TaskRecord where id=@id";
-            SQLiteCommand t = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            using SQLiteCommand t = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             t.CommandText = o;
             t.Parameters.AddWithValue("@id", e);
             // The reader stays open on the shared connection until CloseReader or DisposeReader;
             // call ReadNext to get the row.
+            DisposeReader();
             this.reader = t.ExecuteReader();
         }
 
         /// <summary>Empties the table, so that the steps can be written anew.</summary>
         public int DeleteAll()
         {
-            IDbCommand o = new SQLiteCommand("delete from TaskRecord", Globals.LicenseState.SqliteConnection);
+            using IDbCommand o = new SQLiteCommand("delete from TaskRecord", Globals.LicenseState.SqliteConnection);
             return o.ExecuteNonQuery();
         }
 
@@ -67,7 +68,7 @@ namespace AddPrefixTasks
             // Only removes the row whose id is 0 and returns how many rows went, 0 when there was
             // none.
             string e = "delete from TaskRecord where id=0 ";
-            IDbCommand o = new SQLiteCommand(Globals.LicenseState.SqliteConnection) as IDbCommand;
+            using IDbCommand o = new SQLiteCommand(Globals.LicenseState.SqliteConnection) as IDbCommand;
             o.CommandText = e;
             return o.ExecuteNonQuery();
         }
@@ -76,7 +77,7 @@ namespace AddPrefixTasks
         public int Delete(int e)
         {
             string o = "delete from TaskRecord where id=@id";
-            IDbCommand t = new SQLiteCommand(Globals.LicenseState.SqliteConnection) as IDbCommand;
+            using IDbCommand t = new SQLiteCommand(Globals.LicenseState.SqliteConnection) as IDbCommand;
             t.CommandText = o;
             ((SQLiteCommand) t).Parameters.AddWithValue("@id", e);
             return t.ExecuteNonQuery();
@@ -116,7 +117,7 @@ namespace AddPrefixTasks
             // Every row is loaded into the DataSet because the adapter only writes rows that sit
             // in its table.
             string e = "select * from TaskRecord ";
-            SQLiteDataAdapter w = new SQLiteDataAdapter(new SQLiteCommand(Globals.LicenseState.SqliteConnection) { CommandText = e });
+            using SQLiteDataAdapter w = new SQLiteDataAdapter(e, Globals.LicenseState.SqliteConnection);
             w.InsertCommand = new SQLiteCommand("insert into TaskRecord (id,taskname,targettype,prefix,description) values(@id,@taskname,@targettype,@prefix,@description)", Globals.LicenseState.SqliteConnection);
             w.InsertCommand.Parameters.Add("@id", DbType.Int32, 4, "id");
             w.InsertCommand.Parameters.Add("@taskname", DbType.String, 255, "taskname");
@@ -144,10 +145,8 @@ namespace AddPrefixTasks
             }
             else
             {
-                // When NewRecord is false this edits the first row the unfiltered select returned,
-                // not the row whose id equals TaskID; the update then matches that row's original
-                // id.
-                u = t.Rows[0];
+                // When NewRecord is false this edits the row whose id equals TaskID.
+                u = t.Select("id=" + this.TaskID)[0];
             }
             u["id"] = this.TaskID;
             u["taskname"] = this.TaskName;

@@ -132,17 +132,23 @@ namespace AddSuffixTasks
             // TaskID is an int, so the concatenated text holds only digits and a possible minus
             // sign.
             string selectCMD = "SELECT " + tablefieldstring_task + " FROM " + TableName_task + " AS t  WHERE t.TaskID="+TaskID.ToString() ;
-            SQLiteCommand cmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            using SQLiteCommand cmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             cmd.CommandText = selectCMD;
             // The reader stays open in ReaderSelect until CloseReader or DisposeReader is called.
+            DisposeReader();
             ReaderSelect = cmd.ExecuteReader();
         }
 
         public int ExecuteStatement()
         {
-            string updateCMD = "UPDATE " + TableName_task + " SET TaskName=@TaskName , TargetType=@TargetType , Suffix=@Suffix , Description=@Description WHERE TaskID=";
-            IDbCommand comand = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            string updateCMD = "UPDATE " + TableName_task + " SET TaskName=@TaskName , TargetType=@TargetType , Suffix=@Suffix , Description=@Description WHERE TaskID=@TaskID";
+            using SQLiteCommand comand = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             comand.CommandText = updateCMD;
+            comand.Parameters.AddWithValue("@TaskID", TaskID);
+            comand.Parameters.AddWithValue("@TaskName", TaskName);
+            comand.Parameters.AddWithValue("@TargetType", (int)TargetType);
+            comand.Parameters.AddWithValue("@Suffix", Suffix);
+            comand.Parameters.AddWithValue("@Description", Description);
             int retValue = comand.ExecuteNonQuery();
             return retValue;
         }
@@ -150,14 +156,14 @@ namespace AddSuffixTasks
         /// <summary>Empties the table, so that the steps can be written anew.</summary>
         public int DeleteAll()
         {
-            IDbCommand comand = new SQLiteCommand("DELETE FROM " + TableName_task, Globals.LicenseState.SqliteConnection);
+            using IDbCommand comand = new SQLiteCommand("DELETE FROM " + TableName_task, Globals.LicenseState.SqliteConnection);
             return comand.ExecuteNonQuery();
         }
 
         public int DeleteTask(int TaskID)
         {
             string deleteCMD = "DELETE FROM " + TableName_task + " WHERE TaskID=" + TaskID.ToString() ;
-            IDbCommand comand = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            using IDbCommand comand = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             comand.CommandText = deleteCMD;
             // This returns the number of rows removed, which is 0 when no task has that ID.
             int retValue = comand.ExecuteNonQuery();
@@ -205,7 +211,7 @@ namespace AddSuffixTasks
         public bool Save()
         {
             string cmdQuery = "SELECT " + tablefieldstring_task +" FROM " + TableName_task;
-            SQLiteDataAdapter Adapter = new SQLiteDataAdapter(new SQLiteCommand(Globals.LicenseState.SqliteConnection) { CommandText = cmdQuery });
+            using SQLiteDataAdapter Adapter = new SQLiteDataAdapter(cmdQuery, Globals.LicenseState.SqliteConnection);
 
             Adapter.InsertCommand = new SQLiteCommand("INSERT INTO " + TableName_task + " (TaskID,TaskName,TargetType,Suffix,Description) VALUES(@TaskID,@TaskName,@TargetType,@Suffix,@Description) ", Globals.LicenseState.SqliteConnection);
             // The last argument names the DataRow column each @ parameter reads from. The sizes
@@ -216,7 +222,7 @@ namespace AddSuffixTasks
             Adapter.InsertCommand.Parameters.Add("Suffix", DbType.String, 64, "Suffix");
             Adapter.InsertCommand.Parameters.Add("Description", DbType.String, 255, "Description");
 
-            Adapter.UpdateCommand = new SQLiteCommand("UPDATE " + TableName_task + " SET TaskID=@TaskID,TaskName=@TaskName,TargetType=@TargetType,Suffix=@Suffix,Description=@Description ", Globals.LicenseState.SqliteConnection);
+            Adapter.UpdateCommand = new SQLiteCommand("UPDATE " + TableName_task + " SET TaskID=@TaskID,TaskName=@TaskName,TargetType=@TargetType,Suffix=@Suffix,Description=@Description WHERE TaskID=@TaskID", Globals.LicenseState.SqliteConnection);
             Adapter.UpdateCommand.Parameters.Add("TaskID", DbType.Int32, 4, "TaskID");
             Adapter.UpdateCommand.Parameters.Add("TaskName", DbType.String, 255, "TaskName");
             Adapter.UpdateCommand.Parameters.Add("TargetType", DbType.Int32, 4, "TargetType");
@@ -238,7 +244,7 @@ namespace AddSuffixTasks
             }
             else
             {
-                dr = dtb.Rows[0];
+                dr = dtb.Select("TaskID=" + TaskID)[0];
             }
 
             dr["TaskID"] = TaskID;

@@ -9,6 +9,7 @@ namespace BatchRenamePro.Tasks
         public const string sSQLSELECT = "SELECT * FROM tbTask ORDER BY TaskOrder";
         public const string sSQLEXECUTE = "DELETE FROM tbTask";
         public const string sSQLINSERT = "INSERT INTO tbTask (TaskID, TaskOrder, TaskType, TargetType, IsEnabled) VALUES (@TaskID, @TaskOrder, @TaskType, @TargetType, @IsEnabled)";
+        public const string sSQLUPDATE = "UPDATE tbTask SET TaskOrder=@TaskOrder, TargetType=@TargetType, IsEnabled=@IsEnabled WHERE TaskID=@TaskID AND TaskType=@TaskType";
     }
 }
 

@@ -543,7 +543,7 @@ namespace BatchRenamePro
                 {
                     this.renameButton.Enabled = false;
                 }
-                string str2 = "{1}";
+                string str2 = "";
                 if (selectedRowsCount > 1)
                     str2 = "s";
                 this.selectedStatus.Caption = selectedRowsCount.ToString() + str2 + " " + "selected";
@@ -714,7 +714,7 @@ namespace BatchRenamePro
                 }
             }
 
-            Form frmStart = new frmStart
+            using Form frmStart = new frmStart
             {
                 Owner = this
             };

@@ -41,6 +41,7 @@ namespace BatchRenamePro
             comExec = new SQLiteCommand(LicenseState.SqliteConnection);
             comExec.CommandText = strQuery;
             comExec.ExecuteNonQuery();
+            comExec.Dispose();
 
             // tbTask holds one row per step with its order, type and enabled flag. The per-type
             // tables below hold each step's own fields and are matched to it through TaskID.
@@ -58,6 +59,7 @@ namespace BatchRenamePro
             comExec = new SQLiteCommand(LicenseState.SqliteConnection);
             comExec.CommandText = strQuery;
             comExec.ExecuteNonQuery();
+            comExec.Dispose();
             strQuery =
                 "DROP TABLE IF EXISTS TaskRecord;" +
                 "CREATE TABLE TaskRecord(" +
@@ -71,6 +73,7 @@ namespace BatchRenamePro
             comExec = new SQLiteCommand(LicenseState.SqliteConnection);
             comExec.CommandText = strQuery;
             comExec.ExecuteNonQuery();
+            comExec.Dispose();
             strQuery =
                 "DROP TABLE IF EXISTS tbTask_AddSuffix;" +
                 "CREATE TABLE tbTask_AddSuffix(" +
@@ -84,6 +87,7 @@ namespace BatchRenamePro
             comExec = new SQLiteCommand(LicenseState.SqliteConnection);
             comExec.CommandText = strQuery;
             comExec.ExecuteNonQuery();
+            comExec.Dispose();
             strQuery =
                 "DROP TABLE IF EXISTS tbTask_RemovePrefix;" +
                 "CREATE TABLE tbTask_RemovePrefix(" +
@@ -98,6 +102,7 @@ namespace BatchRenamePro
             comExec = new SQLiteCommand(LicenseState.SqliteConnection);
             comExec.CommandText = strQuery;
             comExec.ExecuteNonQuery();
+            comExec.Dispose();
             strQuery =
                 "DROP TABLE IF EXISTS RemoveSuffix;" +
                 "CREATE TABLE RemoveSuffix(" +
@@ -112,6 +117,7 @@ namespace BatchRenamePro
             comExec = new SQLiteCommand(LicenseState.SqliteConnection);
             comExec.CommandText = strQuery;
             comExec.ExecuteNonQuery();
+            comExec.Dispose();
             strQuery =
                 "DROP TABLE IF EXISTS tbTask_Replace;" +
                 "CREATE TABLE tbTask_Replace(" +
@@ -128,6 +134,7 @@ namespace BatchRenamePro
             comExec = new SQLiteCommand(LicenseState.SqliteConnection);
             comExec.CommandText = strQuery;
             comExec.ExecuteNonQuery();
+            comExec.Dispose();
             strQuery =
                "DROP TABLE IF EXISTS tbTask_Remove;" +
                "CREATE TABLE tbTask_Remove(" +
@@ -143,6 +150,7 @@ namespace BatchRenamePro
             comExec = new SQLiteCommand(LicenseState.SqliteConnection);
             comExec.CommandText = strQuery;
             comExec.ExecuteNonQuery();
+            comExec.Dispose();
             strQuery =
                "DROP TABLE IF EXISTS tbTask_ChangeCase;" +
                "CREATE TABLE tbTask_ChangeCase(" +
@@ -156,6 +164,7 @@ namespace BatchRenamePro
             comExec = new SQLiteCommand(LicenseState.SqliteConnection);
             comExec.CommandText = strQuery;
             comExec.ExecuteNonQuery();
+            comExec.Dispose();
             strQuery =
                "DROP TABLE IF EXISTS tbTask_ChangeExtension;" +
                "CREATE TABLE tbTask_ChangeExtension(" +
@@ -169,6 +178,7 @@ namespace BatchRenamePro
             comExec = new SQLiteCommand(LicenseState.SqliteConnection);
             comExec.CommandText = strQuery;
             comExec.ExecuteNonQuery();
+            comExec.Dispose();
             strQuery =
                "DROP TABLE IF EXISTS task_numeric_pattern;" +
                "CREATE TABLE task_numeric_pattern(" +
@@ -186,14 +196,17 @@ namespace BatchRenamePro
             comExec = new SQLiteCommand(LicenseState.SqliteConnection);
             comExec.CommandText = strQuery;
             comExec.ExecuteNonQuery();
+            comExec.Dispose();
             strQuery = "DROP TABLE IF EXISTS Executions;CREATE TABLE Executions(ExecutionID INT, ExecutionDateTime DATETIME);";
             comExec = new SQLiteCommand(LicenseState.SqliteConnection);
             comExec.CommandText = strQuery;
             comExec.ExecuteNonQuery();
+            comExec.Dispose();
             strQuery = "DROP TABLE IF EXISTS ExecutionDetails;CREATE TABLE ExecutionDetails(RecordID INT, ExecutionID INT, ItemType INT, OldPath STRING, NewPath STRING);";
             comExec = new SQLiteCommand(LicenseState.SqliteConnection);
             comExec.CommandText = strQuery;
             comExec.ExecuteNonQuery();
+            comExec.Dispose();
         }
         //-----------------------------------
         bool DoNewProject(bool tmpProject)
@@ -320,6 +333,7 @@ namespace BatchRenamePro
             try
             {
                 this.Cursor = Cursors.WaitCursor;
+                LicenseState.SqliteConnection.Close();
                 LicenseState.SqliteConnection = new SQLiteConnection("Data Source=" + strFile);
                 LicenseState.SqliteConnection.Open();
 
@@ -542,6 +556,7 @@ namespace BatchRenamePro
                 objT.IsEnabled = Task.IsEnabled;
                 orderedTasks.Add(objT);
             }
+            Task.CloseReader();
             taskGrid.RefreshDataSource();
             // An empty list has no row 0 to focus.
             if (orderedTasks.Count > 0)
@@ -591,10 +606,10 @@ namespace BatchRenamePro
             // IsBlocked is checked and the project is saved.
             taskView.CloseEditor();
             // Check Project Revised
-            if (LicenseState.IsBlocked == false)
+            if (LicenseState.IsBlocked == false && !LicenseState.IsReady)
             {
-                // With no pending changes nothing is saved, and a temp project gets no Save As
-                // dialog either.
+                // With no pending changes nothing is saved; a temp project still gets its Save As
+                // dialog.
                 return;
             }
             // Save
@@ -666,6 +681,7 @@ namespace BatchRenamePro
                 objPrj.LogFile = LicenseState.LicenseType;
                 objPrj.Save(LicenseState.SqliteConnection);
             }
+            objPrj.CloseReader();
             objPrj = null;
         }
         //-----------------------------------

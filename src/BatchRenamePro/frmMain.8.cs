@@ -242,8 +242,9 @@ namespace BatchRenamePro
 
 		private void OnSaveClick(object sender, ItemClickEventArgs e)
 		{
-			// With no pending changes there is nothing to write.
-			if (LicenseState.IsBlocked == false)
+			// With no pending changes there is nothing to write, unless the temporary project
+			// still needs a file name.
+			if (LicenseState.IsBlocked == false && !LicenseState.IsReady)
 			{
 				return;
 			}
@@ -526,7 +527,7 @@ namespace BatchRenamePro
 		#region 关于事件处理器
 		private void ShowAboutClick(object sender, ItemClickEventArgs e)
 		{
-			Form frmModal = new frmAbout();
+			using Form frmModal = new frmAbout();
 			frmModal.Owner = this;
 			frmModal.ShowDialog();
 		}
@@ -535,7 +536,7 @@ namespace BatchRenamePro
 		#region 撤销窗口
 		private void ShowUndoClick(object sender, ItemClickEventArgs e)
 		{
-			Form frmModal = new frmUndo();
+			using Form frmModal = new frmUndo();
 			frmModal.Owner = this;
 			frmModal.ShowDialog();
 		}

@@ -428,7 +428,7 @@ namespace BatchRenamePro
         private void AddFolderItems(object e, DevExpress.XtraBars.ItemClickEventArgs o)
         {
             // The dialog is modal, so the status captions are updated only after it closes.
-            new frmAddFolders().ShowDialog(this);
+            using (var addFolders = new frmAddFolders()) addFolders.ShowDialog(this);
             UpdateStatusCaptions();
 
         }

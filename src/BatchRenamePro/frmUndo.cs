@@ -62,6 +62,7 @@ namespace BatchRenamePro
             this.gridExecutions.DataSource = this.executions;
             this.gridRecords.DataSource = this.records;
             this.LoadExecutions();
+            this.gridExecutions.RefreshDataSource();
             if (this.gridViewExecutions.RowCount > 0)
             {
                 // Records load only from FocusedRowChanged, so focusing the first run is what
@@ -152,6 +153,7 @@ namespace BatchRenamePro
                 execution.DeleteExecution(executionID);
                 this.records.Clear();
                 this.gridRecords.RefreshDataSource();
+                this.btnUndo.Enabled = false;
                 this.executions.RemoveAt(focusedRowHandle);
                 this.gridExecutions.RefreshDataSource();
                 // The last run was removed, so nothing is left to delete or revert.
@@ -192,7 +194,7 @@ namespace BatchRenamePro
 
         private void btnUndo_Click(object sender, EventArgs e)
         {
-            Form startForm = new frmStart();
+            using Form startForm = new frmStart();
             startForm.Owner = this;
             // Blocks until frmStart closes; the lists are not reloaded afterwards.
             startForm.ShowDialog();

@@ -102,16 +102,17 @@ namespace BatchRenameTasks
 		{
 			// The id is passed as a parameter.
 			string sql = "SELECT * FROM tbTask_ChangeExtension WHERE TaskID=@TaskID";
-			SQLiteCommand command = new SQLiteCommand(LicenseState.SqliteConnection);
+			using SQLiteCommand command = new SQLiteCommand(LicenseState.SqliteConnection);
 			command.CommandText = sql;
 			command.Parameters.AddWithValue("@TaskID", taskId);
+			DisposeReader();
 			reader = command.ExecuteReader();
 		}
 
 		public int ExecuteStatement()
 		{
 			string sql = "DELETE FROM tbTask_ChangeExtension";
-			DbCommand command = new SQLiteCommand(LicenseState.SqliteConnection);
+			using DbCommand command = new SQLiteCommand(LicenseState.SqliteConnection);
 			command.CommandText = sql;
 			return command.ExecuteNonQuery();
 		}
@@ -119,7 +120,7 @@ namespace BatchRenameTasks
 		public int DeleteById(int taskId)
 		{
 			string sql = "DELETE FROM tbTask_ChangeExtension WHERE TaskID=@TaskID";
-			DbCommand command = new SQLiteCommand(LicenseState.SqliteConnection);
+			using DbCommand command = new SQLiteCommand(LicenseState.SqliteConnection);
 			command.CommandText = sql;
 			((SQLiteCommand)command).Parameters.AddWithValue("@TaskID", taskId);
 			return command.ExecuteNonQuery();
@@ -155,7 +156,7 @@ namespace BatchRenameTasks
 		public bool Save()
 		{
 			string selectSql = "SELECT * FROM tbTask_ChangeExtension";
-			SQLiteDataAdapter adapter = new SQLiteDataAdapter(new SQLiteCommand(LicenseState.SqliteConnection) { CommandText = selectSql });
+			using SQLiteDataAdapter adapter = new SQLiteDataAdapter(selectSql, LicenseState.SqliteConnection);
 
 			adapter.InsertCommand = new SQLiteCommand("INSERT INTO tbTask_ChangeExtension (TaskID, TaskName, TargetType, OldExtension, NewExtension, Description) VALUES (@TaskID, @TaskName, @TargetType, @OldExtension, @NewExtension, @Description)", LicenseState.SqliteConnection);
 			adapter.InsertCommand.Parameters.Add("@TaskID", DbType.Int32, 4, nameof(TaskID));
@@ -186,10 +187,8 @@ namespace BatchRenameTasks
 			}
 			else
 			{
-				// Edits the first row the select returned, so an existing record is only updated
-				// correctly when that query yields the row for this task first; an empty result
-				// throws here.
-				row = table.Rows[0];
+				// Edits the row with this TaskID; none there throws here.
+				row = table.Select(nameof(TaskID) + "=" + TaskID)[0];
 			}
 			row[nameof(TaskID)] = TaskID;
 			row[nameof(TaskName)] = TaskName;

@@ -204,11 +204,12 @@ namespace BatchRenameTasks2
         {
             // The id is passed as the select's parameter.
             string _CommandString = STRINGS.Task_SQLiteSelectCommand;
-            SQLiteCommand Command = new SQLiteCommand(LicenseState.SqliteConnection);
+            using SQLiteCommand Command = new SQLiteCommand(LicenseState.SqliteConnection);
             Command.CommandText = _CommandString;
             Command.Parameters.AddWithValue("@TaskID", _TaskID_);
             // The reader stays open on the shared connection until CloseReader or DisposeReader is
-            // called; a second LoadTask replaces _reader without closing the previous one.
+            // called; a second LoadTask disposes the previous one first.
+            DisposeReader();
             _reader = Command.ExecuteReader();
         }
 
@@ -221,7 +222,7 @@ namespace BatchRenameTasks2
             // Runs a fixed command with no parameters, so none of this object's properties affect
             // what it does; returns the affected row count.
             string _CommandString = STRINGS.Task_SQLiteExecuteCommand;
-            SQLiteCommand Command = new SQLiteCommand(LicenseState.SqliteConnection);
+            using SQLiteCommand Command = new SQLiteCommand(LicenseState.SqliteConnection);
             Command.CommandText = _CommandString;
             return Command.ExecuteNonQuery();
         }
@@ -284,7 +285,7 @@ namespace BatchRenameTasks2
             // sign. Returns 0 when no row has that id.
             string _CommandString = "DELETE FROM " + STRINGS.Task_TableName + 
                                      " WHERE " + STRINGS.Task_FieldName_TaskID + "=" + _TaskID_.ToString();
-            SQLiteCommand Command = new SQLiteCommand(LicenseState.SqliteConnection);
+            using SQLiteCommand Command = new SQLiteCommand(LicenseState.SqliteConnection);
             Command.CommandText = _CommandString;
             return Command.ExecuteNonQuery();
 
@@ -301,7 +302,7 @@ namespace BatchRenameTasks2
             // only the row touched below is sent back, because rows added by Fill are unchanged.
             string _CommandString = "SELECT * FROM " + STRINGS.Task_TableName;
 
-            SQLiteDataAdapter DataAdapter = new SQLiteDataAdapter(new SQLiteCommand(LicenseState.SqliteConnection) { CommandText = _CommandString });
+            using SQLiteDataAdapter DataAdapter = new SQLiteDataAdapter(_CommandString, LicenseState.SqliteConnection);
             DataAdapter.InsertCommand = new SQLiteCommand(STRINGS.Task_SQLiteInsertCommand, LicenseState.SqliteConnection);
             DataAdapter.InsertCommand.Parameters.Add(STRINGS.Task_FieldName_TaskID, DbType.Int32, 4, STRINGS.Task_FieldName_TaskID);
             DataAdapter.InsertCommand.Parameters.Add(STRINGS.Task_FieldName_TaskName, DbType.String, 255, STRINGS.Task_FieldName_TaskName);
@@ -339,9 +340,8 @@ namespace BatchRenameTasks2
             }
             else
             {
-                // Only rows[0] is updated for an existing task, so the task to save must be the
-                // first row the unfiltered SELECT returns; with an empty table this index throws.
-                pDataRow = pDataTable.Rows[0];
+                // An existing task updates the row with its TaskID; none there throws.
+                pDataRow = pDataTable.Select(STRINGS.Task_FieldName_TaskID + "=" + TaskID)[0];
             }
 
             pDataRow[STRINGS.Task_FieldName_TaskID] = TaskID;

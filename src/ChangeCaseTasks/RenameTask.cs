@@ -39,16 +39,17 @@ namespace ChangeCaseTasks
         public void LoadById(int e)
         {
             string s = "SELECT * FROM tbTask_ChangeCase WHERE TaskID=@TaskID";
-            SQLiteCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            using SQLiteCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             command.CommandText = s;
             command.Parameters.AddWithValue("@TaskID", e);
+            DisposeReader();
             this.reader = command.ExecuteReader();
         }
 
         public int RunRawCommand()
         {
             string s = "DELETE FROM tbTask_ChangeCase";
-            SQLiteCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            using SQLiteCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             command.CommandText = s;
             return command.ExecuteNonQuery();
         }
@@ -56,7 +57,7 @@ namespace ChangeCaseTasks
         public int DeleteById(int e)
         {
             string s = "DELETE FROM tbTask_ChangeCase WHERE TaskID=@TaskID";
-            SQLiteCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            using SQLiteCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             command.CommandText = s;
             command.Parameters.AddWithValue("@TaskID", e);
             return command.ExecuteNonQuery();
@@ -98,7 +99,7 @@ namespace ChangeCaseTasks
         public bool Save()
         {
             string s = "SELECT * FROM tbTask_ChangeCase";
-            SQLiteDataAdapter adapter = new SQLiteDataAdapter(new SQLiteCommand(Globals.LicenseState.SqliteConnection) { CommandText = s });
+            using SQLiteDataAdapter adapter = new SQLiteDataAdapter(s, Globals.LicenseState.SqliteConnection);
             adapter.InsertCommand = new SQLiteCommand("INSERT INTO tbTask_ChangeCase (TaskID, TaskName, TargetType, ActionType, Description) VALUES (@TaskID, @TaskName, @TargetType, @ActionType, @Description)", Globals.LicenseState.SqliteConnection);
             // Each parameter is bound by its source column name. These names must match the row
             // columns set below and read in ReadNext.
@@ -125,9 +126,8 @@ namespace ChangeCaseTasks
             }
             else
             {
-                // Edits only the first row the select returns, so that select must return the
-                // record being saved. If it returns no rows, this throws.
-                row = table.Rows[0];
+                // Edits the row with this TaskID. If there is none, this throws.
+                row = table.Select(nameof(TaskID) + "=" + this.TaskID)[0];
             }
             row[nameof(TaskID)] = this.TaskID;
             row[nameof(TaskName)] = this.TaskName;

@@ -98,9 +98,10 @@ namespace Persistence
 		{
 			String strQry = "SELECT * FROM " + FmPressAnyKeyMain.tnSettings;
 
-			SQLiteCommand dcmd = new SQLiteCommand(e);
+			using SQLiteCommand dcmd = new SQLiteCommand(e);
 			dcmd.CommandText = strQry;
 
+			DisposeReader();
 			dr = dcmd.ExecuteReader();
 		}
 
@@ -143,7 +144,7 @@ namespace Persistence
 		{
 			String strQry = "SELECT * FROM " + FmPressAnyKeyMain.tnSettings;
 
-			SQLiteDataAdapter ad = new SQLiteDataAdapter(new SQLiteCommand(con) { CommandText = strQry });
+			using SQLiteDataAdapter ad = new SQLiteDataAdapter(strQry, con);
 
 			ad.InsertCommand = new SQLiteCommand("INSERT INTO " + FmPressAnyKeyMain.tnSettings + " ("
 				+ FmPressAnyKeyMain.fnVersion + ","

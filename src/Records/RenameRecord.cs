@@ -123,9 +123,10 @@ namespace Records
 							+ " WHERE " + FmPressAnyKeyMain.fnExecutionID + "=" + iExecID.ToString()
 							+ " ORDER BY " + FmPressAnyKeyMain.fnRecordID;
 
-			SQLiteCommand dcmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+			using SQLiteCommand dcmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
 			dcmd.CommandText = strQry;
 
+			DisposeReader();
 			dr = dcmd.ExecuteReader();
 		}
 
@@ -138,7 +139,7 @@ namespace Records
 
 			strQry = "DELETE FROM " + FmPressAnyKeyMain.tnMatch + " WHERE " + FmPressAnyKeyMain.fnExecutionID + "=" + iID.ToString();
 
-			DbCommand dcmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+			using DbCommand dcmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
 			dcmd.CommandText = strQry;
 			return dcmd.ExecuteNonQuery();
 		}
@@ -152,7 +153,7 @@ namespace Records
 
 			strQry = "DELETE FROM " + FmPressAnyKeyMain.tnMatch;
 
-			DbCommand dcmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+			using DbCommand dcmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
 			dcmd.CommandText = strQry;
 			return dcmd.ExecuteNonQuery();
 		}
@@ -194,9 +195,7 @@ namespace Records
 		{
 			String strQry = "SELECT * FROM " + FmPressAnyKeyMain.tnMatch;
 
-			// No UpdateCommand is set, so saving a changed existing row fails; only new records
-			// can be saved.
-			SQLiteDataAdapter ad = new SQLiteDataAdapter(new SQLiteCommand(Globals.LicenseState.SqliteConnection) { CommandText = strQry });
+			using SQLiteDataAdapter ad = new SQLiteDataAdapter(strQry, Globals.LicenseState.SqliteConnection);
 
 			ad.InsertCommand = new SQLiteCommand("INSERT INTO " + FmPressAnyKeyMain.tnMatch + " ("
 				+ FmPressAnyKeyMain.fnRecordID + ","
@@ -211,6 +210,19 @@ namespace Records
 			ad.InsertCommand.Parameters.Add("@ItemType", DbType.Int32, 4, FmPressAnyKeyMain.fnItemType);
 			ad.InsertCommand.Parameters.Add("@OldPath", DbType.String, 255, FmPressAnyKeyMain.fnOldPath);
 			ad.InsertCommand.Parameters.Add("@NewPath", DbType.String, 255, FmPressAnyKeyMain.fnNewPath);
+
+			ad.UpdateCommand = new SQLiteCommand("UPDATE " + FmPressAnyKeyMain.tnMatch + " SET "
+				+ FmPressAnyKeyMain.fnItemType + "=@ItemType,"
+				+ FmPressAnyKeyMain.fnOldPath + "=@OldPath,"
+				+ FmPressAnyKeyMain.fnNewPath + "=@NewPath WHERE "
+				+ FmPressAnyKeyMain.fnRecordID + "=@RecordID AND "
+				+ FmPressAnyKeyMain.fnExecutionID + "=@ExecutionID;", Globals.LicenseState.SqliteConnection);
+
+			ad.UpdateCommand.Parameters.Add("@RecordID", DbType.Int32, 4, FmPressAnyKeyMain.fnRecordID);
+			ad.UpdateCommand.Parameters.Add("@ExecutionID", DbType.Int32, 4, FmPressAnyKeyMain.fnExecutionID);
+			ad.UpdateCommand.Parameters.Add("@ItemType", DbType.Int32, 4, FmPressAnyKeyMain.fnItemType);
+			ad.UpdateCommand.Parameters.Add("@OldPath", DbType.String, 255, FmPressAnyKeyMain.fnOldPath);
+			ad.UpdateCommand.Parameters.Add("@NewPath", DbType.String, 255, FmPressAnyKeyMain.fnNewPath);
 
 			DataSet ds = new DataSet(FmPressAnyKeyMain.tnMatch);
 
@@ -227,9 +239,8 @@ namespace Records
 			}
 			else
 			{
-				// With NewRecord false this takes the first row of the table, not the row matching
-				// RecordID.
-				row = tb.Rows[0];
+				// With NewRecord false this takes the row matching RecordID in this run.
+				row = tb.Select(FmPressAnyKeyMain.fnRecordID + "=" + RecordID + " AND " + FmPressAnyKeyMain.fnExecutionID + "=" + ExecutionID)[0];
 			}
 
 			row[FmPressAnyKeyMain.fnRecordID] = RecordID;

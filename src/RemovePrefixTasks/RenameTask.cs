@@ -184,11 +184,12 @@ namespace RemovePrefixTasks
              // depend on that query; the reader stays open in the field until DisposeReader or
              // CloseReader is called.
              string sql = "SELECT * FROM tbTask_RemovePrefix WHERE TaskID=@TaskID";
-            SQLiteCommand cmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            using SQLiteCommand cmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             cmd.CommandText = sql;
             cmd.Parameters.AddWithValue("@TaskID", taskID);
             // The command object is not kept; only the reader is stored, and ReadNextTask assumes
             // this method ran first, otherwise the null reader throws.
+            DisposeReader();
             reader = cmd.ExecuteReader(); 
         }
 
@@ -198,7 +199,7 @@ namespace RemovePrefixTasks
             // Runs a fixed statement with no parameters and returns the affected row count from
             // ExecuteNonQuery.
             string sql = "DELETE FROM tbTask_RemovePrefix";
-            SQLiteCommand cmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            using SQLiteCommand cmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             cmd.CommandText = sql;
            return  cmd.ExecuteNonQuery();
         }
@@ -209,7 +210,7 @@ namespace RemovePrefixTasks
             // The id is passed as a parameter; the return value is the number of rows the delete
             // removed, 0 when no task has that id.
             string sql = "DELETE FROM tbTask_RemovePrefix WHERE TaskID=@TaskID";
-            SQLiteCommand cmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            using SQLiteCommand cmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             cmd.CommandText = sql;
             cmd.Parameters.AddWithValue("@TaskID", TaskID);
             return cmd.ExecuteNonQuery();
@@ -256,10 +257,10 @@ namespace RemovePrefixTasks
             // A generic save method data routine. Saves a data row to the database. Works with insert and update
 
             string sql = "SELECT * FROM tbTask_RemovePrefix";
-            SQLiteCommand dbCmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            using SQLiteCommand dbCmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             dbCmd.CommandText = sql;
 
-            SQLiteDataAdapter dbData = new SQLiteDataAdapter(dbCmd);
+            using SQLiteDataAdapter dbData = new SQLiteDataAdapter(dbCmd);
 
             // Both commands bind the same five source columns by name, so each column name used
             // here must match the names written into the row below and read in ReadNextTask.
@@ -291,9 +292,8 @@ namespace RemovePrefixTasks
             DataRow addRow;
 
             // NewRecord picks the path: when true a fresh row is appended and the adapter runs
-            // InsertCommand; when false the first row returned by the select is edited and
-            // UpdateCommand runs. If the select returns no rows while NewRecord is false, Rows[0]
-            // throws.
+            // InsertCommand; when false the row with this TaskID is edited and UpdateCommand runs.
+            // If the table holds no such row while NewRecord is false, this throws.
             if (NewRecord == true)  // this is a new record so create a data row
             {
                 // create a new data row
@@ -302,7 +302,7 @@ namespace RemovePrefixTasks
                 dbDataTable.Rows.Add(addRow);
             }
             else  // we are updating the current record
-                addRow = dbDataTable.Rows[0];   // this is the first and only record
+                addRow = dbDataTable.Select(nameof(TaskID) + "=" + this.TaskID)[0];   // this task's own record
 
             // fill in the data elements into the data row
             addRow[nameof(TaskID)] = this.TaskID;

@@ -137,8 +137,9 @@ namespace RemoveSuffixTasks
             // The ID is an int, so it can only add digits and a sign to the SQL text. A missing ID
             // gives an empty reader rather than an error.
             string strSQL = "SELECT * FROM RemoveSuffix WHERE TaskID=" + TaskID.ToString();
-            SQLiteCommand cmdSelect = new SQLiteCommand(LicenseState.SqliteConnection);
+            using SQLiteCommand cmdSelect = new SQLiteCommand(LicenseState.SqliteConnection);
             cmdSelect.CommandText = strSQL;
+            DisposeReader();
             _Reader = cmdSelect.ExecuteReader();
         }
 
@@ -157,7 +158,7 @@ namespace RemoveSuffixTasks
                                 "SuffixLength INTEGER, " +
                                 "Description TEXT(255)" +
                             ")";
-            SQLiteCommand cmdSelect = new SQLiteCommand(LicenseState.SqliteConnection);
+            using SQLiteCommand cmdSelect = new SQLiteCommand(LicenseState.SqliteConnection);
             cmdSelect.CommandText = strSQL;
             return cmdSelect.ExecuteNonQuery();
         }
@@ -169,7 +170,7 @@ namespace RemoveSuffixTasks
         /// <returns></returns>
         public int DeleteAll()
         {
-            IDbCommand command = new SQLiteCommand("DELETE FROM RemoveSuffix", Globals.LicenseState.SqliteConnection);
+            using IDbCommand command = new SQLiteCommand("DELETE FROM RemoveSuffix", Globals.LicenseState.SqliteConnection);
             return command.ExecuteNonQuery();
         }
 
@@ -178,7 +179,7 @@ namespace RemoveSuffixTasks
             // Every row with this TaskID is removed. The return value is the number of rows
             // deleted, which is 0 when none match.
             string strSQL = "DELETE FROM RemoveSuffix WHERE TaskID=" + TaskID.ToString();
-            SQLiteCommand cmdSelect = new SQLiteCommand(LicenseState.SqliteConnection);
+            using SQLiteCommand cmdSelect = new SQLiteCommand(LicenseState.SqliteConnection);
             cmdSelect.CommandText = strSQL;
             return cmdSelect.ExecuteNonQuery();
         }
@@ -219,7 +220,7 @@ namespace RemoveSuffixTasks
         {
             #region SQL Insert and Update
             string strSQL = "SELECT * FROM RemoveSuffix";
-            SQLiteDataAdapter drAdapter = new SQLiteDataAdapter(new SQLiteCommand(LicenseState.SqliteConnection) { CommandText = strSQL });
+            using SQLiteDataAdapter drAdapter = new SQLiteDataAdapter(strSQL, LicenseState.SqliteConnection);
             drAdapter.InsertCommand = new SQLiteCommand("INSERT INTO RemoveSuffix ( " +
                                                      "TaskID, TaskName, TargetType, SuffixLength, Description )" +
                                          "VALUES ( " +
@@ -234,7 +235,7 @@ namespace RemoveSuffixTasks
             drAdapter.InsertCommand.Parameters.Add("@Description", DbType.String, 255, "Description");
 
             drAdapter.UpdateCommand = new SQLiteCommand("UPDATE RemoveSuffix SET " +
-                                                     "TaskID = @TaskID, TaskName = @TaskName, TargetType = @TargetType, SuffixLength = @SuffixLength, Description = @Description"
+                                                     "TaskID = @TaskID, TaskName = @TaskName, TargetType = @TargetType, SuffixLength = @SuffixLength, Description = @Description WHERE TaskID = @TaskID"
                                           , LicenseState.SqliteConnection);
             drAdapter.UpdateCommand.Parameters.Add("@TaskID", DbType.Int32, 4, "TaskID");
             drAdapter.UpdateCommand.Parameters.Add("@TaskName", DbType.String, 255, "TaskName");
@@ -259,9 +260,9 @@ namespace RemoveSuffixTasks
             }
             else
             {
-                // An existing record is taken as the first row the adapter loaded from the whole
-                // table. The table must hold at least one row, or indexing throws.
-                newRow = drTable.Rows[0];
+                // An existing record is taken as the row with this TaskID. The table must hold
+                // it, or indexing throws.
+                newRow = drTable.Select("TaskID=" + TaskID)[0];
             }
 
             newRow["TaskID"] = TaskID;

@@ -221,14 +221,15 @@ namespace RemoveTasks
         /// <summary>
         /// The reader is kept open in a field, so ReadTask, CloseReader and DisposeReader all work
         /// on this result. If LoadTask is called again before disposal, the earlier reader is
-        /// replaced without being disposed.
+        /// disposed first.
         /// </summary>
         public void LoadTask(int taskId)
         {
             string sqlExec = "SELECT * FROM tbTask_Remove WHERE TaskID=@TaskID";
-            SQLiteCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            using SQLiteCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             command.CommandText = sqlExec;
             command.Parameters.AddWithValue("@TaskID", taskId);
+            DisposeReader();
             this.reader = command.ExecuteReader();
         }
 
@@ -239,7 +240,7 @@ namespace RemoveTasks
         public int ExecuteSetup()
         {
             string sqlExec = "DELETE FROM tbTask_Remove";
-            IDbCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            using IDbCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             command.CommandText = sqlExec;
             return command.ExecuteNonQuery();
         }
@@ -250,7 +251,7 @@ namespace RemoveTasks
         public int DeleteTask(int taskId)
         {
             string sqlExec = "DELETE FROM tbTask_Remove WHERE TaskID=@TaskID";
-            IDbCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            using IDbCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             command.CommandText = sqlExec;
             ((SQLiteCommand)command).Parameters.AddWithValue("@TaskID", taskId);
             return command.ExecuteNonQuery();
@@ -298,7 +299,7 @@ namespace RemoveTasks
             DataSet dataSet;
             DataRow row;
             string sqlExec = "SELECT * FROM tbTask_Remove";
-            SQLiteDataAdapter dataAdapter = new SQLiteDataAdapter(new SQLiteCommand(Globals.LicenseState.SqliteConnection) { CommandText = sqlExec });
+            using SQLiteDataAdapter dataAdapter = new SQLiteDataAdapter(sqlExec, Globals.LicenseState.SqliteConnection);
             // Insert and update bind the same seven parameters to the same source columns, so a
             // column added to one command must be added to both. Text sizes are 255 for name and
             // description and 64 for the substring.
@@ -322,8 +323,7 @@ namespace RemoveTasks
             dataAdapter.Fill(dataSet);
             DataTable table = dataSet.Tables[0];
             // When NewRecord is set, the added row makes the adapter run InsertCommand. Otherwise
-            // it edits the first row the select command returned, so that query must return this
-            // task's row first, and the adapter runs UpdateCommand.
+            // it edits the row with this TaskID, and the adapter runs UpdateCommand.
             if (this.NewRecord)
             {
                 row = table.NewRow();
@@ -331,7 +331,7 @@ namespace RemoveTasks
             }
             else
             {
-                row = table.Rows[0];
+                row = table.Select(nameof(TaskID) + "=" + this.TaskID)[0];
             }
             row[nameof(TaskID)] = this.TaskID;
             row[nameof(TaskName)] = this.TaskName;

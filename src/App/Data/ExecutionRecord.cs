@@ -29,8 +29,9 @@ namespace App.Data
         {
             string sqlString = "SELECT * FROM Executions ORDER BY ExecutionID DESC LIMIT 1";
 
-            SQLiteCommand cmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            using SQLiteCommand cmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             cmd.CommandText = sqlString;
+            DisposeReader();
             myDataReader = cmd.ExecuteReader();
         }
 
@@ -82,8 +83,9 @@ namespace App.Data
             int searchID = 0;
             string sqlString = "SELECT ExecutionID AS ItemID FROM Executions ORDER BY ExecutionID DESC LIMIT 1";
 
-            SQLiteCommand cmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            using SQLiteCommand cmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             cmd.CommandText = sqlString;
+            DisposeReader();
             myDataReader = cmd.ExecuteReader();
 
             if (myDataReader.Read())
@@ -118,17 +120,20 @@ namespace App.Data
         }
 
         /// <summary>
-        /// Loads the whole table to add or change one row. With NewRecord false the first row
-        /// loaded is overwritten, and an empty table throws there.
+        /// Loads the whole table to add or change one row. With NewRecord false the row with this
+        /// ExecutionID is overwritten, and none there throws.
         /// </summary>
         public bool Save()
         {
             string sqlString = "SELECT * FROM Executions";
 
-            SQLiteDataAdapter dataAdapter = new SQLiteDataAdapter(new SQLiteCommand(Globals.LicenseState.SqliteConnection) { CommandText = sqlString });
+            using SQLiteDataAdapter dataAdapter = new SQLiteDataAdapter(sqlString, Globals.LicenseState.SqliteConnection);
             dataAdapter.InsertCommand = new System.Data.SQLite.SQLiteCommand("INSERT INTO Executions (ExecutionID, ExecutionDateTime) VALUES (:ExecutionID, :ExecutionDateTime)", Globals.LicenseState.SqliteConnection);
             dataAdapter.InsertCommand.Parameters.Add("ExecutionID", System.Data.DbType.Int32, 4, "ExecutionID");
             dataAdapter.InsertCommand.Parameters.Add("ExecutionDateTime", System.Data.DbType.DateTime, 4, "ExecutionDateTime");
+            dataAdapter.UpdateCommand = new System.Data.SQLite.SQLiteCommand("UPDATE Executions SET ExecutionDateTime=:ExecutionDateTime WHERE ExecutionID=:ExecutionID", Globals.LicenseState.SqliteConnection);
+            dataAdapter.UpdateCommand.Parameters.Add("ExecutionID", System.Data.DbType.Int32, 4, "ExecutionID");
+            dataAdapter.UpdateCommand.Parameters.Add("ExecutionDateTime", System.Data.DbType.DateTime, 4, "ExecutionDateTime");
 
             DataSet dataSet = new DataSet("Executions");
             dataAdapter.Fill(dataSet);
@@ -142,9 +147,7 @@ namespace App.Data
             }
             else
             {
-                // Only an InsertCommand is set, so changes to an existing row need an update
-                // command for Update to write them.
-                dataRow = dataTable.Rows[0];
+                dataRow = dataTable.Select("ExecutionID=" + ExecutionID)[0];
             }
 
             dataRow["ExecutionID"] = ExecutionID;

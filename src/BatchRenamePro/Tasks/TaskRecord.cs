@@ -167,11 +167,11 @@ namespace BatchRenamePro.Tasks
         /// </summary>
         public void QueryRecords()
         {
-            // QueryRecords replaces the field without disposing a reader it already holds.
             string strSQL = DM.sSQLSELECT;  //Assume all tasks for now
 
-            SQLiteCommand myCommand = new SQLiteCommand(LicenseState.SqliteConnection);
+            using SQLiteCommand myCommand = new SQLiteCommand(LicenseState.SqliteConnection);
             myCommand.CommandText = strSQL;
+            DisposeReader();
             dr = myCommand.ExecuteReader();
         }
 
@@ -183,7 +183,7 @@ namespace BatchRenamePro.Tasks
         {
             string strSQL = DM.sSQLEXECUTE;
 
-            DbCommand myCommand = new SQLiteCommand(LicenseState.SqliteConnection);
+            using DbCommand myCommand = new SQLiteCommand(LicenseState.SqliteConnection);
             myCommand.CommandText = strSQL;
             // Returns the row count from ExecuteNonQuery for the fixed command text.
             return myCommand.ExecuteNonQuery();
@@ -235,7 +235,7 @@ namespace BatchRenamePro.Tasks
 
             // The select is run fresh on every save so the table reflects the current rows before
             // one is added or changed.
-            SQLiteDataAdapter dad = new SQLiteDataAdapter(new SQLiteCommand(LicenseState.SqliteConnection) { CommandText = strSQL });   //Get fresh table rows
+            using SQLiteDataAdapter dad = new SQLiteDataAdapter(strSQL, LicenseState.SqliteConnection);   //Get fresh table rows
             dad.InsertCommand = new SQLiteCommand(DM.sSQLINSERT, LicenseState.SqliteConnection);
             // Each insert parameter is bound to the source column of the same name, so the adapter
             // fills it from the added row.
@@ -244,6 +244,12 @@ namespace BatchRenamePro.Tasks
             dad.InsertCommand.Parameters.Add(DM.sSQLTASKSCHEMA[3], DbType.Int32, sizeof(Int32), DM.sSQLTASKSCHEMA[3]);
             dad.InsertCommand.Parameters.Add(DM.sSQLTASKSCHEMA[4], DbType.Int32, sizeof(Int32), DM.sSQLTASKSCHEMA[4]);
             dad.InsertCommand.Parameters.Add(DM.sSQLTASKSCHEMA[5], DbType.Int32, sizeof(Int32), DM.sSQLTASKSCHEMA[5]);
+            dad.UpdateCommand = new SQLiteCommand(DM.sSQLUPDATE, LicenseState.SqliteConnection);
+            dad.UpdateCommand.Parameters.Add(DM.sSQLTASKSCHEMA[1], DbType.Int32, sizeof(Int32), DM.sSQLTASKSCHEMA[1]);
+            dad.UpdateCommand.Parameters.Add(DM.sSQLTASKSCHEMA[2], DbType.Int32, sizeof(Int32), DM.sSQLTASKSCHEMA[2]);
+            dad.UpdateCommand.Parameters.Add(DM.sSQLTASKSCHEMA[3], DbType.Int32, sizeof(Int32), DM.sSQLTASKSCHEMA[3]);
+            dad.UpdateCommand.Parameters.Add(DM.sSQLTASKSCHEMA[4], DbType.Int32, sizeof(Int32), DM.sSQLTASKSCHEMA[4]);
+            dad.UpdateCommand.Parameters.Add(DM.sSQLTASKSCHEMA[5], DbType.Int32, sizeof(Int32), DM.sSQLTASKSCHEMA[5]);
 
             //Create a new data table
             DataSet ds = new DataSet("TASK_UNIT");
@@ -254,15 +260,15 @@ namespace BatchRenamePro.Tasks
             DataTable dt = ds.Tables[0];
 
             DataRow dr;
-            // A new record appends a row for the adapter to insert; an existing one always
-            // overwrites the first row the select returns, whatever its TaskID.
+            // A new record appends a row for the adapter to insert; an existing one overwrites the
+            // row with its TaskID and TaskType, since each step type counts its own TaskIDs.
             if (NewRecord)
             {
                 dr = dt.NewRow();
                 dt.Rows.Add(dr);
             }
             else
-                dr = dt.Rows[0];
+                dr = dt.Select(DM.sSQLTASKSCHEMA[1] + "=" + TaskID + " AND " + DM.sSQLTASKSCHEMA[3] + "=" + (int)TaskType)[0];
 
             dr[DM.sSQLTASKSCHEMA[1]] = TaskID;
             dr[DM.sSQLTASKSCHEMA[2]] = TaskOrder;
@@ -271,8 +277,8 @@ namespace BatchRenamePro.Tasks
             // Stored as 1 or 0 to match the check in ReadRecord.
             dr[DM.sSQLTASKSCHEMA[5]] = IsEnabled ? 1 : 0;
 
-            // Update sends the added row through InsertCommand; a changed existing row also needs
-            // an update command, and none is set here.
+            // Update sends the added row through InsertCommand and a changed existing row through
+            // UpdateCommand.
             dad.Update(ds);
             
             return true;
