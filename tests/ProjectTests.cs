@@ -57,10 +57,12 @@ namespace BatchRenamePro.Tests
         private static string Fields(object step) =>
             string.Join("|", step.GetType().GetProperties().Where(p => p.Name != "NewRecord").Select(p => p.Name + "=" + p.GetValue(step)));
 
+        // frmMain's per-type lists, in the order AddStepsOfEveryType adds their steps.
+        private static readonly string[] StepLists = { "replaceTasks", "removeTasks", "actionTasks", "numberingTasks", "addPrefixTasks", "removePrefixTasks", "addSuffixTasks", "removeSuffixTasks", "extensionTasks" };
+
         private string[] AllSteps()
         {
-            var lists = new[] { "replaceTasks", "removeTasks", "actionTasks", "numberingTasks", "addPrefixTasks", "removePrefixTasks", "addSuffixTasks", "removeSuffixTasks", "extensionTasks" };
-            return main.Steps.Select(s => Fields(s)).Concat(lists.SelectMany(l => main.Field<System.Collections.IList>(l).Cast<object>().Select(Fields))).ToArray();
+            return main.Steps.Select(s => Fields(s)).Concat(StepLists.SelectMany(l => main.Field<System.Collections.IList>(l).Cast<object>().Select(Fields))).ToArray();
         }
 
         [Fact]
@@ -124,9 +126,8 @@ namespace BatchRenamePro.Tests
             AddStepsOfEveryType();
             AddStepsOfEveryType();
             SaveAs();
-            var lists = new[] { "replaceTasks", "removeTasks", "actionTasks", "numberingTasks", "addPrefixTasks", "removePrefixTasks", "addSuffixTasks", "removeSuffixTasks", "extensionTasks" };
             // The second step of each type (main.Steps[9 + k], as added) and the last step's row in tbTask.
-            var steps = lists.Select(l => main.Field<System.Collections.IList>(l)[1]).Append(main.Steps.Last()).ToArray();
+            var steps = StepLists.Select(l => main.Field<System.Collections.IList>(l)[1]).Append(main.Steps.Last()).ToArray();
             for (int k = 0; k < steps.Length; k++)
             {
                 steps[k].GetType().GetProperty("NewRecord").SetValue(steps[k], false);
