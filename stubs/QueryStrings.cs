@@ -8,8 +8,6 @@ namespace QueryStrings
         public static string Get(int id) => "[S" + id + "]";
 
         public static string GetString(int id) => Get(id);
-
-        public static string oe99zcqiRZ(int id) => Get(id);
     }
 }
 

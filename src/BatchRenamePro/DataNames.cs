@@ -3,11 +3,11 @@
 namespace BatchRenamePro.Tasks
 {
     /// <summary>tbTask: one row per step, in the order the steps run.</summary>
-    internal static class DM
+    internal static class TaskTable
     {
         public static readonly string[] sSQLTASKSCHEMA = { "tbTask", "TaskID", "TaskOrder", "TaskType", "TargetType", "IsEnabled" };
         public const string sSQLSELECT = "SELECT * FROM tbTask ORDER BY TaskOrder";
-        public const string sSQLEXECUTE = "DELETE FROM tbTask";
+        public const string sSQLDELETEALL = "DELETE FROM tbTask";
         public const string sSQLINSERT = "INSERT INTO tbTask (TaskID, TaskOrder, TaskType, TargetType, IsEnabled) VALUES (@TaskID, @TaskOrder, @TaskType, @TargetType, @IsEnabled)";
         public const string sSQLUPDATE = "UPDATE tbTask SET TaskOrder=@TaskOrder, TargetType=@TargetType, IsEnabled=@IsEnabled WHERE TaskID=@TaskID AND TaskType=@TaskType";
     }
@@ -16,7 +16,7 @@ namespace BatchRenamePro.Tasks
 namespace BatchRenameTasks2
 {
     /// <summary>tbTask_Replace: the fields of the Replace steps.</summary>
-    internal static class STRINGS
+    internal static class ReplaceTable
     {
         public const string Task_TableName = "tbTask_Replace";
         public const string Task_FieldName_TaskID = "TaskID";
@@ -28,7 +28,7 @@ namespace BatchRenameTasks2
         public const string Task_FieldName_CaseSensitive = "CaseSensitive";
         public const string Task_FieldName_Description = "Description";
         public const string Task_SQLiteSelectCommand = "SELECT * FROM tbTask_Replace WHERE TaskID=@TaskID";
-        public const string Task_SQLiteExecuteCommand = "DELETE FROM tbTask_Replace";
+        public const string Task_SQLiteDeleteAllCommand = "DELETE FROM tbTask_Replace";
         public const string Task_SQLiteInsertCommand = "INSERT INTO tbTask_Replace (TaskID, TaskName, TargetType, ActionType, OldString, NewString, CaseSensitive, Description) VALUES (@TaskID, @TaskName, @TargetType, @ActionType, @OldString, @NewString, @CaseSensitive, @Description)";
         public const string Task_SQLiteUpdateCommand = "UPDATE tbTask_Replace SET TaskName=@TaskName, TargetType=@TargetType, ActionType=@ActionType, OldString=@OldString, NewString=@NewString, CaseSensitive=@CaseSensitive, Description=@Description WHERE TaskID=@TaskID";
     }
@@ -52,7 +52,7 @@ namespace Globals
 }
 
 /// <summary>tbProject, the project's settings row, and ExecutionDetails, the items of each run.</summary>
-internal static class FmPressAnyKeyMain
+internal static class ProjectSchema
 {
     public const string tnSettings = "tbProject";
     public const string fnVersion = "Version";

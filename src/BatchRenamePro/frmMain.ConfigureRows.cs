@@ -142,8 +142,8 @@ namespace BatchRenamePro
             // These two field names come from the string table rather than literals; the same
             // value names both the row lookup below and the category caption, so the category
             // caption tracks whatever name the table returns.
-            string optionIndexField = QueryStrings.StringTable.oe99zcqiRZ(26582);
-            string optionPathField = QueryStrings.StringTable.oe99zcqiRZ(26610);
+            string optionIndexField = QueryStrings.StringTable.GetString(26582);
+            string optionPathField = QueryStrings.StringTable.GetString(26610);
             DevExpress.XtraVerticalGrid.Rows.BaseRow row16 = propertyGrid.GetRowByFieldName(optionIndexField);
             row16.Properties.Caption = "分组";
             RepositoryItemComboBox optionIndex = new RepositoryItemComboBox()
@@ -247,7 +247,7 @@ namespace BatchRenamePro
             {
                 propertyGrid.MoveRow(item, row20, false);
             }
-            DevExpress.XtraVerticalGrid.Rows.BaseRow row18 = propertyGrid.GetRowByFieldName(QueryStrings.StringTable.oe99zcqiRZ(26802));
+            DevExpress.XtraVerticalGrid.Rows.BaseRow row18 = propertyGrid.GetRowByFieldName(QueryStrings.StringTable.GetString(26802));
             row18.Properties.Caption = "分组";
             RepositoryItemComboBox attachIndex = new RepositoryItemComboBox()
             { TextEditStyle = TextEditStyles.HideTextEditor };

@@ -279,7 +279,7 @@ namespace BatchRenamePro
                 LicenseState.SqliteConnection.Open();
                 DoInitVariables();
 
-                var objPrj = new Persistence.Settings2();
+                var objPrj = new Persistence.ProjectSettings();
                 objPrj.NewRecord = true;
                 objPrj.Version = Langs.ID(327);
                 objPrj.ModifyOriginalFiles = true;
@@ -405,7 +405,7 @@ namespace BatchRenamePro
         {
             // Copies the stored settings into LicenseState, which DoSaveProject writes back on
             // save.
-            var objPrj = new Persistence.Settings2();
+            var objPrj = new Persistence.ProjectSettings();
             objPrj.LoadSettings(LicenseState.SqliteConnection);
             objPrj.ReadSettings();
             LicenseState.IsEvaluation = objPrj.ModifyOriginalFiles;
@@ -667,7 +667,7 @@ namespace BatchRenamePro
         //-----------------------------------
         void DoSaveProject()
         {
-            var objPrj = new Persistence.Settings2();
+            var objPrj = new Persistence.ProjectSettings();
             objPrj.LoadSettings(LicenseState.SqliteConnection);
             // Nothing is written when no settings row is read. NewRecord false makes Save update
             // that existing row. Version is set to Langs.ID(327) on every save.

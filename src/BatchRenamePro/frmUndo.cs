@@ -142,10 +142,10 @@ namespace BatchRenamePro
             int focusedRowHandle = this.gridViewExecutions.FocusedRowHandle;
             if (focusedRowHandle < 0)
             {
-                MessageBox.Show(StringTable.oe99zcqiRZ(0x522C), LicenseState.DefaultLabel, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(StringTable.GetString(0x522C), LicenseState.DefaultLabel, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 this.gridExecutions.Focus();
             }
-            else if (MessageBox.Show(StringTable.oe99zcqiRZ(0x5268), LicenseState.DefaultLabel, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            else if (MessageBox.Show(StringTable.GetString(0x5268), LicenseState.DefaultLabel, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 // Read the ID before RemoveAt, which shifts later entries down by one.
                 int executionID = this.executions[focusedRowHandle].ExecutionID;
@@ -170,7 +170,7 @@ namespace BatchRenamePro
 
         private void btnDeleteAll_Click(object sender, EventArgs e)
         {
-            if (MessageBox.Show(StringTable.oe99zcqiRZ(0x52D2), LicenseState.DefaultLabel, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            if (MessageBox.Show(StringTable.GetString(0x52D2), LicenseState.DefaultLabel, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 ExecutionRecord execution = new ExecutionRecord();
                 execution.DeleteAllExecutions();
@@ -244,34 +244,34 @@ namespace BatchRenamePro
             base.SuspendLayout();
             this.btnClose.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.btnClose.Location = new Point(0x39b, 0x1ec);
-            this.btnClose.Name = StringTable.oe99zcqiRZ(0x51B4);
+            this.btnClose.Name = StringTable.GetString(0x51B4);
             this.btnClose.Size = new Size(0x4b, 0x17);
             this.btnClose.TabIndex = 0;
-            this.btnClose.Text = StringTable.oe99zcqiRZ(0x51C8);
+            this.btnClose.Text = StringTable.GetString(0x51C8);
             this.btnClose.UseVisualStyleBackColor = true;
             this.btnClose.Click += new EventHandler(this.btnClose_Click);
             this.btnUndo.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.btnUndo.Enabled = false;
             this.btnUndo.Location = new Point(0x34a, 0x1ec);
-            this.btnUndo.Name = StringTable.oe99zcqiRZ(0x532A);
+            this.btnUndo.Name = StringTable.GetString(0x532A);
             this.btnUndo.Size = new Size(0x4b, 0x17);
             this.btnUndo.TabIndex = 5;
-            this.btnUndo.Text = StringTable.oe99zcqiRZ(0x533C);
+            this.btnUndo.Text = StringTable.GetString(0x533C);
             this.btnUndo.UseVisualStyleBackColor = true;
             this.btnUndo.Click += new EventHandler(this.btnUndo_Click);
             this.layoutControl.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.layoutControl.Controls.Add(this.gridExecutions);
             this.layoutControl.Controls.Add(this.gridRecords);
             this.layoutControl.Location = new Point(0, 0);
-            this.layoutControl.Name = StringTable.oe99zcqiRZ(0x5348);
+            this.layoutControl.Name = StringTable.GetString(0x5348);
             this.layoutControl.OptionsCustomizationForm.DesignTimeCustomizationFormPositionAndSize = new Rectangle(0x461, 0x198, 650, 400);
             this.layoutControl.Root = this.layoutRoot;
             this.layoutControl.Size = new Size(0x3f0, 0x1eb);
             this.layoutControl.TabIndex = 0x10;
-            this.layoutControl.Text = StringTable.oe99zcqiRZ(0x5348);
+            this.layoutControl.Text = StringTable.GetString(0x5348);
             this.gridExecutions.Location = new Point(10, 10);
             this.gridExecutions.MainView = this.gridViewExecutions;
-            this.gridExecutions.Name = StringTable.oe99zcqiRZ(0x5368);
+            this.gridExecutions.Name = StringTable.GetString(0x5368);
             this.gridExecutions.Size = new Size(0xcc, 0x1d7);
             this.gridExecutions.TabIndex = 1;
             DevExpress.XtraGrid.Views.Base.BaseView[] viewsArray1 = new DevExpress.XtraGrid.Views.Base.BaseView[] { this.gridViewExecutions };
@@ -280,29 +280,29 @@ namespace BatchRenamePro
             this.gridViewExecutions.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] { this.colExecutionID, this.colExecutionDateTime });
             this.gridViewExecutions.FocusRectStyle = DevExpress.XtraGrid.Views.Grid.DrawFocusRectStyle.RowFullFocus;
             this.gridViewExecutions.GridControl = this.gridExecutions;
-            this.gridViewExecutions.Name = StringTable.oe99zcqiRZ(0x5386);
+            this.gridViewExecutions.Name = StringTable.GetString(0x5386);
             this.gridViewExecutions.OptionsCustomization.AllowFilter = false;
             this.gridViewExecutions.OptionsCustomization.AllowGroup = false;
             this.gridViewExecutions.OptionsCustomization.AllowSort = false;
             this.gridViewExecutions.OptionsView.ShowGroupPanel = false;
             this.gridViewExecutions.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.gridViewExecutions_FocusedRowChanged);
-            this.colExecutionID.Caption = StringTable.oe99zcqiRZ(0x53AC);
+            this.colExecutionID.Caption = StringTable.GetString(0x53AC);
             this.colExecutionID.FieldName = nameof(ExecutionRecord.ExecutionID);
-            this.colExecutionID.Name = StringTable.oe99zcqiRZ(0x53C8);
+            this.colExecutionID.Name = StringTable.GetString(0x53C8);
             this.colExecutionID.OptionsColumn.AllowEdit = false;
             this.colExecutionID.Width = 0x18;
-            this.colExecutionDateTime.Caption = StringTable.oe99zcqiRZ(0x53E8);
-            this.colExecutionDateTime.DisplayFormat.FormatString = StringTable.oe99zcqiRZ(0x53FE);
+            this.colExecutionDateTime.Caption = StringTable.GetString(0x53E8);
+            this.colExecutionDateTime.DisplayFormat.FormatString = StringTable.GetString(0x53FE);
             this.colExecutionDateTime.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
             this.colExecutionDateTime.FieldName = nameof(ExecutionRecord.ExecutionDateTime);
-            this.colExecutionDateTime.Name = StringTable.oe99zcqiRZ(0x5404);
+            this.colExecutionDateTime.Name = StringTable.GetString(0x5404);
             this.colExecutionDateTime.OptionsColumn.AllowEdit = false;
             this.colExecutionDateTime.Visible = true;
             this.colExecutionDateTime.VisibleIndex = 0;
             this.colExecutionDateTime.Width = 0x62;
             this.gridRecords.Location = new Point(0xdb, 10);
             this.gridRecords.MainView = this.gridViewRecords;
-            this.gridRecords.Name = StringTable.oe99zcqiRZ(0x5430);
+            this.gridRecords.Name = StringTable.GetString(0x5430);
             this.gridRecords.Size = new Size(0x30b, 0x1d7);
             this.gridRecords.TabIndex = 2;
             DevExpress.XtraGrid.Views.Base.BaseView[] viewsArray2 = new DevExpress.XtraGrid.Views.Base.BaseView[] { this.gridViewRecords };
@@ -311,7 +311,7 @@ namespace BatchRenamePro
             this.gridViewRecords.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] { this.colRecordID, this.colOldPath, this.colItemType, this.colNewPath });
             this.gridViewRecords.FocusRectStyle = DevExpress.XtraGrid.Views.Grid.DrawFocusRectStyle.RowFullFocus;
             this.gridViewRecords.GridControl = this.gridRecords;
-            this.gridViewRecords.Name = StringTable.oe99zcqiRZ(0x5448);
+            this.gridViewRecords.Name = StringTable.GetString(0x5448);
             this.gridViewRecords.OptionsBehavior.Editable = false;
             this.gridViewRecords.OptionsCustomization.AllowFilter = false;
             this.gridViewRecords.OptionsCustomization.AllowGroup = false;
@@ -327,67 +327,67 @@ namespace BatchRenamePro
             this.gridViewRecords.OptionsMenu.ShowSplitItem = false;
             this.gridViewRecords.OptionsSelection.CheckBoxSelectorColumnWidth = 30;
             this.gridViewRecords.OptionsView.ShowGroupPanel = false;
-            this.colRecordID.Caption = StringTable.oe99zcqiRZ(0x5468);
+            this.colRecordID.Caption = StringTable.GetString(0x5468);
             this.colRecordID.FieldName = nameof(RenameRecord.RecordID);
-            this.colRecordID.Name = StringTable.oe99zcqiRZ(0x547E);
+            this.colRecordID.Name = StringTable.GetString(0x547E);
             this.colRecordID.OptionsColumn.AllowEdit = false;
             this.colRecordID.OptionsColumn.AllowShowHide = false;
-            this.colOldPath.Caption = StringTable.oe99zcqiRZ(0x5498);
+            this.colOldPath.Caption = StringTable.GetString(0x5498);
             this.colOldPath.FieldName = nameof(RenameRecord.OldPath);
-            this.colOldPath.Name = StringTable.oe99zcqiRZ(0x54AC);
+            this.colOldPath.Name = StringTable.GetString(0x54AC);
             this.colOldPath.Visible = true;
             this.colOldPath.VisibleIndex = 0;
             this.colOldPath.Width = 0x13c;
-            this.colItemType.Caption = StringTable.oe99zcqiRZ(0x54C4);
+            this.colItemType.Caption = StringTable.GetString(0x54C4);
             this.colItemType.FieldName = nameof(RenameRecord.ItemTypeString);
-            this.colItemType.Name = StringTable.oe99zcqiRZ(0x54F0);
+            this.colItemType.Name = StringTable.GetString(0x54F0);
             this.colItemType.Visible = true;
             this.colItemType.VisibleIndex = 1;
             this.colItemType.Width = 60;
-            this.colNewPath.Caption = StringTable.oe99zcqiRZ(0x550A);
+            this.colNewPath.Caption = StringTable.GetString(0x550A);
             this.colNewPath.FieldName = nameof(RenameRecord.NewPath);
-            this.colNewPath.Name = StringTable.oe99zcqiRZ(0x551E);
+            this.colNewPath.Name = StringTable.GetString(0x551E);
             this.colNewPath.Visible = true;
             this.colNewPath.VisibleIndex = 2;
             this.colNewPath.Width = 0x181;
             this.layoutRoot.EnableIndentsWithoutBorders = DevExpress.Utils.DefaultBoolean.True;
             this.layoutRoot.GroupBordersVisible = false;
             this.layoutRoot.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] { this.layoutItemExecutions, this.layoutItemRecords, this.splitterItem });
-            this.layoutRoot.Name = StringTable.oe99zcqiRZ(0x5536);
+            this.layoutRoot.Name = StringTable.GetString(0x5536);
             this.layoutRoot.Size = new Size(0x3f0, 0x1eb);
             this.layoutRoot.TextVisible = false;
             this.layoutItemExecutions.Control = this.gridExecutions;
             this.layoutItemExecutions.Location = new Point(0, 0);
-            this.layoutItemExecutions.Name = StringTable.oe99zcqiRZ(0x5542);
+            this.layoutItemExecutions.Name = StringTable.GetString(0x5542);
             this.layoutItemExecutions.Padding = new DevExpress.XtraLayout.Utils.Padding(0, 0, 0, 0);
             this.layoutItemExecutions.Size = new Size(0xcc, 0x1d7);
             this.layoutItemExecutions.TextSize = new Size(0, 0);
             this.layoutItemExecutions.TextVisible = false;
             this.layoutItemRecords.Control = this.gridRecords;
             this.layoutItemRecords.Location = new Point(0xd1, 0);
-            this.layoutItemRecords.Name = StringTable.oe99zcqiRZ(0x556A);
+            this.layoutItemRecords.Name = StringTable.GetString(0x556A);
             this.layoutItemRecords.Padding = new DevExpress.XtraLayout.Utils.Padding(0, 0, 0, 0);
             this.layoutItemRecords.Size = new Size(0x30b, 0x1d7);
             this.layoutItemRecords.TextSize = new Size(0, 0);
             this.layoutItemRecords.TextVisible = false;
             this.splitterItem.AllowHotTrack = true;
             this.splitterItem.Location = new Point(0xcc, 0);
-            this.splitterItem.Name = StringTable.oe99zcqiRZ(0x5592);
+            this.splitterItem.Name = StringTable.GetString(0x5592);
             this.splitterItem.Size = new Size(5, 0x1d7);
             this.btnDelete.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             this.btnDelete.Location = new Point(12, 0x1ec);
-            this.btnDelete.Name = StringTable.oe99zcqiRZ(0x55B0);
+            this.btnDelete.Name = StringTable.GetString(0x55B0);
             this.btnDelete.Size = new Size(0x4b, 0x17);
             this.btnDelete.TabIndex = 3;
-            this.btnDelete.Text = StringTable.oe99zcqiRZ(0x55C6);
+            this.btnDelete.Text = StringTable.GetString(0x55C6);
             this.btnDelete.UseVisualStyleBackColor = true;
             this.btnDelete.Click += new EventHandler(this.btnDelete_Click);
             this.btnDeleteAll.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             this.btnDeleteAll.Location = new Point(0x5d, 0x1ec);
-            this.btnDeleteAll.Name = StringTable.oe99zcqiRZ(0x55D6);
+            this.btnDeleteAll.Name = StringTable.GetString(0x55D6);
             this.btnDeleteAll.Size = new Size(0x4b, 0x17);
             this.btnDeleteAll.TabIndex = 4;
-            this.btnDeleteAll.Text = StringTable.oe99zcqiRZ(0x55EA);
+            this.btnDeleteAll.Text = StringTable.GetString(0x55EA);
             this.btnDeleteAll.UseVisualStyleBackColor = true;
             this.btnDeleteAll.Click += new EventHandler(this.btnDeleteAll_Click);
             base.AutoScaleDimensions = new SizeF(96f, 96f);
@@ -402,7 +402,7 @@ namespace BatchRenamePro
             base.Name = "BatchRenamePro_UndoForm";
             base.ShowInTaskbar = false;
             base.StartPosition = FormStartPosition.CenterParent;
-            this.Text = StringTable.oe99zcqiRZ(0x533C);
+            this.Text = StringTable.GetString(0x533C);
             base.Load += new EventHandler(this.frmUndo_Load);
             ((ISupportInitialize) this.layoutControl).EndInit();
             this.layoutControl.ResumeLayout(false);

@@ -174,7 +174,7 @@ namespace BatchRenameTasks
 			adapter.UpdateCommand.Parameters.Add("@NewExtension", DbType.String, 64, nameof(NewExtension));
 			adapter.UpdateCommand.Parameters.Add("@Description", DbType.String, 255, nameof(Description));
 
-			DataSet dataSet = new DataSet(StringTable.oe99zcqiRZ(12464));
+			DataSet dataSet = new DataSet(StringTable.GetString(12464));
 			adapter.Fill(dataSet);
 			DataTable table = dataSet.Tables[0];
 			DataRow row;

@@ -203,7 +203,7 @@ namespace BatchRenameTasks2
         public void LoadTask(int _TaskID_)
         {
             // The id is passed as the select's parameter.
-            string _CommandString = STRINGS.Task_SQLiteSelectCommand;
+            string _CommandString = ReplaceTable.Task_SQLiteSelectCommand;
             using SQLiteCommand Command = new SQLiteCommand(LicenseState.SqliteConnection);
             Command.CommandText = _CommandString;
             Command.Parameters.AddWithValue("@TaskID", _TaskID_);
@@ -221,7 +221,7 @@ namespace BatchRenameTasks2
         {
             // Runs a fixed command with no parameters, so none of this object's properties affect
             // what it does; returns the affected row count.
-            string _CommandString = STRINGS.Task_SQLiteExecuteCommand;
+            string _CommandString = ReplaceTable.Task_SQLiteDeleteAllCommand;
             using SQLiteCommand Command = new SQLiteCommand(LicenseState.SqliteConnection);
             Command.CommandText = _CommandString;
             return Command.ExecuteNonQuery();
@@ -238,35 +238,35 @@ namespace BatchRenameTasks2
             // once the rows are exhausted and leaves the properties at their last values.
             if (_reader.Read())
             {
-                _Ordinal = _reader.GetOrdinal(STRINGS.Task_FieldName_TaskID);
+                _Ordinal = _reader.GetOrdinal(ReplaceTable.Task_FieldName_TaskID);
                 TaskID = _reader.GetInt32(_Ordinal);
 
-                _Ordinal = _reader.GetOrdinal(STRINGS.Task_FieldName_TaskName);
+                _Ordinal = _reader.GetOrdinal(ReplaceTable.Task_FieldName_TaskName);
                 // GetString throws on a NULL column, so TaskName, OldString, NewString and
                 // Description must never be stored as NULL.
                 TaskName = _reader.GetString(_Ordinal);
 
-                _Ordinal = _reader.GetOrdinal(STRINGS.Task_FieldName_TargetType);
+                _Ordinal = _reader.GetOrdinal(ReplaceTable.Task_FieldName_TargetType);
                 // The integer is cast without a range check, so an unknown value becomes an enum
                 // value with no matching case, and TargetTypeString then shows an empty string.
                 TargetType = (TargetTypes)_reader.GetInt32(_Ordinal);
 
-                _Ordinal = _reader.GetOrdinal(STRINGS.Task_FieldName_ActionType);
+                _Ordinal = _reader.GetOrdinal(ReplaceTable.Task_FieldName_ActionType);
                 // As with TargetType, an out-of-range number loads unchecked and ActionTypeString
                 // returns an empty string for it.
                 ActionType = (Replace_ActionTypes)_reader.GetInt32(_Ordinal);
 
-                _Ordinal = _reader.GetOrdinal(STRINGS.Task_FieldName_OldString);
+                _Ordinal = _reader.GetOrdinal(ReplaceTable.Task_FieldName_OldString);
                 OldString = _reader.GetString(_Ordinal);
 
-                _Ordinal = _reader.GetOrdinal(STRINGS.Task_FieldName_NewString);
+                _Ordinal = _reader.GetOrdinal(ReplaceTable.Task_FieldName_NewString);
                 NewString = _reader.GetString(_Ordinal);
 
-                _Ordinal = _reader.GetOrdinal(STRINGS.Task_FieldName_CaseSensitive);
+                _Ordinal = _reader.GetOrdinal(ReplaceTable.Task_FieldName_CaseSensitive);
                 // Any stored value other than 1, including 2 or -1, loads as false.
                 CaseSensitive = _reader.GetInt32(_Ordinal) == 1 ? true : false;
 
-                _Ordinal = _reader.GetOrdinal(STRINGS.Task_FieldName_Description);
+                _Ordinal = _reader.GetOrdinal(ReplaceTable.Task_FieldName_Description);
                 Description = _reader.GetString(_Ordinal);
 
                 return true;
@@ -283,8 +283,8 @@ namespace BatchRenameTasks2
         {
             // The id is an int, so the concatenated text holds only digits and an optional minus
             // sign. Returns 0 when no row has that id.
-            string _CommandString = "DELETE FROM " + STRINGS.Task_TableName + 
-                                     " WHERE " + STRINGS.Task_FieldName_TaskID + "=" + _TaskID_.ToString();
+            string _CommandString = "DELETE FROM " + ReplaceTable.Task_TableName + 
+                                     " WHERE " + ReplaceTable.Task_FieldName_TaskID + "=" + _TaskID_.ToString();
             using SQLiteCommand Command = new SQLiteCommand(LicenseState.SqliteConnection);
             Command.CommandText = _CommandString;
             return Command.ExecuteNonQuery();
@@ -300,32 +300,32 @@ namespace BatchRenameTasks2
 
             // Loads the whole table so the adapter can decide between insert and update per row;
             // only the row touched below is sent back, because rows added by Fill are unchanged.
-            string _CommandString = "SELECT * FROM " + STRINGS.Task_TableName;
+            string _CommandString = "SELECT * FROM " + ReplaceTable.Task_TableName;
 
             using SQLiteDataAdapter DataAdapter = new SQLiteDataAdapter(_CommandString, LicenseState.SqliteConnection);
-            DataAdapter.InsertCommand = new SQLiteCommand(STRINGS.Task_SQLiteInsertCommand, LicenseState.SqliteConnection);
-            DataAdapter.InsertCommand.Parameters.Add(STRINGS.Task_FieldName_TaskID, DbType.Int32, 4, STRINGS.Task_FieldName_TaskID);
-            DataAdapter.InsertCommand.Parameters.Add(STRINGS.Task_FieldName_TaskName, DbType.String, 255, STRINGS.Task_FieldName_TaskName);
-            DataAdapter.InsertCommand.Parameters.Add(STRINGS.Task_FieldName_TargetType, DbType.Int32, 4, STRINGS.Task_FieldName_TargetType);
-            DataAdapter.InsertCommand.Parameters.Add(STRINGS.Task_FieldName_ActionType, DbType.Int32, 4, STRINGS.Task_FieldName_ActionType);
+            DataAdapter.InsertCommand = new SQLiteCommand(ReplaceTable.Task_SQLiteInsertCommand, LicenseState.SqliteConnection);
+            DataAdapter.InsertCommand.Parameters.Add(ReplaceTable.Task_FieldName_TaskID, DbType.Int32, 4, ReplaceTable.Task_FieldName_TaskID);
+            DataAdapter.InsertCommand.Parameters.Add(ReplaceTable.Task_FieldName_TaskName, DbType.String, 255, ReplaceTable.Task_FieldName_TaskName);
+            DataAdapter.InsertCommand.Parameters.Add(ReplaceTable.Task_FieldName_TargetType, DbType.Int32, 4, ReplaceTable.Task_FieldName_TargetType);
+            DataAdapter.InsertCommand.Parameters.Add(ReplaceTable.Task_FieldName_ActionType, DbType.Int32, 4, ReplaceTable.Task_FieldName_ActionType);
             // Sizes here are parameter sizes only; SQLite itself does not cut text to these
             // lengths.
-            DataAdapter.InsertCommand.Parameters.Add(STRINGS.Task_FieldName_OldString, DbType.String, 64, STRINGS.Task_FieldName_OldString);
-            DataAdapter.InsertCommand.Parameters.Add(STRINGS.Task_FieldName_NewString, DbType.String, 64, STRINGS.Task_FieldName_NewString);
-            DataAdapter.InsertCommand.Parameters.Add(STRINGS.Task_FieldName_CaseSensitive, DbType.Int32, 4, STRINGS.Task_FieldName_CaseSensitive);
-            DataAdapter.InsertCommand.Parameters.Add(STRINGS.Task_FieldName_Description, DbType.String, 255, STRINGS.Task_FieldName_Description);
+            DataAdapter.InsertCommand.Parameters.Add(ReplaceTable.Task_FieldName_OldString, DbType.String, 64, ReplaceTable.Task_FieldName_OldString);
+            DataAdapter.InsertCommand.Parameters.Add(ReplaceTable.Task_FieldName_NewString, DbType.String, 64, ReplaceTable.Task_FieldName_NewString);
+            DataAdapter.InsertCommand.Parameters.Add(ReplaceTable.Task_FieldName_CaseSensitive, DbType.Int32, 4, ReplaceTable.Task_FieldName_CaseSensitive);
+            DataAdapter.InsertCommand.Parameters.Add(ReplaceTable.Task_FieldName_Description, DbType.String, 255, ReplaceTable.Task_FieldName_Description);
 
-            DataAdapter.UpdateCommand = new SQLiteCommand(STRINGS.Task_SQLiteUpdateCommand, LicenseState.SqliteConnection);
-            DataAdapter.UpdateCommand.Parameters.Add(STRINGS.Task_FieldName_TaskID, DbType.Int32, 4, STRINGS.Task_FieldName_TaskID);
-            DataAdapter.UpdateCommand.Parameters.Add(STRINGS.Task_FieldName_TaskName, DbType.String, 255, STRINGS.Task_FieldName_TaskName);
-            DataAdapter.UpdateCommand.Parameters.Add(STRINGS.Task_FieldName_TargetType, DbType.Int32, 4, STRINGS.Task_FieldName_TargetType);
-            DataAdapter.UpdateCommand.Parameters.Add(STRINGS.Task_FieldName_ActionType, DbType.Int32, 4, STRINGS.Task_FieldName_ActionType);
-            DataAdapter.UpdateCommand.Parameters.Add(STRINGS.Task_FieldName_OldString, DbType.String, 64, STRINGS.Task_FieldName_OldString);
-            DataAdapter.UpdateCommand.Parameters.Add(STRINGS.Task_FieldName_NewString, DbType.String, 64, STRINGS.Task_FieldName_NewString);
-            DataAdapter.UpdateCommand.Parameters.Add(STRINGS.Task_FieldName_CaseSensitive, DbType.Int32, 4, STRINGS.Task_FieldName_CaseSensitive);
-            DataAdapter.UpdateCommand.Parameters.Add(STRINGS.Task_FieldName_Description, DbType.String, 255, STRINGS.Task_FieldName_Description);
+            DataAdapter.UpdateCommand = new SQLiteCommand(ReplaceTable.Task_SQLiteUpdateCommand, LicenseState.SqliteConnection);
+            DataAdapter.UpdateCommand.Parameters.Add(ReplaceTable.Task_FieldName_TaskID, DbType.Int32, 4, ReplaceTable.Task_FieldName_TaskID);
+            DataAdapter.UpdateCommand.Parameters.Add(ReplaceTable.Task_FieldName_TaskName, DbType.String, 255, ReplaceTable.Task_FieldName_TaskName);
+            DataAdapter.UpdateCommand.Parameters.Add(ReplaceTable.Task_FieldName_TargetType, DbType.Int32, 4, ReplaceTable.Task_FieldName_TargetType);
+            DataAdapter.UpdateCommand.Parameters.Add(ReplaceTable.Task_FieldName_ActionType, DbType.Int32, 4, ReplaceTable.Task_FieldName_ActionType);
+            DataAdapter.UpdateCommand.Parameters.Add(ReplaceTable.Task_FieldName_OldString, DbType.String, 64, ReplaceTable.Task_FieldName_OldString);
+            DataAdapter.UpdateCommand.Parameters.Add(ReplaceTable.Task_FieldName_NewString, DbType.String, 64, ReplaceTable.Task_FieldName_NewString);
+            DataAdapter.UpdateCommand.Parameters.Add(ReplaceTable.Task_FieldName_CaseSensitive, DbType.Int32, 4, ReplaceTable.Task_FieldName_CaseSensitive);
+            DataAdapter.UpdateCommand.Parameters.Add(ReplaceTable.Task_FieldName_Description, DbType.String, 255, ReplaceTable.Task_FieldName_Description);
 
-            DataSet pDataSet = new DataSet(STRINGS.Task_TableName);
+            DataSet pDataSet = new DataSet(ReplaceTable.Task_TableName);
             DataAdapter.Fill(pDataSet);
             DataTable pDataTable = pDataSet.Tables[0];
             DataRow pDataRow;
@@ -341,19 +341,19 @@ namespace BatchRenameTasks2
             else
             {
                 // An existing task updates the row with its TaskID; none there throws.
-                pDataRow = pDataTable.Select(STRINGS.Task_FieldName_TaskID + "=" + TaskID)[0];
+                pDataRow = pDataTable.Select(ReplaceTable.Task_FieldName_TaskID + "=" + TaskID)[0];
             }
 
-            pDataRow[STRINGS.Task_FieldName_TaskID] = TaskID;
-            pDataRow[STRINGS.Task_FieldName_TaskName] = TaskName;
-            pDataRow[STRINGS.Task_FieldName_TargetType] = (int)TargetType;
-            pDataRow[STRINGS.Task_FieldName_ActionType] = (int)ActionType;
-            pDataRow[STRINGS.Task_FieldName_OldString] = OldString;
-            pDataRow[STRINGS.Task_FieldName_NewString] = NewString;
+            pDataRow[ReplaceTable.Task_FieldName_TaskID] = TaskID;
+            pDataRow[ReplaceTable.Task_FieldName_TaskName] = TaskName;
+            pDataRow[ReplaceTable.Task_FieldName_TargetType] = (int)TargetType;
+            pDataRow[ReplaceTable.Task_FieldName_ActionType] = (int)ActionType;
+            pDataRow[ReplaceTable.Task_FieldName_OldString] = OldString;
+            pDataRow[ReplaceTable.Task_FieldName_NewString] = NewString;
             // Stored as a bool here, while ReadNextRecord reads the column back with GetInt32 and
             // treats only 1 as true, so the value stored for true must read back as 1.
-            pDataRow[STRINGS.Task_FieldName_CaseSensitive] = CaseSensitive;
-            pDataRow[STRINGS.Task_FieldName_Description] = Description;
+            pDataRow[ReplaceTable.Task_FieldName_CaseSensitive] = CaseSensitive;
+            pDataRow[ReplaceTable.Task_FieldName_Description] = Description;
 
             // Update writes only rows whose state is Added or Modified; the method returns true
             // whenever no exception is thrown, even if no row changed.

@@ -119,9 +119,9 @@ namespace Records
 		{
 			// The integer ID goes straight into the SQL text; being an int, it cannot carry
 			// quotes.
-			String strQry = "SELECT * FROM " + FmPressAnyKeyMain.tnMatch
-							+ " WHERE " + FmPressAnyKeyMain.fnExecutionID + "=" + iExecID.ToString()
-							+ " ORDER BY " + FmPressAnyKeyMain.fnRecordID;
+			String strQry = "SELECT * FROM " + ProjectSchema.tnMatch
+							+ " WHERE " + ProjectSchema.fnExecutionID + "=" + iExecID.ToString()
+							+ " ORDER BY " + ProjectSchema.fnRecordID;
 
 			using SQLiteCommand dcmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
 			dcmd.CommandText = strQry;
@@ -137,7 +137,7 @@ namespace Records
 		{
 			String strQry;
 
-			strQry = "DELETE FROM " + FmPressAnyKeyMain.tnMatch + " WHERE " + FmPressAnyKeyMain.fnExecutionID + "=" + iID.ToString();
+			strQry = "DELETE FROM " + ProjectSchema.tnMatch + " WHERE " + ProjectSchema.fnExecutionID + "=" + iID.ToString();
 
 			using DbCommand dcmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
 			dcmd.CommandText = strQry;
@@ -151,7 +151,7 @@ namespace Records
 		{
 			String strQry;
 
-			strQry = "DELETE FROM " + FmPressAnyKeyMain.tnMatch;
+			strQry = "DELETE FROM " + ProjectSchema.tnMatch;
 
 			using DbCommand dcmd = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
 			dcmd.CommandText = strQry;
@@ -163,21 +163,21 @@ namespace Records
 			int iOrd;
 			if (dr.Read())
 			{
-				iOrd = dr.GetOrdinal(FmPressAnyKeyMain.fnRecordID);
+				iOrd = dr.GetOrdinal(ProjectSchema.fnRecordID);
 				RecordID = dr.GetInt32(iOrd);
 
-				iOrd = dr.GetOrdinal(FmPressAnyKeyMain.fnExecutionID);
+				iOrd = dr.GetOrdinal(ProjectSchema.fnExecutionID);
 				ExecutionID = dr.GetInt32(iOrd);
 
-				iOrd = dr.GetOrdinal(FmPressAnyKeyMain.fnItemType);
+				iOrd = dr.GetOrdinal(ProjectSchema.fnItemType);
 				// The stored integer is cast to the enum without a check, so an unknown value is
 				// kept as is.
 				ItemType = (BatchRenamePro.ItemTypes)dr.GetInt32(iOrd);
 
-				iOrd = dr.GetOrdinal(FmPressAnyKeyMain.fnOldPath);
+				iOrd = dr.GetOrdinal(ProjectSchema.fnOldPath);
 				OldPath = dr.GetString(iOrd);
 
-				iOrd = dr.GetOrdinal(FmPressAnyKeyMain.fnNewPath);
+				iOrd = dr.GetOrdinal(ProjectSchema.fnNewPath);
 				NewPath = dr.GetString(iOrd);
 
 				return true;
@@ -193,38 +193,38 @@ namespace Records
 		/// </summary>
 		public bool Save()
 		{
-			String strQry = "SELECT * FROM " + FmPressAnyKeyMain.tnMatch;
+			String strQry = "SELECT * FROM " + ProjectSchema.tnMatch;
 
 			using SQLiteDataAdapter ad = new SQLiteDataAdapter(strQry, Globals.LicenseState.SqliteConnection);
 
-			ad.InsertCommand = new SQLiteCommand("INSERT INTO " + FmPressAnyKeyMain.tnMatch + " ("
-				+ FmPressAnyKeyMain.fnRecordID + ","
-				+ FmPressAnyKeyMain.fnExecutionID + ","
-				+ FmPressAnyKeyMain.fnItemType + ","
-				+ FmPressAnyKeyMain.fnOldPath + ","
-				+ FmPressAnyKeyMain.fnNewPath
+			ad.InsertCommand = new SQLiteCommand("INSERT INTO " + ProjectSchema.tnMatch + " ("
+				+ ProjectSchema.fnRecordID + ","
+				+ ProjectSchema.fnExecutionID + ","
+				+ ProjectSchema.fnItemType + ","
+				+ ProjectSchema.fnOldPath + ","
+				+ ProjectSchema.fnNewPath
 				+ ") VALUES (@RecordID,@ExecutionID,@ItemType,@OldPath,@NewPath);", Globals.LicenseState.SqliteConnection);
 
-			ad.InsertCommand.Parameters.Add("@RecordID", DbType.Int32, 4, FmPressAnyKeyMain.fnRecordID);
-			ad.InsertCommand.Parameters.Add("@ExecutionID", DbType.Int32, 4, FmPressAnyKeyMain.fnExecutionID);
-			ad.InsertCommand.Parameters.Add("@ItemType", DbType.Int32, 4, FmPressAnyKeyMain.fnItemType);
-			ad.InsertCommand.Parameters.Add("@OldPath", DbType.String, 255, FmPressAnyKeyMain.fnOldPath);
-			ad.InsertCommand.Parameters.Add("@NewPath", DbType.String, 255, FmPressAnyKeyMain.fnNewPath);
+			ad.InsertCommand.Parameters.Add("@RecordID", DbType.Int32, 4, ProjectSchema.fnRecordID);
+			ad.InsertCommand.Parameters.Add("@ExecutionID", DbType.Int32, 4, ProjectSchema.fnExecutionID);
+			ad.InsertCommand.Parameters.Add("@ItemType", DbType.Int32, 4, ProjectSchema.fnItemType);
+			ad.InsertCommand.Parameters.Add("@OldPath", DbType.String, 255, ProjectSchema.fnOldPath);
+			ad.InsertCommand.Parameters.Add("@NewPath", DbType.String, 255, ProjectSchema.fnNewPath);
 
-			ad.UpdateCommand = new SQLiteCommand("UPDATE " + FmPressAnyKeyMain.tnMatch + " SET "
-				+ FmPressAnyKeyMain.fnItemType + "=@ItemType,"
-				+ FmPressAnyKeyMain.fnOldPath + "=@OldPath,"
-				+ FmPressAnyKeyMain.fnNewPath + "=@NewPath WHERE "
-				+ FmPressAnyKeyMain.fnRecordID + "=@RecordID AND "
-				+ FmPressAnyKeyMain.fnExecutionID + "=@ExecutionID;", Globals.LicenseState.SqliteConnection);
+			ad.UpdateCommand = new SQLiteCommand("UPDATE " + ProjectSchema.tnMatch + " SET "
+				+ ProjectSchema.fnItemType + "=@ItemType,"
+				+ ProjectSchema.fnOldPath + "=@OldPath,"
+				+ ProjectSchema.fnNewPath + "=@NewPath WHERE "
+				+ ProjectSchema.fnRecordID + "=@RecordID AND "
+				+ ProjectSchema.fnExecutionID + "=@ExecutionID;", Globals.LicenseState.SqliteConnection);
 
-			ad.UpdateCommand.Parameters.Add("@RecordID", DbType.Int32, 4, FmPressAnyKeyMain.fnRecordID);
-			ad.UpdateCommand.Parameters.Add("@ExecutionID", DbType.Int32, 4, FmPressAnyKeyMain.fnExecutionID);
-			ad.UpdateCommand.Parameters.Add("@ItemType", DbType.Int32, 4, FmPressAnyKeyMain.fnItemType);
-			ad.UpdateCommand.Parameters.Add("@OldPath", DbType.String, 255, FmPressAnyKeyMain.fnOldPath);
-			ad.UpdateCommand.Parameters.Add("@NewPath", DbType.String, 255, FmPressAnyKeyMain.fnNewPath);
+			ad.UpdateCommand.Parameters.Add("@RecordID", DbType.Int32, 4, ProjectSchema.fnRecordID);
+			ad.UpdateCommand.Parameters.Add("@ExecutionID", DbType.Int32, 4, ProjectSchema.fnExecutionID);
+			ad.UpdateCommand.Parameters.Add("@ItemType", DbType.Int32, 4, ProjectSchema.fnItemType);
+			ad.UpdateCommand.Parameters.Add("@OldPath", DbType.String, 255, ProjectSchema.fnOldPath);
+			ad.UpdateCommand.Parameters.Add("@NewPath", DbType.String, 255, ProjectSchema.fnNewPath);
 
-			DataSet ds = new DataSet(FmPressAnyKeyMain.tnMatch);
+			DataSet ds = new DataSet(ProjectSchema.tnMatch);
 
 			ad.Fill(ds);
 
@@ -240,14 +240,14 @@ namespace Records
 			else
 			{
 				// With NewRecord false this takes the row matching RecordID in this run.
-				row = tb.Select(FmPressAnyKeyMain.fnRecordID + "=" + RecordID + " AND " + FmPressAnyKeyMain.fnExecutionID + "=" + ExecutionID)[0];
+				row = tb.Select(ProjectSchema.fnRecordID + "=" + RecordID + " AND " + ProjectSchema.fnExecutionID + "=" + ExecutionID)[0];
 			}
 
-			row[FmPressAnyKeyMain.fnRecordID] = RecordID;
-			row[FmPressAnyKeyMain.fnExecutionID] = ExecutionID;
-			row[FmPressAnyKeyMain.fnItemType] = ItemType;
-			row[FmPressAnyKeyMain.fnOldPath] = OldPath;
-			row[FmPressAnyKeyMain.fnNewPath] = NewPath;
+			row[ProjectSchema.fnRecordID] = RecordID;
+			row[ProjectSchema.fnExecutionID] = ExecutionID;
+			row[ProjectSchema.fnItemType] = ItemType;
+			row[ProjectSchema.fnOldPath] = OldPath;
+			row[ProjectSchema.fnNewPath] = NewPath;
 
 			ad.Update(ds);
 

@@ -167,7 +167,7 @@ namespace BatchRenamePro.Tasks
         /// </summary>
         public void QueryRecords()
         {
-            string strSQL = DM.sSQLSELECT;  //Assume all tasks for now
+            string strSQL = TaskTable.sSQLSELECT;  //Assume all tasks for now
 
             using SQLiteCommand myCommand = new SQLiteCommand(LicenseState.SqliteConnection);
             myCommand.CommandText = strSQL;
@@ -181,7 +181,7 @@ namespace BatchRenamePro.Tasks
         /// <returns></returns>
         public int ExecuteCommand()
         {
-            string strSQL = DM.sSQLEXECUTE;
+            string strSQL = TaskTable.sSQLDELETEALL;
 
             using DbCommand myCommand = new SQLiteCommand(LicenseState.SqliteConnection);
             myCommand.CommandText = strSQL;
@@ -201,21 +201,21 @@ namespace BatchRenamePro.Tasks
             {
                 // Columns are looked up by name through schema entries 1 to 5; Save writes the
                 // same five, so both must change together.
-                iOrdinal = dr.GetOrdinal(DM.sSQLTASKSCHEMA[1]);
+                iOrdinal = dr.GetOrdinal(TaskTable.sSQLTASKSCHEMA[1]);
                 TaskID = (int)dr.GetInt32(iOrdinal);
 
-                iOrdinal = dr.GetOrdinal(DM.sSQLTASKSCHEMA[2]);
+                iOrdinal = dr.GetOrdinal(TaskTable.sSQLTASKSCHEMA[2]);
                 TaskOrder = (int)dr.GetInt32(iOrdinal);
 
-                iOrdinal = dr.GetOrdinal(DM.sSQLTASKSCHEMA[3]);
+                iOrdinal = dr.GetOrdinal(TaskTable.sSQLTASKSCHEMA[3]);
                 // The stored integer is cast with no range check, so a value outside TaskTypes
                 // still loads as an unnamed member.
                 TaskType = (TaskTypes)dr.GetInt32(iOrdinal);
 
-                iOrdinal = dr.GetOrdinal(DM.sSQLTASKSCHEMA[4]);
+                iOrdinal = dr.GetOrdinal(TaskTable.sSQLTASKSCHEMA[4]);
                 TargetType = (TargetTypes)dr.GetInt32(iOrdinal);
 
-                iOrdinal = dr.GetOrdinal(DM.sSQLTASKSCHEMA[5]); 
+                iOrdinal = dr.GetOrdinal(TaskTable.sSQLTASKSCHEMA[5]); 
                 // Only the stored value 1 counts as enabled; any other integer reads as off.
                 IsEnabled = (dr.GetInt32(iOrdinal) == 1);
 
@@ -231,25 +231,25 @@ namespace BatchRenamePro.Tasks
         /// <returns></returns>
         public bool Save()
         {
-            string strSQL = DM.sSQLSELECT;  //Assume all tasks for now
+            string strSQL = TaskTable.sSQLSELECT;  //Assume all tasks for now
 
             // The select is run fresh on every save so the table reflects the current rows before
             // one is added or changed.
             using SQLiteDataAdapter dad = new SQLiteDataAdapter(strSQL, LicenseState.SqliteConnection);   //Get fresh table rows
-            dad.InsertCommand = new SQLiteCommand(DM.sSQLINSERT, LicenseState.SqliteConnection);
+            dad.InsertCommand = new SQLiteCommand(TaskTable.sSQLINSERT, LicenseState.SqliteConnection);
             // Each insert parameter is bound to the source column of the same name, so the adapter
             // fills it from the added row.
-            dad.InsertCommand.Parameters.Add(DM.sSQLTASKSCHEMA[1], DbType.Int32, sizeof(Int32), DM.sSQLTASKSCHEMA[1]);
-            dad.InsertCommand.Parameters.Add(DM.sSQLTASKSCHEMA[2], DbType.Int32, sizeof(Int32), DM.sSQLTASKSCHEMA[2]);
-            dad.InsertCommand.Parameters.Add(DM.sSQLTASKSCHEMA[3], DbType.Int32, sizeof(Int32), DM.sSQLTASKSCHEMA[3]);
-            dad.InsertCommand.Parameters.Add(DM.sSQLTASKSCHEMA[4], DbType.Int32, sizeof(Int32), DM.sSQLTASKSCHEMA[4]);
-            dad.InsertCommand.Parameters.Add(DM.sSQLTASKSCHEMA[5], DbType.Int32, sizeof(Int32), DM.sSQLTASKSCHEMA[5]);
-            dad.UpdateCommand = new SQLiteCommand(DM.sSQLUPDATE, LicenseState.SqliteConnection);
-            dad.UpdateCommand.Parameters.Add(DM.sSQLTASKSCHEMA[1], DbType.Int32, sizeof(Int32), DM.sSQLTASKSCHEMA[1]);
-            dad.UpdateCommand.Parameters.Add(DM.sSQLTASKSCHEMA[2], DbType.Int32, sizeof(Int32), DM.sSQLTASKSCHEMA[2]);
-            dad.UpdateCommand.Parameters.Add(DM.sSQLTASKSCHEMA[3], DbType.Int32, sizeof(Int32), DM.sSQLTASKSCHEMA[3]);
-            dad.UpdateCommand.Parameters.Add(DM.sSQLTASKSCHEMA[4], DbType.Int32, sizeof(Int32), DM.sSQLTASKSCHEMA[4]);
-            dad.UpdateCommand.Parameters.Add(DM.sSQLTASKSCHEMA[5], DbType.Int32, sizeof(Int32), DM.sSQLTASKSCHEMA[5]);
+            dad.InsertCommand.Parameters.Add(TaskTable.sSQLTASKSCHEMA[1], DbType.Int32, sizeof(Int32), TaskTable.sSQLTASKSCHEMA[1]);
+            dad.InsertCommand.Parameters.Add(TaskTable.sSQLTASKSCHEMA[2], DbType.Int32, sizeof(Int32), TaskTable.sSQLTASKSCHEMA[2]);
+            dad.InsertCommand.Parameters.Add(TaskTable.sSQLTASKSCHEMA[3], DbType.Int32, sizeof(Int32), TaskTable.sSQLTASKSCHEMA[3]);
+            dad.InsertCommand.Parameters.Add(TaskTable.sSQLTASKSCHEMA[4], DbType.Int32, sizeof(Int32), TaskTable.sSQLTASKSCHEMA[4]);
+            dad.InsertCommand.Parameters.Add(TaskTable.sSQLTASKSCHEMA[5], DbType.Int32, sizeof(Int32), TaskTable.sSQLTASKSCHEMA[5]);
+            dad.UpdateCommand = new SQLiteCommand(TaskTable.sSQLUPDATE, LicenseState.SqliteConnection);
+            dad.UpdateCommand.Parameters.Add(TaskTable.sSQLTASKSCHEMA[1], DbType.Int32, sizeof(Int32), TaskTable.sSQLTASKSCHEMA[1]);
+            dad.UpdateCommand.Parameters.Add(TaskTable.sSQLTASKSCHEMA[2], DbType.Int32, sizeof(Int32), TaskTable.sSQLTASKSCHEMA[2]);
+            dad.UpdateCommand.Parameters.Add(TaskTable.sSQLTASKSCHEMA[3], DbType.Int32, sizeof(Int32), TaskTable.sSQLTASKSCHEMA[3]);
+            dad.UpdateCommand.Parameters.Add(TaskTable.sSQLTASKSCHEMA[4], DbType.Int32, sizeof(Int32), TaskTable.sSQLTASKSCHEMA[4]);
+            dad.UpdateCommand.Parameters.Add(TaskTable.sSQLTASKSCHEMA[5], DbType.Int32, sizeof(Int32), TaskTable.sSQLTASKSCHEMA[5]);
 
             //Create a new data table
             DataSet ds = new DataSet("TASK_UNIT");
@@ -268,14 +268,14 @@ namespace BatchRenamePro.Tasks
                 dt.Rows.Add(dr);
             }
             else
-                dr = dt.Select(DM.sSQLTASKSCHEMA[1] + "=" + TaskID + " AND " + DM.sSQLTASKSCHEMA[3] + "=" + (int)TaskType)[0];
+                dr = dt.Select(TaskTable.sSQLTASKSCHEMA[1] + "=" + TaskID + " AND " + TaskTable.sSQLTASKSCHEMA[3] + "=" + (int)TaskType)[0];
 
-            dr[DM.sSQLTASKSCHEMA[1]] = TaskID;
-            dr[DM.sSQLTASKSCHEMA[2]] = TaskOrder;
-            dr[DM.sSQLTASKSCHEMA[3]] = (int)TaskType;
-            dr[DM.sSQLTASKSCHEMA[4]] = (int)TargetType;
+            dr[TaskTable.sSQLTASKSCHEMA[1]] = TaskID;
+            dr[TaskTable.sSQLTASKSCHEMA[2]] = TaskOrder;
+            dr[TaskTable.sSQLTASKSCHEMA[3]] = (int)TaskType;
+            dr[TaskTable.sSQLTASKSCHEMA[4]] = (int)TargetType;
             // Stored as 1 or 0 to match the check in ReadRecord.
-            dr[DM.sSQLTASKSCHEMA[5]] = IsEnabled ? 1 : 0;
+            dr[TaskTable.sSQLTASKSCHEMA[5]] = IsEnabled ? 1 : 0;
 
             // Update sends the added row through InsertCommand and a changed existing row through
             // UpdateCommand.

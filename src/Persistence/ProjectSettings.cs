@@ -12,7 +12,7 @@ namespace Persistence
 	/// Holds one settings row and reads it back or writes it to the settings table; the reader
 	/// stays open between LoadSettings and ReadSettings.
 	/// </summary>
-	internal class Settings2
+	internal class ProjectSettings
 	{
 		private string f_sVersion;
 		private bool f_bModifyOriginalFiles;
@@ -96,7 +96,7 @@ namespace Persistence
 		/// </summary>
 		public void LoadSettings(SQLiteConnection e)
 		{
-			String strQry = "SELECT * FROM " + FmPressAnyKeyMain.tnSettings;
+			String strQry = "SELECT * FROM " + ProjectSchema.tnSettings;
 
 			using SQLiteCommand dcmd = new SQLiteCommand(e);
 			dcmd.CommandText = strQry;
@@ -112,20 +112,20 @@ namespace Persistence
 			// NewRecord before saving.
 			if (dr.Read())
 			{
-				iOrd = dr.GetOrdinal(FmPressAnyKeyMain.fnVersion);
+				iOrd = dr.GetOrdinal(ProjectSchema.fnVersion);
 				Version = dr.GetString(iOrd);
 
-				iOrd = dr.GetOrdinal(FmPressAnyKeyMain.fnModifyOriginalFiles);
+				iOrd = dr.GetOrdinal(ProjectSchema.fnModifyOriginalFiles);
 				// Any stored value other than 1, including 2 or -1, reads as false.
 				ModifyOriginalFiles = (dr.GetInt32(iOrd) == 1 ? true : false);
 
-				iOrd = dr.GetOrdinal(FmPressAnyKeyMain.fnOutputFolder);
+				iOrd = dr.GetOrdinal(ProjectSchema.fnOutputFolder);
 				OutputFolder = dr.GetString(iOrd);
 
-				iOrd = dr.GetOrdinal(FmPressAnyKeyMain.fnCreateLog);
+				iOrd = dr.GetOrdinal(ProjectSchema.fnCreateLog);
 				CreateLog = (dr.GetInt32(iOrd) == 1 ? true : false);
 
-				iOrd = dr.GetOrdinal(FmPressAnyKeyMain.fnLogFile);
+				iOrd = dr.GetOrdinal(ProjectSchema.fnLogFile);
 				LogFile = dr.GetString(iOrd);
 
 				return true;
@@ -142,41 +142,41 @@ namespace Persistence
 		/// </summary>
 		public bool Save(SQLiteConnection con)
 		{
-			String strQry = "SELECT * FROM " + FmPressAnyKeyMain.tnSettings;
+			String strQry = "SELECT * FROM " + ProjectSchema.tnSettings;
 
 			using SQLiteDataAdapter ad = new SQLiteDataAdapter(strQry, con);
 
-			ad.InsertCommand = new SQLiteCommand("INSERT INTO " + FmPressAnyKeyMain.tnSettings + " ("
-				+ FmPressAnyKeyMain.fnVersion + ","
-				+ FmPressAnyKeyMain.fnModifyOriginalFiles + ","
-				+ FmPressAnyKeyMain.fnOutputFolder + ","
-				+ FmPressAnyKeyMain.fnCreateLog + ","
-				+ FmPressAnyKeyMain.fnLogFile
+			ad.InsertCommand = new SQLiteCommand("INSERT INTO " + ProjectSchema.tnSettings + " ("
+				+ ProjectSchema.fnVersion + ","
+				+ ProjectSchema.fnModifyOriginalFiles + ","
+				+ ProjectSchema.fnOutputFolder + ","
+				+ ProjectSchema.fnCreateLog + ","
+				+ ProjectSchema.fnLogFile
 				+ ") VALUES (@Version,@ModifyOriginalFiles,@OutputFolder,@CreateLog,@LogFile);", con);
 
-			ad.InsertCommand.Parameters.Add("@Version", DbType.String, 8, FmPressAnyKeyMain.fnVersion);
-			ad.InsertCommand.Parameters.Add("@ModifyOriginalFiles", DbType.Int32, 4, FmPressAnyKeyMain.fnModifyOriginalFiles);
-			ad.InsertCommand.Parameters.Add("@OutputFolder", DbType.String, 255, FmPressAnyKeyMain.fnOutputFolder);
-			ad.InsertCommand.Parameters.Add("@CreateLog", DbType.Int32, 4, FmPressAnyKeyMain.fnCreateLog);
-			ad.InsertCommand.Parameters.Add("@LogFile", DbType.String, 255, FmPressAnyKeyMain.fnLogFile);
+			ad.InsertCommand.Parameters.Add("@Version", DbType.String, 8, ProjectSchema.fnVersion);
+			ad.InsertCommand.Parameters.Add("@ModifyOriginalFiles", DbType.Int32, 4, ProjectSchema.fnModifyOriginalFiles);
+			ad.InsertCommand.Parameters.Add("@OutputFolder", DbType.String, 255, ProjectSchema.fnOutputFolder);
+			ad.InsertCommand.Parameters.Add("@CreateLog", DbType.Int32, 4, ProjectSchema.fnCreateLog);
+			ad.InsertCommand.Parameters.Add("@LogFile", DbType.String, 255, ProjectSchema.fnLogFile);
 
 			// The update has no WHERE clause, so every row in the table gets these values, which
 			// keeps a single settings row.
-			ad.UpdateCommand = new SQLiteCommand("UPDATE " + FmPressAnyKeyMain.tnSettings + " SET "
-				+ FmPressAnyKeyMain.fnVersion + "=@Version,"
-				+ FmPressAnyKeyMain.fnModifyOriginalFiles + "=@ModifyOriginalFiles,"
-				+ FmPressAnyKeyMain.fnOutputFolder + "=@OutputFolder,"
-				+ FmPressAnyKeyMain.fnCreateLog + "=@CreateLog,"
-				+ FmPressAnyKeyMain.fnLogFile + "=@LogFile"
+			ad.UpdateCommand = new SQLiteCommand("UPDATE " + ProjectSchema.tnSettings + " SET "
+				+ ProjectSchema.fnVersion + "=@Version,"
+				+ ProjectSchema.fnModifyOriginalFiles + "=@ModifyOriginalFiles,"
+				+ ProjectSchema.fnOutputFolder + "=@OutputFolder,"
+				+ ProjectSchema.fnCreateLog + "=@CreateLog,"
+				+ ProjectSchema.fnLogFile + "=@LogFile"
 				+ "", con);
 
-			ad.UpdateCommand.Parameters.Add("@Version", DbType.String, 8, FmPressAnyKeyMain.fnVersion);
-			ad.UpdateCommand.Parameters.Add("@ModifyOriginalFiles", DbType.Int32, 4, FmPressAnyKeyMain.fnModifyOriginalFiles);
-			ad.UpdateCommand.Parameters.Add("@OutputFolder", DbType.String, 255, FmPressAnyKeyMain.fnOutputFolder);
-			ad.UpdateCommand.Parameters.Add("@CreateLog", DbType.Int32, 4, FmPressAnyKeyMain.fnCreateLog);
-			ad.UpdateCommand.Parameters.Add("@LogFile", DbType.String, 255, FmPressAnyKeyMain.fnLogFile);
+			ad.UpdateCommand.Parameters.Add("@Version", DbType.String, 8, ProjectSchema.fnVersion);
+			ad.UpdateCommand.Parameters.Add("@ModifyOriginalFiles", DbType.Int32, 4, ProjectSchema.fnModifyOriginalFiles);
+			ad.UpdateCommand.Parameters.Add("@OutputFolder", DbType.String, 255, ProjectSchema.fnOutputFolder);
+			ad.UpdateCommand.Parameters.Add("@CreateLog", DbType.Int32, 4, ProjectSchema.fnCreateLog);
+			ad.UpdateCommand.Parameters.Add("@LogFile", DbType.String, 255, ProjectSchema.fnLogFile);
 
-			DataSet ds = new DataSet(FmPressAnyKeyMain.tnSettings);
+			DataSet ds = new DataSet(ProjectSchema.tnSettings);
 
 			ad.Fill(ds);
 
@@ -195,12 +195,12 @@ namespace Persistence
 				row = tb.Rows[0];
 			}
 
-			row[FmPressAnyKeyMain.fnVersion] = Version;
+			row[ProjectSchema.fnVersion] = Version;
 			// Booleans are stored as 1 or 0 to match how ReadSettings decodes them.
-			row[FmPressAnyKeyMain.fnModifyOriginalFiles] = (ModifyOriginalFiles == true ? 1 : 0);
-			row[FmPressAnyKeyMain.fnOutputFolder] = OutputFolder;
-			row[FmPressAnyKeyMain.fnCreateLog] = (CreateLog == true ? 1 : 0);
-			row[FmPressAnyKeyMain.fnLogFile] = LogFile;
+			row[ProjectSchema.fnModifyOriginalFiles] = (ModifyOriginalFiles == true ? 1 : 0);
+			row[ProjectSchema.fnOutputFolder] = OutputFolder;
+			row[ProjectSchema.fnCreateLog] = (CreateLog == true ? 1 : 0);
+			row[ProjectSchema.fnLogFile] = LogFile;
 
 			// Runs the INSERT for an added row and the UPDATE for a changed one.
 			ad.Update(ds);
