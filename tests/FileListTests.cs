@@ -144,12 +144,12 @@ namespace BatchRenamePro.Tests
 
             mode.EditValue = false;
             destination.EditValue = output;
-            Assert.False(Globals.LicenseState.IsEvaluation);
-            Assert.Equal(output, Globals.LicenseState.RegisteredName);
+            Assert.False(Globals.LicenseState.ModifyOriginalFiles);
+            Assert.Equal(output, Globals.LicenseState.OutputFolder);
             Assert.Equal(output, main.Items[0].ItemDestinationDirectory);
 
             mode.EditValue = true;
-            Assert.True(Globals.LicenseState.IsEvaluation);
+            Assert.True(Globals.LicenseState.ModifyOriginalFiles);
             Assert.Equal(folder, main.Items[0].ItemDestinationDirectory);
         }
     }

@@ -51,7 +51,7 @@ namespace BatchRenamePro.Tests
         /// <summary>Adds files through the Add files button and its dialog.</summary>
         public void AddFiles(string directory, params string[] names)
         {
-            Globals.LicenseState.PendingMessage = directory;
+            Globals.LicenseState.LatestFileDirectory = directory;
             Dialogs.Answer(dialog => Dialogs.ChooseFiles(dialog, names));
             Click("bbiOpenFile");
         }
@@ -107,7 +107,7 @@ namespace BatchRenamePro.Tests
         {
             Dialogs.Forget();
             // The test's unsaved changes are discarded, as the answer No to the question on closing does.
-            Globals.LicenseState.IsBlocked = false;
+            Globals.LicenseState.IsProjectChanged = false;
             Form.Close();
             Form.Dispose();
         }

@@ -23,14 +23,14 @@ namespace BatchRenamePro.Tests
 
         private void SaveAs()
         {
-            Globals.LicenseState.ProductName = folder;
+            Globals.LicenseState.LatestProjectDirectory = folder;
             Dialogs.Answer(dialog => Dialogs.ChooseFiles(dialog, Project));
             main.Click("bbiNew");
         }
 
         private void Open(string name)
         {
-            Globals.LicenseState.ProductName = folder;
+            Globals.LicenseState.LatestProjectDirectory = folder;
             Dialogs.Answer(dialog => Dialogs.ChooseFiles(dialog, Path.Combine(folder, name)));
             main.Click("bbiSetting");
         }
@@ -74,7 +74,7 @@ namespace BatchRenamePro.Tests
             var before = AllSteps();
             SaveAs();
             Assert.Equal(Project, Globals.LicenseState.StartupFilePath);
-            Assert.False(Globals.LicenseState.IsBlocked);
+            Assert.False(Globals.LicenseState.IsProjectChanged);
 
             main.Dispose();
             main = new MainWindow();
@@ -82,8 +82,8 @@ namespace BatchRenamePro.Tests
             Open("project.sqlite");
 
             Assert.Equal(string.Join("\n", before), string.Join("\n", AllSteps()));
-            Assert.False(Globals.LicenseState.IsEvaluation);
-            Assert.Equal(folder, Globals.LicenseState.RegisteredName);
+            Assert.False(Globals.LicenseState.ModifyOriginalFiles);
+            Assert.Equal(folder, Globals.LicenseState.OutputFolder);
             Assert.Equal(Project, Globals.LicenseState.StartupFilePath);
         }
 
@@ -98,8 +98,8 @@ namespace BatchRenamePro.Tests
                 Dialogs.Answer(dialog => Dialogs.Press(dialog, "Yes"));
                 main.Click("removeButton");
             }
-            Globals.LicenseState.IsUpdateAllowed = false;
-            Globals.LicenseState.LicenseType = Path.Combine(folder, "run.log");
+            Globals.LicenseState.CreateLog = false;
+            Globals.LicenseState.LogFile = Path.Combine(folder, "run.log");
             main.Click("bbiNew");
 
             // Each table was emptied before it was written again: one row per step, none left from the first save.
@@ -112,12 +112,12 @@ namespace BatchRenamePro.Tests
                 foreach (var table in new[] { "tbTask_Replace", "tbTask_Remove", "tbTask_ChangeCase", "task_numeric_pattern", "TaskRecord", "tbTask_RemovePrefix", "tbTask_AddSuffix", "RemoveSuffix", "tbTask_ChangeExtension" })
                     Assert.True(rows(table) == 1, table);
             }
-            Globals.LicenseState.IsUpdateAllowed = true;
-            Globals.LicenseState.LicenseType = "";
+            Globals.LicenseState.CreateLog = true;
+            Globals.LicenseState.LogFile = "";
             Open("project.sqlite");
-            Assert.False(Globals.LicenseState.IsUpdateAllowed);
-            Assert.Equal(Path.Combine(folder, "run.log"), Globals.LicenseState.LicenseType);
-            Assert.True(Globals.LicenseState.IsEvaluation);
+            Assert.False(Globals.LicenseState.CreateLog);
+            Assert.Equal(Path.Combine(folder, "run.log"), Globals.LicenseState.LogFile);
+            Assert.True(Globals.LicenseState.ModifyOriginalFiles);
         }
 
         [Fact]
@@ -196,7 +196,7 @@ namespace BatchRenamePro.Tests
             // A click beside the first step's check box starts its edit; leaving the grid ends it, the value unchanged.
             main.ClickCell("taskGrid", 0, 0);
             main.FocusGrid("fileGrid");
-            Assert.False(Globals.LicenseState.IsBlocked);
+            Assert.False(Globals.LicenseState.IsProjectChanged);
         }
 
         [Fact]

@@ -20,8 +20,8 @@ namespace BatchRenamePro.Tests
             settings.MainSize = new Size(900, 600);
             using (var main = new MainWindow())
             {
-                Assert.Equal(folder, Globals.LicenseState.PendingMessage);
-                Assert.Equal(folder, Globals.LicenseState.ProductCode);
+                Assert.Equal(folder, Globals.LicenseState.LatestFileDirectory);
+                Assert.Equal(folder, Globals.LicenseState.LatestFolderDirectory);
                 Assert.Equal(new Rectangle(40, 30, 900, 600), main.Form.Bounds);
                 Assert.Equal(QueryStrings.StringTable.Get(24604) + "15" + QueryStrings.StringTable.Get(24534), main.Field<DevExpress.XtraBars.BarStaticItem>("statusItem").Caption);
                 main.Form.SetBounds(50, 60, 800, 500);

@@ -63,7 +63,7 @@ namespace BatchRenamePro.Tests
             Assert.Equal(Replace_ActionTypes.LastOccurrence, step.ActionType);
             Assert.False(step.CaseSensitive);
             Assert.Equal(TargetTypes.Folder, main.Steps[0].TargetType);
-            Assert.True(Globals.LicenseState.IsBlocked);
+            Assert.True(Globals.LicenseState.IsProjectChanged);
             Assert.Equal(new[] { "Holidayphoto.JPG", "notes.txt" }, main.NewNames());
 
             main.Editor<ComboBoxEdit>("TargetTypeString").SelectedIndex = (int)TargetTypes.File;

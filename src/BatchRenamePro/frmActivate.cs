@@ -117,7 +117,7 @@ namespace BatchRenamePro
             {
                 fd.Title = GetString(18834);
                 fd.DefaultExt = GetString(18876);
-                fd.InitialDirectory = Globals.LicenseState.ProductName;
+                fd.InitialDirectory = Globals.LicenseState.LatestProjectDirectory;
                 if (fd.ShowDialog() == DialogResult.Cancel)
                 {
                     return;

@@ -26,7 +26,7 @@ namespace BatchRenamePro
             ClientSize = new Size(460, 110);
             txtFolder.Location = new Point(12, 12);
             txtFolder.Size = new Size(436, 22);
-            txtFolder.Text = LicenseState.ProductCode;
+            txtFolder.Text = LicenseState.LatestFolderDirectory;
             txtFolder.ButtonClick += OnBrowseClick;
             chkSubfolders.Location = new Point(12, 44);
             chkSubfolders.AutoSize = true;
@@ -59,7 +59,7 @@ namespace BatchRenamePro
             {
                 return;
             }
-            LicenseState.ProductCode = txtFolder.Text;
+            LicenseState.LatestFolderDirectory = txtFolder.Text;
             ((frmMain)Owner).DoAddFolders(txtFolder.Text, chkSubfolders.Checked);
             DialogResult = DialogResult.OK;
         }

@@ -231,14 +231,14 @@ namespace BatchRenamePro
                 SaveProject.Title = Langs.ID(323);
                 // The dialog starts in the folder used last, and that folder is updated from the
                 // chosen file below.
-                SaveProject.InitialDirectory = LicenseState.ProductName;
+                SaveProject.InitialDirectory = LicenseState.LatestProjectDirectory;
 
                 if (SaveProject.ShowDialog() == DialogResult.Cancel)
                 {
                     return false;
                 }
                 strFile = SaveProject.FileName;
-                LicenseState.ProductName = Path.GetDirectoryName(strFile);
+                LicenseState.LatestProjectDirectory = Path.GetDirectoryName(strFile);
             }
             try
             {
@@ -289,13 +289,13 @@ namespace BatchRenamePro
                 objPrj.Save(LicenseState.SqliteConnection);
 
                 LicenseState.StartupFilePath = strFile;
-                // A temp project gets IsReady set. PrepareSaveProject then skips its prompt,
+                // A temp project gets IsTempProject set. PrepareSaveProject then skips its prompt,
                 // DoOpenProject leaves the path out of the caption, and Save As asks for a real
                 // file name.
-                LicenseState.IsReady = tmpProject;
+                LicenseState.IsTempProject = tmpProject;
 
                 // The lists must be cleared before DoOpenProject, because DoPrepareUpdateTaskForm
-                // only appends to them. DoInitTaskForm also clears IsBlocked, so the
+                // only appends to them. DoInitTaskForm also clears IsProjectChanged, so the
                 // PrepareSaveProject inside DoOpenProject does not prompt.
                 DoInitTaskForm();
                 DoOpenProject(strFile);
@@ -329,7 +329,7 @@ namespace BatchRenamePro
 
             // The opened project replaces the current steps: DoPrepareUpdateTaskForm only appends.
             DoInitTaskForm();
-            LicenseState.IsBlocked = false;
+            LicenseState.IsProjectChanged = false;
             try
             {
                 this.Cursor = Cursors.WaitCursor;
@@ -343,7 +343,7 @@ namespace BatchRenamePro
                 LicenseState.StartupFilePath = strFile;
                 // For a temp project only the label is shown; otherwise the file path is added
                 // between Langs.ID(333) and Langs.ID(334).
-                if (LicenseState.IsReady)
+                if (LicenseState.IsTempProject)
                 {
                     ribbonControl.ApplicationCaption = LicenseState.DefaultLabel;
                 }
@@ -363,24 +363,23 @@ namespace BatchRenamePro
             finally
             {
                 this.Cursor = null;
-                LicenseState.IsBlocked = false;
+                LicenseState.IsProjectChanged = false;
             }
         }
         //-----------------------------------
         void DoInitTaskForm()
         {
-            // These four carry the project settings. As DoPrepareOpenProject shows, IsEvaluation
-            // is ModifyOriginalFiles, RegisteredName is OutputFolder, IsUpdateAllowed is CreateLog
-            // and LicenseType is LogFile. The values set here equal the defaults DoNewProject
+            // These four carry the project settings, as DoPrepareOpenProject shows. The values
+            // set here equal the defaults DoNewProject
             // saves.
-            LicenseState.IsEvaluation = true;
-            LicenseState.RegisteredName = "";
-            LicenseState.IsUpdateAllowed = true;
-            LicenseState.LicenseType = "";
+            LicenseState.ModifyOriginalFiles = true;
+            LicenseState.OutputFolder = "";
+            LicenseState.CreateLog = true;
+            LicenseState.LogFile = "";
 
             // Project Settings
-            pk_Edited.EditValue = LicenseState.IsEvaluation;
-            destinationDirectoryEdit.EditValue = LicenseState.RegisteredName;
+            pk_Edited.EditValue = LicenseState.ModifyOriginalFiles;
+            destinationDirectoryEdit.EditValue = LicenseState.OutputFolder;
             // Task Form
             orderedTasks.Clear();
             addPrefixTasks.Clear();
@@ -398,7 +397,7 @@ namespace BatchRenamePro
             taskView.RefreshData();
             propertyGrid.SelectedObject = null;
             propertyGrid.Focus();
-            LicenseState.IsBlocked = false;
+            LicenseState.IsProjectChanged = false;
         }
         //-----------------------------------
         void DoPrepareOpenProject()
@@ -408,18 +407,18 @@ namespace BatchRenamePro
             var objPrj = new Persistence.ProjectSettings();
             objPrj.LoadSettings(LicenseState.SqliteConnection);
             objPrj.ReadSettings();
-            LicenseState.IsEvaluation = objPrj.ModifyOriginalFiles;
-            LicenseState.RegisteredName = objPrj.OutputFolder;
-            LicenseState.IsUpdateAllowed = objPrj.CreateLog;
-            LicenseState.LicenseType = objPrj.LogFile;
+            LicenseState.ModifyOriginalFiles = objPrj.ModifyOriginalFiles;
+            LicenseState.OutputFolder = objPrj.OutputFolder;
+            LicenseState.CreateLog = objPrj.CreateLog;
+            LicenseState.LogFile = objPrj.LogFile;
             objPrj.CloseReader();
 
             // Task Form Settings
-            pk_Edited.EditValue = LicenseState.IsEvaluation;
-            destinationDirectoryEdit.EditValue = LicenseState.RegisteredName;
+            pk_Edited.EditValue = LicenseState.ModifyOriginalFiles;
+            destinationDirectoryEdit.EditValue = LicenseState.OutputFolder;
 
             // The output folder is only editable when the original files are not modified
-            if (LicenseState.IsEvaluation)
+            if (LicenseState.ModifyOriginalFiles)
             {
                 destinationDirectoryEdit.Enabled = false;
             }
@@ -568,23 +567,23 @@ namespace BatchRenamePro
         DialogResult PrepareSaveProject()
         {
             // Returns Yes for a temp project without asking. Returns No when there are no pending
-            // changes (IsBlocked false), which callers treat as go on. Returns Cancel to make the
+            // changes (IsProjectChanged false), which callers treat as go on. Returns Cancel to make the
             // caller stop.
-            if (LicenseState.IsReady)
+            if (LicenseState.IsTempProject)
             {
                 return DialogResult.Yes;
             }
             DialogResult recp = DialogResult.No;
-            if (LicenseState.IsBlocked)
+            if (LicenseState.IsProjectChanged)
             {
                 recp = MessageBox.Show(Langs.ID(336), LicenseState.DefaultLabel,
                     MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (recp == DialogResult.Yes)
                 {
-                    // If IsBlocked is still set after OnSaveClick, the answer becomes Cancel so
+                    // If IsProjectChanged is still set after OnSaveClick, the answer becomes Cancel so
                     // the caller stops.
                     OnSaveClick(null, null);
-                    if (LicenseState.IsBlocked)
+                    if (LicenseState.IsProjectChanged)
                     {
                         recp = DialogResult.Cancel;
                     }
@@ -592,7 +591,7 @@ namespace BatchRenamePro
                 // No discards the pending changes.
                 if (recp == DialogResult.No)
                 {
-                    LicenseState.IsBlocked = false;
+                    LicenseState.IsProjectChanged = false;
                 }
             }
             return recp;
@@ -603,10 +602,10 @@ namespace BatchRenamePro
             // Control form
             propertyGrid.CloseEditor();
             // Both editors are closed first so a value still being edited is posted before
-            // IsBlocked is checked and the project is saved.
+            // IsProjectChanged is checked and the project is saved.
             taskView.CloseEditor();
             // Check Project Revised
-            if (LicenseState.IsBlocked == false && !LicenseState.IsReady)
+            if (LicenseState.IsProjectChanged == false && !LicenseState.IsTempProject)
             {
                 // With no pending changes nothing is saved; a temp project still gets its Save As
                 // dialog.
@@ -618,10 +617,10 @@ namespace BatchRenamePro
             // these changes.
             DoSaveProject();
             DoSaveTasks();
-            LicenseState.IsBlocked = false;
+            LicenseState.IsProjectChanged = false;
             this.Cursor = Cursors.Default;
 
-            if (LicenseState.IsReady)
+            if (LicenseState.IsTempProject)
             {
                 SaveFileDialog SaveProject = new SaveFileDialog();
                 SaveProject.DefaultExt = "sqlite";
@@ -631,16 +630,16 @@ namespace BatchRenamePro
                 SaveProject.FileName = Langs.ID(322);
                 SaveProject.OverwritePrompt = true;
                 SaveProject.Title = Langs.ID(323);
-                SaveProject.InitialDirectory = LicenseState.ProductName;
+                SaveProject.InitialDirectory = LicenseState.LatestProjectDirectory;
 
                 if (SaveProject.ShowDialog() == DialogResult.Cancel)
                 {
-                    // Cancelling here leaves the changes saved in the current file with IsBlocked
+                    // Cancelling here leaves the changes saved in the current file with IsProjectChanged
                     // already cleared.
                     return;
                 }
                 string strFile = SaveProject.FileName;
-                LicenseState.ProductName = Path.GetDirectoryName(strFile);
+                LicenseState.LatestProjectDirectory = Path.GetDirectoryName(strFile);
 
                 // Copy current project file to the new file
                 try
@@ -658,9 +657,9 @@ namespace BatchRenamePro
                 // Update
                 DoInitTaskForm();
 
-                // IsReady is cleared before reopening, so the new file's path shows in the
+                // IsTempProject is cleared before reopening, so the new file's path shows in the
                 // caption. DoInitTaskForm above has emptied the lists that the reopen refills.
-                LicenseState.IsReady = false;
+                LicenseState.IsTempProject = false;
                 DoOpenProject(strFile);
             }
         }
@@ -675,10 +674,10 @@ namespace BatchRenamePro
             {
                 objPrj.NewRecord = false;
                 objPrj.Version = Langs.ID(327);
-                objPrj.ModifyOriginalFiles = LicenseState.IsEvaluation;
-                objPrj.OutputFolder = LicenseState.RegisteredName;
-                objPrj.CreateLog = LicenseState.IsUpdateAllowed;
-                objPrj.LogFile = LicenseState.LicenseType;
+                objPrj.ModifyOriginalFiles = LicenseState.ModifyOriginalFiles;
+                objPrj.OutputFolder = LicenseState.OutputFolder;
+                objPrj.CreateLog = LicenseState.CreateLog;
+                objPrj.LogFile = LicenseState.LogFile;
                 objPrj.Save(LicenseState.SqliteConnection);
             }
             objPrj.CloseReader();

@@ -356,7 +356,7 @@ namespace BatchRenamePro
 			taskView.FocusedRowHandle = orderedTasks.Count - 1;
 			taskGrid.Focus();
 			// Set after every change to the step list, before the preview is rebuilt.
-			Globals.LicenseState.IsBlocked = true;
+			Globals.LicenseState.IsProjectChanged = true;
 			RefreshRenamePreview();
 		}
 
@@ -383,7 +383,7 @@ namespace BatchRenamePro
 			taskGrid.RefreshDataSource();
 			taskView.FocusedRowHandle = orderedTasks.Count - 1;
 			taskGrid.Focus();
-			Globals.LicenseState.IsBlocked = true;
+			Globals.LicenseState.IsProjectChanged = true;
 			RefreshRenamePreview();
 		}
 
@@ -409,7 +409,7 @@ namespace BatchRenamePro
 			taskGrid.RefreshDataSource();
 			taskView.FocusedRowHandle = orderedTasks.Count - 1;
 			taskGrid.Focus();
-			Globals.LicenseState.IsBlocked = true;
+			Globals.LicenseState.IsProjectChanged = true;
 			RefreshRenamePreview();
 		}
 
@@ -435,7 +435,7 @@ namespace BatchRenamePro
 			taskGrid.RefreshDataSource();
 			taskView.FocusedRowHandle = orderedTasks.Count - 1;
 			taskGrid.Focus();
-			Globals.LicenseState.IsBlocked = true;
+			Globals.LicenseState.IsProjectChanged = true;
 			RefreshRenamePreview();
 		}
 
@@ -461,7 +461,7 @@ namespace BatchRenamePro
 			taskGrid.RefreshDataSource();
 			taskView.FocusedRowHandle = orderedTasks.Count - 1;
 			taskGrid.Focus();
-			Globals.LicenseState.IsBlocked = true;
+			Globals.LicenseState.IsProjectChanged = true;
 			RefreshRenamePreview();
 		}
 
@@ -491,7 +491,7 @@ namespace BatchRenamePro
 			taskGrid.RefreshDataSource();
 			taskView.FocusedRowHandle = orderedTasks.Count - 1;
 			taskGrid.Focus();
-			Globals.LicenseState.IsBlocked = true;
+			Globals.LicenseState.IsProjectChanged = true;
 			RefreshRenamePreview();
 		}
 
@@ -519,7 +519,7 @@ namespace BatchRenamePro
 			taskGrid.RefreshDataSource();
 			taskView.FocusedRowHandle = orderedTasks.Count - 1;
 			taskGrid.Focus();
-			Globals.LicenseState.IsBlocked = true;
+			Globals.LicenseState.IsProjectChanged = true;
 			RefreshRenamePreview();
 		}
 
@@ -546,7 +546,7 @@ namespace BatchRenamePro
 			taskGrid.RefreshDataSource();
 			taskView.FocusedRowHandle = orderedTasks.Count - 1;
 			taskGrid.Focus();
-			Globals.LicenseState.IsBlocked = true;
+			Globals.LicenseState.IsProjectChanged = true;
 			RefreshRenamePreview();
 		}
 
@@ -577,7 +577,7 @@ namespace BatchRenamePro
 			taskGrid.RefreshDataSource();
 			taskView.FocusedRowHandle = orderedTasks.Count - 1;
 			taskGrid.Focus();
-			Globals.LicenseState.IsBlocked = true;
+			Globals.LicenseState.IsProjectChanged = true;
 			RefreshRenamePreview();
 		}
 
@@ -604,7 +604,7 @@ namespace BatchRenamePro
 				{
 					propertyGrid.SelectedObject = null;
 				}
-				Globals.LicenseState.IsBlocked = true;
+				Globals.LicenseState.IsProjectChanged = true;
 				RefreshRenamePreview();
 			}
 		}

@@ -244,7 +244,7 @@ namespace BatchRenamePro
 		{
 			// With no pending changes there is nothing to write, unless the temporary project
 			// still needs a file name.
-			if (LicenseState.IsBlocked == false && !LicenseState.IsReady)
+			if (LicenseState.IsProjectChanged == false && !LicenseState.IsTempProject)
 			{
 				return;
 			}
@@ -267,7 +267,7 @@ namespace BatchRenamePro
 			{
 				openFileDialog.Title = "打开项目";
 				openFileDialog.DefaultExt = "sqlite";
-				openFileDialog.InitialDirectory = LicenseState.ProductName;
+				openFileDialog.InitialDirectory = LicenseState.LatestProjectDirectory;
 				openFileDialog.Filter = "批重命名项目文件(*.sqlite)|*.sqlite";
 
 				// Cancelling the dialog returns before the search state, the project or the stored
@@ -281,13 +281,13 @@ namespace BatchRenamePro
 			}
 
 			//清除搜索状态
-			LicenseState.IsReady = false;
+			LicenseState.IsTempProject = false;
 
 			//打开项目
 			DoOpenProject(filename);
 
 			//保存当前的项目目录
-			LicenseState.ProductName = Path.GetDirectoryName(filename);
+			LicenseState.LatestProjectDirectory = Path.GetDirectoryName(filename);
 
 			// The preview is rebuilt only when the opened project has items to rename.
 			if (renameItems.Count > 0)
@@ -307,9 +307,9 @@ namespace BatchRenamePro
 			}
 
 			//保存程序目录
-			Properties.Settings.Default.LatestFileDirectory = LicenseState.PendingMessage;
-			Properties.Settings.Default.LatestFolderDirectory = LicenseState.ProductCode;
-			Properties.Settings.Default.LatestProjectDirectory = LicenseState.ProductName;
+			Properties.Settings.Default.LatestFileDirectory = LicenseState.LatestFileDirectory;
+			Properties.Settings.Default.LatestFolderDirectory = LicenseState.LatestFolderDirectory;
+			Properties.Settings.Default.LatestProjectDirectory = LicenseState.LatestProjectDirectory;
 
 			//保存程序窗口的状态
 			Properties.Settings.Default.MainState = WindowState;
@@ -353,11 +353,11 @@ namespace BatchRenamePro
 			}
 
 			//保存布局
-			workspaceManager.CaptureWorkspace(LicenseState.ActivationUrl, true);
-			workspaceManager.SaveWorkspace(LicenseState.ActivationUrl, LicenseState.ActivationKey, true);
+			workspaceManager.CaptureWorkspace(LicenseState.WorkspaceName, true);
+			workspaceManager.SaveWorkspace(LicenseState.WorkspaceName, LicenseState.WorkspaceFile, true);
 
 			//删除目标文件
-			if (LicenseState.IsReady)
+			if (LicenseState.IsTempProject)
 			{
 				// Any failure to delete the file is ignored so closing always finishes.
 				try
@@ -376,7 +376,7 @@ namespace BatchRenamePro
 		{
 			if (e.Column.FieldName == nameof(Tasks.TaskRecord.IsEnabled))
 			{
-				LicenseState.IsBlocked = true;
+				LicenseState.IsProjectChanged = true;
 			}
 		}
 
@@ -424,7 +424,7 @@ namespace BatchRenamePro
 					// already have.
 					if (item.ItemType == ItemTypes.File)
 					{
-						item.ItemDestinationDirectory = LicenseState.RegisteredName;
+						item.ItemDestinationDirectory = LicenseState.OutputFolder;
 					}
 				}
 			}
@@ -436,8 +436,8 @@ namespace BatchRenamePro
 			fileView.RefreshData();
 
 			//保存状态
-			LicenseState.IsEvaluation = (rg.SelectedIndex == 0 ? true : false);
-			LicenseState.IsBlocked = true;
+			LicenseState.ModifyOriginalFiles = (rg.SelectedIndex == 0 ? true : false);
+			LicenseState.IsProjectChanged = true;
 		}
 
 		private void OnBrowseDestinationClick(object sender, ButtonPressedEventArgs e)
@@ -474,8 +474,8 @@ namespace BatchRenamePro
 			fileView.RefreshData();
 
 			//保存状态
-			LicenseState.RegisteredName = directory;
-			LicenseState.IsBlocked = true;
+			LicenseState.OutputFolder = directory;
+			LicenseState.IsProjectChanged = true;
 		}
 
 		private void OnGridMouseDown(object sender, MouseEventArgs e)

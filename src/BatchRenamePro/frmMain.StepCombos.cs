@@ -19,7 +19,7 @@ namespace BatchRenamePro
                 orderedTasks[taskView.FocusedRowHandle].TargetType = target.Value;
                 taskGrid.RefreshDataSource();
             }
-            Globals.LicenseState.IsBlocked = true;
+            Globals.LicenseState.IsProjectChanged = true;
             RefreshRenamePreview();
         }
 

@@ -263,7 +263,7 @@ namespace BatchRenamePro
                     RefreshRenamePreview();
                 }
                 taskGrid.RefreshDataSource();
-                Globals.LicenseState.IsBlocked = true;
+                Globals.LicenseState.IsProjectChanged = true;
             }
             if (taskType == TaskTypes.RemovePrefix)
             {
@@ -283,7 +283,7 @@ namespace BatchRenamePro
                     RefreshRenamePreview();
                 }
                 taskGrid.RefreshDataSource();
-                Globals.LicenseState.IsBlocked = true;
+                Globals.LicenseState.IsProjectChanged = true;
             }
             if (taskType == TaskTypes.ChangeCase)
             {
@@ -297,7 +297,7 @@ namespace BatchRenamePro
                 // ChangeCase handles only its Description here, so no other field of that task
                 // refreshes the preview from this handler.
                 taskGrid.RefreshDataSource();
-                Globals.LicenseState.IsBlocked = true;
+                Globals.LicenseState.IsProjectChanged = true;
             }
             if (taskType == TaskTypes.AddSuffix)
             {
@@ -314,7 +314,7 @@ namespace BatchRenamePro
                     RefreshRenamePreview();
                 }
                 taskGrid.RefreshDataSource();
-                Globals.LicenseState.IsBlocked = true;
+                Globals.LicenseState.IsProjectChanged = true;
             }
             if (taskType == TaskTypes.RemoveSuffix)
             {
@@ -331,7 +331,7 @@ namespace BatchRenamePro
                     RefreshRenamePreview();
                 }
                 taskGrid.RefreshDataSource();
-                Globals.LicenseState.IsBlocked = true;
+                Globals.LicenseState.IsProjectChanged = true;
             }
             if (taskType == TaskTypes.Replace)
             {
@@ -353,7 +353,7 @@ namespace BatchRenamePro
                     RefreshRenamePreview();
                 }
                 taskGrid.RefreshDataSource();
-                Globals.LicenseState.IsBlocked = true;
+                Globals.LicenseState.IsProjectChanged = true;
             }
             if (taskType == TaskTypes.Remove)
             {
@@ -370,7 +370,7 @@ namespace BatchRenamePro
                     RefreshRenamePreview();
                 }
                 taskGrid.RefreshDataSource();
-                Globals.LicenseState.IsBlocked = true;
+                Globals.LicenseState.IsProjectChanged = true;
             }
             if (taskType == TaskTypes.ChangeExtension)
             {
@@ -394,7 +394,7 @@ namespace BatchRenamePro
                     RefreshRenamePreview();
                 }
                 taskGrid.RefreshDataSource();
-                Globals.LicenseState.IsBlocked = true;
+                Globals.LicenseState.IsProjectChanged = true;
             }
             if (taskType == TaskTypes.AddNumericalOrder)
             {
@@ -421,7 +421,7 @@ namespace BatchRenamePro
                     RefreshRenamePreview();
                 }
                 taskGrid.RefreshDataSource();
-                Globals.LicenseState.IsBlocked = true;
+                Globals.LicenseState.IsProjectChanged = true;
             }
         }
 
@@ -472,7 +472,7 @@ namespace BatchRenamePro
             // Focus follows the moved task so repeated clicks keep moving the same task.
             taskView.FocusedRowHandle = rowHandle - 1;
             taskGrid.RefreshDataSource();
-            Globals.LicenseState.IsBlocked = true;
+            Globals.LicenseState.IsProjectChanged = true;
             RefreshRenamePreview();
         }
 
@@ -490,7 +490,7 @@ namespace BatchRenamePro
             orderedTasks[rowHandle + 1] = task;
             taskView.FocusedRowHandle = rowHandle + 1;
             taskGrid.RefreshDataSource();
-            Globals.LicenseState.IsBlocked = true;
+            Globals.LicenseState.IsProjectChanged = true;
             RefreshRenamePreview();
         }
 
@@ -509,7 +509,7 @@ namespace BatchRenamePro
             orderedTasks.Insert(0, task);
             taskView.FocusedRowHandle = 0;
             taskGrid.RefreshDataSource();
-            Globals.LicenseState.IsBlocked = true;
+            Globals.LicenseState.IsProjectChanged = true;
             RefreshRenamePreview();
         }
 
@@ -527,7 +527,7 @@ namespace BatchRenamePro
             orderedTasks.Add(task);
             taskView.FocusedRowHandle = taskView.RowCount - 1;
             taskGrid.RefreshDataSource();
-            Globals.LicenseState.IsBlocked = true;
+            Globals.LicenseState.IsProjectChanged = true;
             RefreshRenamePreview();
         }
 

@@ -592,7 +592,7 @@ namespace BatchRenamePro
                     this.orderedTasks[index].IsEnabled = true;
                 }
                 this.taskView.RefreshData();
-                Globals.LicenseState.IsBlocked = true;
+                Globals.LicenseState.IsProjectChanged = true;
                 this.RefreshRenamePreview();
             }
         }
@@ -613,7 +613,7 @@ namespace BatchRenamePro
                     this.orderedTasks[index].IsEnabled = false;
                 }
                 this.taskView.RefreshData();
-                Globals.LicenseState.IsBlocked = true;
+                Globals.LicenseState.IsProjectChanged = true;
                 this.RefreshRenamePreview();
             }
         }
@@ -645,14 +645,14 @@ namespace BatchRenamePro
                     this.orderedTasks[index].IsEnabled = !this.orderedTasks[index].IsEnabled;
                 }
                 this.taskView.RefreshData();
-                Globals.LicenseState.IsBlocked = true;
+                Globals.LicenseState.IsProjectChanged = true;
                 this.RefreshRenamePreview();
             }
         }
 
         /// <summary>
         /// Checks, in order, that tasks exist, that one is enabled, that items exist, that rows are
-        /// selected and, outside evaluation mode, that RegisteredName is an existing directory. The
+        /// selected and, when copying to the output folder, that OutputFolder is an existing directory. The
         /// first failure shows a message and stops. Only when every check passes is frmStart opened
         /// modally, with this form as owner.
         /// </summary>
@@ -699,15 +699,15 @@ namespace BatchRenamePro
                 return;
             }
 
-            if (!Globals.LicenseState.IsEvaluation)
+            if (!Globals.LicenseState.ModifyOriginalFiles)
             {
-                if (Globals.LicenseState.RegisteredName.Length == 0)
+                if (Globals.LicenseState.OutputFolder.Length == 0)
                 {
                     MessageBox.Show("Please select the Output Folder.", Globals.LicenseState.DefaultLabel, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
 
-                if (!Directory.Exists(Globals.LicenseState.RegisteredName))
+                if (!Directory.Exists(Globals.LicenseState.OutputFolder))
                 {
                     MessageBox.Show("Folder does not exist.", Globals.LicenseState.DefaultLabel, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;

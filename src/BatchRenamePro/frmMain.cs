@@ -27,34 +27,34 @@ namespace BatchRenamePro
             fileView.CustomColumnSort += HandleCustomColumnSort;
 
             //访问最后使用文件夹
-            LicenseState.PendingMessage = Properties.Settings.Default.LatestFileDirectory;
+            LicenseState.LatestFileDirectory = Properties.Settings.Default.LatestFileDirectory;
             // Directory.Exists is false for a missing, null or empty path. The value therefore
             // becomes "" before Length is read, and then falls back to the Personal folder.
-            if (!Directory.Exists(LicenseState.PendingMessage))
+            if (!Directory.Exists(LicenseState.LatestFileDirectory))
             {
-                LicenseState.PendingMessage = "";
+                LicenseState.LatestFileDirectory = "";
             }
-            if (LicenseState.PendingMessage.Length == 0)
+            if (LicenseState.LatestFileDirectory.Length == 0)
             {
-                LicenseState.PendingMessage = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                LicenseState.LatestFileDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             }
-            LicenseState.ProductCode = Properties.Settings.Default.LatestFolderDirectory;
-            if (!Directory.Exists(LicenseState.ProductCode))
+            LicenseState.LatestFolderDirectory = Properties.Settings.Default.LatestFolderDirectory;
+            if (!Directory.Exists(LicenseState.LatestFolderDirectory))
             {
-                LicenseState.ProductCode = "";
+                LicenseState.LatestFolderDirectory = "";
             }
-            if (LicenseState.ProductCode.Length == 0)
+            if (LicenseState.LatestFolderDirectory.Length == 0)
             {
-                LicenseState.ProductCode = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                LicenseState.LatestFolderDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             }
-            LicenseState.ProductName = Properties.Settings.Default.LatestProjectDirectory;
-            if (!Directory.Exists(LicenseState.ProductName))
+            LicenseState.LatestProjectDirectory = Properties.Settings.Default.LatestProjectDirectory;
+            if (!Directory.Exists(LicenseState.LatestProjectDirectory))
             {
-                LicenseState.ProductName = "";
+                LicenseState.LatestProjectDirectory = "";
             }
-            if (LicenseState.ProductName.Length == 0)
+            if (LicenseState.LatestProjectDirectory.Length == 0)
             {
-                LicenseState.ProductName = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                LicenseState.LatestProjectDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             }
 
             // A zero width or height means no layout was ever saved, so the form keeps its
@@ -73,30 +73,30 @@ namespace BatchRenamePro
                     this.Size = Properties.Settings.Default.MainSize;
                 }
             }
-            LicenseState.ActivationKey = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            LicenseState.WorkspaceFile = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             // The directory separator is added only when the path does not already end with
             // it, so it never appears twice.
-            if (LicenseState.ActivationKey.Substring(LicenseState.ActivationKey.Length - 1, 1) != @"\")
+            if (LicenseState.WorkspaceFile.Substring(LicenseState.WorkspaceFile.Length - 1, 1) != @"\")
             {
-                LicenseState.ActivationKey = LicenseState.ActivationKey + @"\";
+                LicenseState.WorkspaceFile = LicenseState.WorkspaceFile + @"\";
             }
-            LicenseState.ActivationKey = LicenseState.ActivationKey + LicenseState.ActivationUrl + QueryStrings.StringTable.Get(24512);
+            LicenseState.WorkspaceFile = LicenseState.WorkspaceFile + LicenseState.WorkspaceName + QueryStrings.StringTable.Get(24512);
 
             //载入工作区
 
             workspaceManager.TargetControl = this;
             workspaceManager.AllowTransitionAnimation = DevExpress.Utils.DefaultBoolean.False;
             // The workspace is applied only when loading it succeeded.
-            if (workspaceManager.LoadWorkspace(LicenseState.ActivationUrl, LicenseState.ActivationKey, true))
+            if (workspaceManager.LoadWorkspace(LicenseState.WorkspaceName, LicenseState.WorkspaceFile, true))
             {
-                workspaceManager.ApplyWorkspace(LicenseState.ActivationUrl);
+                workspaceManager.ApplyWorkspace(LicenseState.WorkspaceName);
             }
 
             //打开默认方案
             if (LicenseState.StartupFilePath.Length > 4)
             {
-                // IsReady is cleared before the project is opened.
-                LicenseState.IsReady = false;
+                // IsTempProject is cleared before the project is opened.
+                LicenseState.IsTempProject = false;
                 DoOpenProject(LicenseState.StartupFilePath);
             }
             else
@@ -335,7 +335,7 @@ namespace BatchRenamePro
         {
             using (var objFile = new OpenFileDialog())
             {
-                objFile.InitialDirectory = LicenseState.PendingMessage;
+                objFile.InitialDirectory = LicenseState.LatestFileDirectory;
                 objFile.Title = QueryStrings.StringTable.Get(24822);
                 objFile.Multiselect = true;
                 if (objFile.ShowDialog() == DialogResult.OK)
@@ -364,9 +364,9 @@ namespace BatchRenamePro
                             objItem.ItemDirectory = Path.GetDirectoryName(objFile.FileNames[i]);
                             objItem.ItemPath = objFile.FileNames[i];
                             objItem.ItemNewName = objItem.ItemName;
-                            if (LicenseState.IsEvaluation == false && objItem.ItemType == ItemTypes.File)
+                            if (LicenseState.ModifyOriginalFiles == false && objItem.ItemType == ItemTypes.File)
                             {
-                                objItem.ItemDestinationDirectory = LicenseState.RegisteredName;
+                                objItem.ItemDestinationDirectory = LicenseState.OutputFolder;
                             }
                             else
                             {
@@ -419,7 +419,7 @@ namespace BatchRenamePro
 
                     // The first chosen file's folder is remembered even when every file was a
                     // duplicate.
-                    LicenseState.PendingMessage = Path.GetDirectoryName(objFile.FileNames[0]);
+                    LicenseState.LatestFileDirectory = Path.GetDirectoryName(objFile.FileNames[0]);
                 }
             }
         }

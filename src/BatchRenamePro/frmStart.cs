@@ -77,13 +77,13 @@ namespace BatchRenamePro
         private void frmStart_Load(object sender, EventArgs e)
         {
             // Setting chkIsSaveLog.Checked and txtLogPath.Text below fires their change handlers,
-            // which set IsBlocked to true; the value is saved here and put back at the end so that
+            // which set IsProjectChanged to true; the value is saved here and put back at the end so that
             // loading the form does not change it.
-            bool isBlocked = Globals.LicenseState.IsBlocked;
+            bool isProjectChanged = Globals.LicenseState.IsProjectChanged;
 
-            this.chkIsSaveLog.Checked = Globals.LicenseState.IsUpdateAllowed;
-            this.txtLogPath.Text = Globals.LicenseState.LicenseType;
-            if (Globals.LicenseState.LicenseType.Length == 0)
+            this.chkIsSaveLog.Checked = Globals.LicenseState.CreateLog;
+            this.txtLogPath.Text = Globals.LicenseState.LogFile;
+            if (Globals.LicenseState.LogFile.Length == 0)
             {
                 this.txtLogPath.Text = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\BatchRenamePro.log";
             }
@@ -100,7 +100,7 @@ namespace BatchRenamePro
 
             this.gridView1.RefreshData();
 
-            Globals.LicenseState.IsBlocked = isBlocked;
+            Globals.LicenseState.IsProjectChanged = isProjectChanged;
         }
 
         /// <summary>
@@ -179,7 +179,7 @@ namespace BatchRenamePro
 
                     // A file whose recorded change moved it to another folder (compared without
                     // case) is deleted at NewPath rather than moved back. This matches MoveFile,
-                    // which copies instead of moving outside evaluation and undo, leaving the
+                    // which copies instead of moving outside in-place renames and undo, leaving the
                     // source at OldPath. The new-name text is only for display, because Delete
                     // items skip the naming checks in ValidateItems.
                     if (moveItem.ItemType == ItemTypes.File && moveItem.ItemDirectory.ToLower() != moveItem.ItemDestinationDirectory.ToLower())
@@ -212,8 +212,8 @@ namespace BatchRenamePro
         /// </summary>
         private void btnDo_Click(object sender, EventArgs e)
         {
-            // The RegisteredName folder check is skipped in evaluation mode and for undo runs.
-            if (false == Globals.LicenseState.IsEvaluation && false == isFromUndo && false == Directory.Exists(Globals.LicenseState.RegisteredName))
+            // The OutputFolder check is skipped when the original files are renamed and for undo runs.
+            if (false == Globals.LicenseState.ModifyOriginalFiles && false == isFromUndo && false == Directory.Exists(Globals.LicenseState.OutputFolder))
             {
                 System.Windows.Forms.MessageBox.Show("Source folder does not exist.", Globals.LicenseState.DefaultLabel, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                 return;
@@ -284,7 +284,7 @@ namespace BatchRenamePro
                                 if (false == isFromUndo)
                                 {
                                     // Save Execution Line
-                                    Globals.LicenseState.RemainingDays++;
+                                    Globals.LicenseState.RecordedItemCount++;
                                     SaveExecutionLine(ItemTypes.File, items[i].ItemPath, ItemDestinationPath + items[i].ItemNewName);
                                 }
                             }
@@ -329,7 +329,7 @@ namespace BatchRenamePro
                             if (false == isFromUndo)
                             {
                                 // Save Execution Line
-                                Globals.LicenseState.RemainingDays++;
+                                Globals.LicenseState.RecordedItemCount++;
                                 SaveExecutionLine(ItemTypes.Folder, items[i].ItemPath, ItemDestinationPath + items[i].ItemNewName);
                             }
                         }
@@ -526,7 +526,7 @@ namespace BatchRenamePro
                     }
 
                     // Readonly
-                    if (Globals.LicenseState.IsEvaluation)
+                    if (Globals.LicenseState.ModifyOriginalFiles)
                     {
                         if (items[i].ItemType == ItemTypes.File)
                         {
@@ -589,7 +589,7 @@ namespace BatchRenamePro
             string NewPath = strNewDirectory + strNewName;
             try
             {
-                if (Globals.LicenseState.IsEvaluation || true == isFromUndo)
+                if (Globals.LicenseState.ModifyOriginalFiles || true == isFromUndo)
                 {
                     File.Move(strOldPath, NewPath);
                 }
@@ -717,10 +717,10 @@ namespace BatchRenamePro
         private void chkIsSaveLog_CheckedChanged(object sender, EventArgs e)
         {
             this.txtLogPath.Enabled = this.chkIsSaveLog.Checked;
-            // The checkbox state is written back to IsUpdateAllowed so that frmStart_Load restores
+            // The checkbox state is written back to CreateLog so that frmStart_Load restores
             // it the next time.
-            Globals.LicenseState.IsUpdateAllowed = this.chkIsSaveLog.Checked;
-            Globals.LicenseState.IsBlocked = true;
+            Globals.LicenseState.CreateLog = this.chkIsSaveLog.Checked;
+            Globals.LicenseState.IsProjectChanged = true;
         }
 
         #region Execution
@@ -747,15 +747,15 @@ namespace BatchRenamePro
 
         private void txtLogPath_TextChanged(object sender, EventArgs e)
         {
-            Globals.LicenseState.LicenseType = this.txtLogPath.Text;
-            Globals.LicenseState.IsBlocked = true;
+            Globals.LicenseState.LogFile = this.txtLogPath.Text;
+            Globals.LicenseState.IsProjectChanged = true;
         }
 
         private void txtLogPath_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             DevExpress.XtraEditors.XtraSaveFileDialog openFileDialog = new DevExpress.XtraEditors.XtraSaveFileDialog();
             openFileDialog.Title = "Choose file logs";
-            openFileDialog.InitialDirectory = Globals.LicenseState.ProductName;
+            openFileDialog.InitialDirectory = Globals.LicenseState.LatestProjectDirectory;
             openFileDialog.DefaultExt = ".txt";
             openFileDialog.FileName = "BatchRenamePro_Log";
             if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
@@ -770,9 +770,9 @@ namespace BatchRenamePro
         private void txtLogPath_EditValueChanged(object sender, EventArgs e)
         {
             // txtLogPath is read-only, so in the UI the path changes only through the save dialog,
-            // or through frmStart_Load; each change is written to LicenseType.
-            Globals.LicenseState.LicenseType = this.txtLogPath.Text;
-            Globals.LicenseState.IsBlocked = true;
+            // or through frmStart_Load; each change is written to LogFile.
+            Globals.LicenseState.LogFile = this.txtLogPath.Text;
+            Globals.LicenseState.IsProjectChanged = true;
         }
 
         #endregion

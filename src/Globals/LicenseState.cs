@@ -23,17 +23,17 @@ namespace Globals
 
         public static System.Data.SQLite.SQLiteConnection SqliteConnection;
 
-        public static bool IsReady = true;
-        public static bool IsBlocked = false;
-        public static string PendingMessage = "";
-        public static string ProductCode = "";
-        public static string ProductName = "";
-        public static string ActivationUrl = "Dark";
-        public static string ActivationKey = "";
-        public static bool IsEvaluation = true;
-        public static string RegisteredName = "";
-        public static bool IsUpdateAllowed = true;
-        public static string LicenseType = "";
+        public static bool IsTempProject = true;
+        public static bool IsProjectChanged = false;
+        public static string LatestFileDirectory = "";
+        public static string LatestFolderDirectory = "";
+        public static string LatestProjectDirectory = "";
+        public static string WorkspaceName = "Dark";
+        public static string WorkspaceFile = "";
+        public static bool ModifyOriginalFiles = true;
+        public static string OutputFolder = "";
+        public static bool CreateLog = true;
+        public static string LogFile = "";
         public static bool IsLicensed = false;
         public static int UsageCount = 0;
         public static bool IsLicenseFileFound = false;
@@ -43,7 +43,7 @@ namespace Globals
         public static string LicenseCode = "";
         public static string LicenseEmail = "";
         public static string UserLicenseId = "";
-        public static int RemainingDays = 0;
+        public static int RecordedItemCount = 0;
 
         // License Key Match Validation
         public static List<LicenseData> LicenseRecords = new List<LicenseData>();
