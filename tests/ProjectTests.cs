@@ -58,7 +58,7 @@ namespace BatchRenamePro.Tests
             string.Join("|", step.GetType().GetProperties().Where(p => p.Name != "NewRecord").Select(p => p.Name + "=" + p.GetValue(step)));
 
         // frmMain's per-type lists, in the order AddStepsOfEveryType adds their steps.
-        private static readonly string[] StepLists = { "replaceTasks", "removeTasks", "actionTasks", "numberingTasks", "addPrefixTasks", "removePrefixTasks", "addSuffixTasks", "removeSuffixTasks", "extensionTasks" };
+        private static readonly string[] StepLists = { "replaceTasks", "removeTasks", "changeCaseTasks", "numberingTasks", "addPrefixTasks", "removePrefixTasks", "addSuffixTasks", "removeSuffixTasks", "extensionTasks" };
 
         private string[] AllSteps()
         {

@@ -40,7 +40,7 @@ namespace BatchRenamePro.Tests
             Assert.Equal(new[] { TaskTypes.Replace, TaskTypes.Remove, TaskTypes.ChangeCase, TaskTypes.AddNumericalOrder, TaskTypes.AddPrefix, TaskTypes.RemovePrefix, TaskTypes.AddSuffix, TaskTypes.RemoveSuffix, TaskTypes.ChangeExtension },
                 main.Steps.Select(s => s.TaskType).ToArray());
             Assert.Equal(Enumerable.Range(1, 9).ToArray(), main.Steps.Select(s => s.TaskOrder).ToArray());
-            foreach (var list in new[] { "replaceTasks", "removeTasks", "actionTasks", "numberingTasks", "addPrefixTasks", "removePrefixTasks", "addSuffixTasks", "removeSuffixTasks", "extensionTasks" })
+            foreach (var list in new[] { "replaceTasks", "removeTasks", "changeCaseTasks", "numberingTasks", "addPrefixTasks", "removePrefixTasks", "addSuffixTasks", "removeSuffixTasks", "extensionTasks" })
                 Assert.Single(main.Field<System.Collections.IList>(list));
             Assert.Equal(8, main.Field<DevExpress.XtraGrid.Views.Grid.GridView>("taskView").FocusedRowHandle);
             Assert.Same(main.Field<System.Collections.IList>("extensionTasks")[0], main.Field<DevExpress.XtraVerticalGrid.PropertyGridControl>("propertyGrid").SelectedObject);

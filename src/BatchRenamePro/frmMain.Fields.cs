@@ -118,7 +118,7 @@ namespace BatchRenamePro
         private readonly List<RemoveSuffixTasks.TaskRecord> removeSuffixTasks = new List<RemoveSuffixTasks.TaskRecord>();
         private readonly List<BatchRenameTasks2.RenameTask> replaceTasks = new List<BatchRenameTasks2.RenameTask>();
         private readonly List<RemoveTasks.TaskRecord> removeTasks = new List<RemoveTasks.TaskRecord>();
-        private readonly List<ChangeCaseTasks.RenameTask> actionTasks = new List<ChangeCaseTasks.RenameTask>();
+        private readonly List<ChangeCaseTasks.RenameTask> changeCaseTasks = new List<ChangeCaseTasks.RenameTask>();
         private readonly List<BatchRenameTasks.TaskRecord> extensionTasks = new List<BatchRenameTasks.TaskRecord>();
         private readonly List<AddNumericalOrderTasks.RenameTaskRecord> numberingTasks = new List<AddNumericalOrderTasks.RenameTaskRecord>();
 

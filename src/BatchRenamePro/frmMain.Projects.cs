@@ -388,7 +388,7 @@ namespace BatchRenamePro
             removeSuffixTasks.Clear();
             replaceTasks.Clear();
             removeTasks.Clear();
-            actionTasks.Clear();
+            changeCaseTasks.Clear();
             extensionTasks.Clear();
             numberingTasks.Clear();
 
@@ -512,7 +512,7 @@ namespace BatchRenamePro
                     var objChangeCase = new ChangeCaseTasks.RenameTask();
                     objChangeCase.LoadById(Task.TaskID);
                     objChangeCase.ReadNext();
-                    actionTasks.Add(objChangeCase);
+                    changeCaseTasks.Add(objChangeCase);
                     objChangeCase.CloseReader();
                     Task.TaskName = objChangeCase.TaskName;
                     Task.Description = objChangeCase.Description;

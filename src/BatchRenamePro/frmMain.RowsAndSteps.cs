@@ -228,12 +228,12 @@ namespace BatchRenamePro
 		private int GetMaxChangeCaseTaskId()
 		{
 			int result = 0;
-			int num = actionTasks.Count;
+			int num = changeCaseTasks.Count;
 			for (int i = 0; i < num; i++)
 			{
-				if (actionTasks[i].TaskID > result)
+				if (changeCaseTasks[i].TaskID > result)
 				{
-					result = actionTasks[i].TaskID;
+					result = changeCaseTasks[i].TaskID;
 				}
 			}
 			return result;
@@ -396,7 +396,7 @@ namespace BatchRenamePro
 			changeCase_TaskInfo.TargetType = TargetTypes.FileAndFolder;
 			changeCase_TaskInfo.ActionType = ChangeCase_ActionTypes.ChangeAllUppercase;
 			changeCase_TaskInfo.Description = "";
-			actionTasks.Add(changeCase_TaskInfo);
+			changeCaseTasks.Add(changeCase_TaskInfo);
 			Tasks.TaskRecord task = new Tasks.TaskRecord();
 			task.TaskID = changeCase_TaskInfo.TaskID;
 			task.TaskOrder = GetMaxTaskOrder() + 1;

@@ -153,20 +153,20 @@ namespace BatchRenamePro
 		{
 			//清除现有数据
 			ChangeCaseTasks.RenameTask clsDefaultTarget = new ChangeCaseTasks.RenameTask();
-			// Cleared first so the saved rows mirror actionTasks exactly, including when the list
+			// Cleared first so the saved rows mirror changeCaseTasks exactly, including when the list
 			// is empty.
 			clsDefaultTarget.RunRawCommand();
 			//保存新数据
-			for (int index = 0; index < actionTasks.Count; index++)
+			for (int index = 0; index < changeCaseTasks.Count; index++)
 			{
 				ChangeCaseTasks.RenameTask record = new ChangeCaseTasks.RenameTask()
 				{
 					NewRecord = true,
-					TaskID = actionTasks[index].TaskID,
-					TaskName = actionTasks[index].TaskName,
-					TargetType = actionTasks[index].TargetType,
-					ActionType = actionTasks[index].ActionType,
-					Description = actionTasks[index].Description,
+					TaskID = changeCaseTasks[index].TaskID,
+					TaskName = changeCaseTasks[index].TaskName,
+					TargetType = changeCaseTasks[index].TargetType,
+					ActionType = changeCaseTasks[index].ActionType,
+					Description = changeCaseTasks[index].Description,
 				};
 
 				record.Save();

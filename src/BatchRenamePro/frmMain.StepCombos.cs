@@ -25,93 +25,93 @@ namespace BatchRenamePro
 
         private int FocusedTaskId => orderedTasks[taskView.FocusedRowHandle].TaskID;
 
-        private void BasicItemTypeChanged(object sender, EventArgs e)
+        private void AddPrefixTargetChanged(object sender, EventArgs e)
         {
             var step = addPrefixTasks[FindPrefixTaskIndex(FocusedTaskId)];
             step.TargetType = (TargetTypes)ChosenIndex(sender);
             StepChanged(step.TargetType);
         }
 
-        private void SpinItemTypeChanged(object sender, EventArgs e)
+        private void RemovePrefixTargetChanged(object sender, EventArgs e)
         {
             var step = removePrefixTasks[FindRemovePrefixTaskIndex(FocusedTaskId)];
             step.TargetType = (TargetTypes)ChosenIndex(sender);
             StepChanged(step.TargetType);
         }
 
-        private void ExtraItemTypeChanged(object sender, EventArgs e)
+        private void ChangeCaseTargetChanged(object sender, EventArgs e)
         {
-            var step = actionTasks[FindCaseTaskIndex(FocusedTaskId)];
+            var step = changeCaseTasks[FindCaseTaskIndex(FocusedTaskId)];
             step.TargetType = (TargetTypes)ChosenIndex(sender);
             StepChanged(step.TargetType);
         }
 
-        private void ExtraModeChanged(object sender, EventArgs e)
+        private void ChangeCaseModeChanged(object sender, EventArgs e)
         {
-            actionTasks[FindCaseTaskIndex(FocusedTaskId)].ActionType = (ChangeCase_ActionTypes)ChosenIndex(sender);
+            changeCaseTasks[FindCaseTaskIndex(FocusedTaskId)].ActionType = (ChangeCase_ActionTypes)ChosenIndex(sender);
             StepChanged(null);
         }
 
-        private void AltItemTypeChanged(object sender, EventArgs e)
+        private void AddSuffixTargetChanged(object sender, EventArgs e)
         {
             var step = addSuffixTasks[FindSuffixTaskIndex(FocusedTaskId)];
             step.TargetType = (TargetTypes)ChosenIndex(sender);
             StepChanged(step.TargetType);
         }
 
-        private void SpinLayoutItemTypeChanged(object sender, EventArgs e)
+        private void RemoveSuffixTargetChanged(object sender, EventArgs e)
         {
             var step = removeSuffixTasks[FindRemoveSuffixTaskIndex(FocusedTaskId)];
             step.TargetType = (TargetTypes)ChosenIndex(sender);
             StepChanged(step.TargetType);
         }
 
-        private void LayoutOneTargetChanged(object sender, EventArgs e)
+        private void ReplaceTargetChanged(object sender, EventArgs e)
         {
             var step = replaceTasks[FindReplaceTaskIndex(FocusedTaskId)];
             step.TargetType = (TargetTypes)ChosenIndex(sender);
             StepChanged(step.TargetType);
         }
 
-        private void LayoutOneModeChanged(object sender, EventArgs e)
+        private void ReplaceModeChanged(object sender, EventArgs e)
         {
             replaceTasks[FindReplaceTaskIndex(FocusedTaskId)].ActionType = (Replace_ActionTypes)ChosenIndex(sender);
             StepChanged(null);
         }
 
-        private void LayoutOneOptionChanged(object sender, EventArgs e)
+        private void ReplaceCaseSensitiveChanged(object sender, EventArgs e)
         {
             replaceTasks[FindReplaceTaskIndex(FocusedTaskId)].CaseSensitive = ChosenIndex(sender) == 0;
             StepChanged(null);
         }
 
-        private void LayoutTwoTargetChanged(object sender, EventArgs e)
+        private void RemoveTargetChanged(object sender, EventArgs e)
         {
             var step = removeTasks[FindRemoveTaskIndex(FocusedTaskId)];
             step.TargetType = (TargetTypes)ChosenIndex(sender);
             StepChanged(step.TargetType);
         }
 
-        private void LayoutTwoModeChanged(object sender, EventArgs e)
+        private void RemoveModeChanged(object sender, EventArgs e)
         {
             removeTasks[FindRemoveTaskIndex(FocusedTaskId)].ActionType = (Remove_ActionTypes)ChosenIndex(sender);
             StepChanged(null);
         }
 
-        private void LayoutTwoOptionChanged(object sender, EventArgs e)
+        private void RemoveCaseSensitiveChanged(object sender, EventArgs e)
         {
             removeTasks[FindRemoveTaskIndex(FocusedTaskId)].CaseSensitive = ChosenIndex(sender) == 0;
             StepChanged(null);
         }
 
-        private void LayoutFourTargetChanged(object sender, EventArgs e)
+        private void AddNumericalOrderTargetChanged(object sender, EventArgs e)
         {
             var step = numberingTasks[FindNumberingTaskIndex(FocusedTaskId)];
             step.TargetType = (TargetTypes)ChosenIndex(sender);
             StepChanged(step.TargetType);
         }
 
-        private void LayoutFourModeChanged(object sender, EventArgs e)
+        private void AddNumericalOrderModeChanged(object sender, EventArgs e)
         {
             numberingTasks[FindNumberingTaskIndex(FocusedTaskId)].ActionType = (AddNumericalOrder_ActionTypes)ChosenIndex(sender);
             StepChanged(null);

@@ -53,47 +53,47 @@ namespace BatchRenamePro
                     // Each task type gets its own row layout in the property grid, so the layout
                     // call must come after SelectedObject is set for the rows to apply to the new
                     // object.
-                    ConfigureBasicRows();
+                    ConfigureAddPrefixRows();
                     break;
                 case TaskTypes.RemovePrefix:
                     index = FindRemovePrefixTaskIndex(taskId);
                     propertyGrid.SelectedObject = removePrefixTasks[index];
-                    ConfigureRowsWithSpinEdit();
+                    ConfigureRemovePrefixRows();
                     break;
                 case TaskTypes.ChangeCase:
                     index = FindCaseTaskIndex(taskId);
-                    propertyGrid.SelectedObject = actionTasks[index];
-                    ConfigureRowsWithExtraCombo();
+                    propertyGrid.SelectedObject = changeCaseTasks[index];
+                    ConfigureChangeCaseRows();
                     break;
                 case TaskTypes.AddSuffix:
                     index = FindSuffixTaskIndex(taskId);
                     propertyGrid.SelectedObject = addSuffixTasks[index];
-                    ConfigureRowsWithAltTextEdit();
+                    ConfigureAddSuffixRows();
                     break;
                 case TaskTypes.RemoveSuffix:
                     index = FindRemoveSuffixTaskIndex(taskId);
                     propertyGrid.SelectedObject = removeSuffixTasks[index];
-                    ConfigureSpinRowLayout();
+                    ConfigureRemoveSuffixRows();
                     break;
                 case TaskTypes.Replace:
                     index = FindReplaceTaskIndex(taskId);
                     propertyGrid.SelectedObject = replaceTasks[index];
-                    ConfigureLayoutOne();
+                    ConfigureReplaceRows();
                     break;
                 case TaskTypes.Remove:
                     index = FindRemoveTaskIndex(taskId);
                     propertyGrid.SelectedObject = removeTasks[index];
-                    ConfigureLayoutTwo();
+                    ConfigureRemoveRows();
                     break;
                 case TaskTypes.ChangeExtension:
                     index = FindExtensionTaskIndex(taskId);
                     propertyGrid.SelectedObject = extensionTasks[index];
-                    ConfigureLayoutThree();
+                    ConfigureChangeExtensionRows();
                     break;
                 case TaskTypes.AddNumericalOrder:
                     index = FindNumberingTaskIndex(taskId);
                     propertyGrid.SelectedObject = numberingTasks[index];
-                    ConfigureLayoutFour();
+                    ConfigureAddNumericalOrderRows();
                     break;
                 // A task type with no case here leaves the previous object in the property grid.
                 default:
@@ -135,9 +135,9 @@ namespace BatchRenamePro
         private int FindCaseTaskIndex(int taskId)
         {
             int result = -1;
-            for (int i = 0; i < actionTasks.Count; i++)
+            for (int i = 0; i < changeCaseTasks.Count; i++)
             {
-                if (actionTasks[i].TaskID == taskId)
+                if (changeCaseTasks[i].TaskID == taskId)
                 {
                     result = i;
                     break;
@@ -291,8 +291,8 @@ namespace BatchRenamePro
                 int index = FindCaseTaskIndex(orderedTasks[rowHandle].TaskID);
                 if (fieldName == nameof(Tasks.TaskRecord.Description))
                 {
-                    actionTasks[index].Description = e.Value.ToString();
-                    orderedTasks[rowHandle].Description = actionTasks[index].Description;
+                    changeCaseTasks[index].Description = e.Value.ToString();
+                    orderedTasks[rowHandle].Description = changeCaseTasks[index].Description;
                 }
                 // ChangeCase handles only its Description here, so no other field of that task
                 // refreshes the preview from this handler.

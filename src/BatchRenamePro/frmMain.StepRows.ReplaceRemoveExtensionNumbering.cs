@@ -11,12 +11,12 @@ namespace BatchRenamePro
 	public partial class frmMain : RibbonForm
 	{
 		/// <summary>
-		/// Sets up the property grid rows for the first renaming mode. Each row is looked up by a
-		/// field name from the string table. If a name matches no row, the lookup gives null and
+		/// Sets up the property grid rows for a Replace step. Each row is looked up by a
+		/// property name of the step. If a name matches no row, the lookup gives null and
 		/// the property access that follows throws.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ConfigureLayoutOne()
+		private void ConfigureReplaceRows()
 		{
 			// These hidden rows still exist in the grid and keep their values; they are only not
 			// shown.
@@ -42,7 +42,7 @@ namespace BatchRenamePro
 			repositoryItemComboBox.TextEditStyle = TextEditStyles.DisableTextEditor;
 			// The handler is attached to this new repository item only, so it fires for this row's
 			// editor and not for other combo rows.
-			repositoryItemComboBox.SelectedIndexChanged += new EventHandler(this.LayoutOneTargetChanged);
+			repositoryItemComboBox.SelectedIndexChanged += new EventHandler(this.ReplaceTargetChanged);
 			baseRow.Properties.RowEdit = repositoryItemComboBox;
 			this.propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks2.RenameTask.OldString)).Properties.Caption = QueryStrings.StringTable.GetString(25798);
 			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
@@ -61,7 +61,7 @@ namespace BatchRenamePro
 			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString11);
 			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString12);
 			repositoryItemComboBox2.TextEditStyle = TextEditStyles.DisableTextEditor;
-			repositoryItemComboBox2.SelectedIndexChanged += new EventHandler(this.LayoutOneModeChanged);
+			repositoryItemComboBox2.SelectedIndexChanged += new EventHandler(this.ReplaceModeChanged);
 			baseRow2.Properties.RowEdit = repositoryItemComboBox2;
 			BaseRow baseRow3 = this.propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks2.RenameTask.CaseSensitive));
 			baseRow3.Properties.Caption = QueryStrings.StringTable.GetString(25846);
@@ -70,7 +70,7 @@ namespace BatchRenamePro
 			repositoryItemComboBox3.Items.Add(UiStrings.ResourceString01);
 			repositoryItemComboBox3.Items.Add(UiStrings.ResourceString02);
 			repositoryItemComboBox3.TextEditStyle = TextEditStyles.DisableTextEditor;
-			repositoryItemComboBox3.SelectedIndexChanged += new EventHandler(this.LayoutOneOptionChanged);
+			repositoryItemComboBox3.SelectedIndexChanged += new EventHandler(this.ReplaceCaseSensitiveChanged);
 			baseRow3.Properties.RowEdit = repositoryItemComboBox3;
 			RepositoryItemTextEdit repositoryItemTextEdit3 = new RepositoryItemTextEdit();
 			// This row allows up to 255 characters, longer than the 64 of the other text rows.
@@ -79,11 +79,11 @@ namespace BatchRenamePro
 		}
 
 		/// <summary>
-		/// Sets up the second mode. It matches the first mode except for the text row and the items
+		/// Sets up a Remove step. It matches the Replace step except for the text row and the items
 		/// and handlers of the mode combo.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ConfigureLayoutTwo()
+		private void ConfigureRemoveRows()
 		{
 			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.NewRecord)).Visible = false;
 			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskID)).Visible = false;
@@ -98,7 +98,7 @@ namespace BatchRenamePro
 			repositoryItemComboBox.Items.Add(UiStrings.ResourceString04);
 			repositoryItemComboBox.Items.Add(UiStrings.ResourceString05);
 			repositoryItemComboBox.TextEditStyle = TextEditStyles.DisableTextEditor;
-			repositoryItemComboBox.SelectedIndexChanged += new EventHandler(this.LayoutTwoTargetChanged);
+			repositoryItemComboBox.SelectedIndexChanged += new EventHandler(this.RemoveTargetChanged);
 			baseRow.Properties.RowEdit = repositoryItemComboBox;
 			// The same string-table entry is used for both the field name and the caption, so the
 			// row shows its field name as its label.
@@ -114,9 +114,9 @@ namespace BatchRenamePro
 			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString14);
 			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString15);
 			repositoryItemComboBox2.TextEditStyle = TextEditStyles.DisableTextEditor;
-			// Each mode wires its own handlers, so a change in this mode never reaches the first
-			// mode's handlers.
-			repositoryItemComboBox2.SelectedIndexChanged += new EventHandler(this.LayoutTwoModeChanged);
+			// Each step type wires its own handlers, so a change here never reaches the Replace
+			// step's handlers.
+			repositoryItemComboBox2.SelectedIndexChanged += new EventHandler(this.RemoveModeChanged);
 			baseRow2.Properties.RowEdit = repositoryItemComboBox2;
 			BaseRow baseRow3 = this.propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks2.RenameTask.CaseSensitive));
 			baseRow3.Properties.Caption = QueryStrings.StringTable.GetString(25846);
@@ -124,7 +124,7 @@ namespace BatchRenamePro
 			repositoryItemComboBox3.Items.Add(UiStrings.ResourceString01);
 			repositoryItemComboBox3.Items.Add(UiStrings.ResourceString02);
 			repositoryItemComboBox3.TextEditStyle = TextEditStyles.DisableTextEditor;
-			repositoryItemComboBox3.SelectedIndexChanged += new EventHandler(this.LayoutTwoOptionChanged);
+			repositoryItemComboBox3.SelectedIndexChanged += new EventHandler(this.RemoveCaseSensitiveChanged);
 			baseRow3.Properties.RowEdit = repositoryItemComboBox3;
 			RepositoryItemTextEdit repositoryItemTextEdit2 = new RepositoryItemTextEdit();
 			repositoryItemTextEdit2.MaxLength = 255;
@@ -132,11 +132,11 @@ namespace BatchRenamePro
 		}
 
 		/// <summary>
-		/// Sets up the third mode. It has no drop-downs; the row that is a combo in the other modes
+		/// Sets up a Change extension step. It has no drop-downs; the row that is a combo in the others
 		/// is made read-only and pinned here.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ConfigureLayoutThree()
+		private void ConfigureChangeExtensionRows()
 		{
 			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.NewRecord)).Visible = false;
 			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskID)).Visible = false;
@@ -146,7 +146,7 @@ namespace BatchRenamePro
 			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetType)).Visible = false;
 			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetTypeString)).Properties.Caption = QueryStrings.StringTable.GetString(25650);
 			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetTypeString)).Properties.AllowEdit = false;
-			// Two rows are now pinned to the top in this mode: this one and the header row above.
+			// Two rows are now pinned to the top for this step type: this one and the header row above.
 			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TargetTypeString)).Fixed = FixedStyle.Top;
 			this.propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks.TaskRecord.OldExtension)).Properties.Caption = QueryStrings.StringTable.GetString(25878);
 			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
@@ -163,11 +163,11 @@ namespace BatchRenamePro
 		}
 
 		/// <summary>
-		/// Sets up the fourth mode. It adds two number spinners with their own ranges besides the
+		/// Sets up a numbering step. It adds two number spinners with their own ranges besides the
 		/// shared header and combos.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ConfigureLayoutFour()
+		private void ConfigureAddNumericalOrderRows()
 		{
 			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.NewRecord)).Visible = false;
 			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskID)).Visible = false;
@@ -182,7 +182,7 @@ namespace BatchRenamePro
 			repositoryItemComboBox.Items.Add(UiStrings.ResourceString04);
 			repositoryItemComboBox.Items.Add(UiStrings.ResourceString05);
 			repositoryItemComboBox.TextEditStyle = TextEditStyles.DisableTextEditor;
-			repositoryItemComboBox.SelectedIndexChanged += new EventHandler(this.LayoutFourTargetChanged);
+			repositoryItemComboBox.SelectedIndexChanged += new EventHandler(this.AddNumericalOrderTargetChanged);
 			baseRow.Properties.RowEdit = repositoryItemComboBox;
 			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
 			repositoryItemTextEdit.MaxLength = 64;
@@ -220,8 +220,8 @@ namespace BatchRenamePro
 			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString17);
 			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString18);
 			repositoryItemComboBox2.TextEditStyle = TextEditStyles.DisableTextEditor;
-			// The mode combo's item set differs per mode, but it always holds exactly three items.
-			repositoryItemComboBox2.SelectedIndexChanged += new EventHandler(this.LayoutFourModeChanged);
+			// The mode combo's item set differs per step type, but it always holds exactly three items.
+			repositoryItemComboBox2.SelectedIndexChanged += new EventHandler(this.AddNumericalOrderModeChanged);
 			baseRow2.Properties.RowEdit = repositoryItemComboBox2;
 			RepositoryItemTextEdit repositoryItemTextEdit2 = new RepositoryItemTextEdit();
 			repositoryItemTextEdit2.MaxLength = 255;

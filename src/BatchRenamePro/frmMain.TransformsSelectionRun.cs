@@ -17,12 +17,12 @@ namespace BatchRenamePro
     {
         /// <summary>
         /// Prepends the prefix task's text to the whole new name of each selected item the task
-        /// targets, with e resolved through FindPrefixTaskIndex. Returns -1 and changes nothing
+        /// targets, with taskId resolved through FindPrefixTaskIndex. Returns -1 and changes nothing
         /// when the prefix is empty; otherwise returns 0.
         /// </summary>
-        private int ApplyPrefix(int e)
+        private int ApplyPrefix(int taskId)
         {
-            int num1 = this.FindPrefixTaskIndex(e);
+            int num1 = this.FindPrefixTaskIndex(taskId);
             string prefix = this.addPrefixTasks[num1].Prefix;
             TargetTypes targetType = this.addPrefixTasks[num1].TargetType;
             if (prefix.Length == 0)
@@ -53,9 +53,9 @@ namespace BatchRenamePro
         /// becomes "report_v2.txt"; a folder gets it at the very end. Returns -1 for an empty
         /// suffix, otherwise 0.
         /// </summary>
-        private int ApplySuffix(int e)
+        private int ApplySuffix(int taskId)
         {
-            int num1 = this.FindSuffixTaskIndex(e);
+            int num1 = this.FindSuffixTaskIndex(taskId);
             string suffix = this.addSuffixTasks[num1].Suffix;
             TargetTypes targetType = this.addSuffixTasks[num1].TargetType;
             if (suffix.Length == 0)
@@ -87,9 +87,9 @@ namespace BatchRenamePro
         /// Cuts a fixed number of characters from the start of the name, never touching a file's
         /// extension. Returns -1 when the count is zero, otherwise 0.
         /// </summary>
-        private int RemovePrefixLength(int e)
+        private int RemovePrefixLength(int taskId)
         {
-            int num1 = this.FindRemovePrefixTaskIndex(e);
+            int num1 = this.FindRemovePrefixTaskIndex(taskId);
             int prefixLength = this.removePrefixTasks[num1].PrefixLength;
             TargetTypes targetType = this.removePrefixTasks[num1].TargetType;
             if (prefixLength == 0)
@@ -127,9 +127,9 @@ namespace BatchRenamePro
         /// Cuts a fixed number of characters from the end of the name, before a file's extension.
         /// Returns -1 when the count is zero, otherwise 0.
         /// </summary>
-        private int RemoveSuffixLength(int e)
+        private int RemoveSuffixLength(int taskId)
         {
-            int num1 = this.FindRemoveSuffixTaskIndex(e);
+            int num1 = this.FindRemoveSuffixTaskIndex(taskId);
             int suffixLength = this.removeSuffixTasks[num1].SuffixLength;
             TargetTypes targetType = this.removeSuffixTasks[num1].TargetType;
             if (suffixLength == 0)
@@ -168,9 +168,9 @@ namespace BatchRenamePro
         /// match, the first match or the last match. Returns -1 when either the old or the new
         /// string is empty, so this step never deletes text; RemoveText does that.
         /// </summary>
-        private int ReplaceText(int e)
+        private int ReplaceText(int taskId)
         {
-            int num1 = this.FindReplaceTaskIndex(e);
+            int num1 = this.FindReplaceTaskIndex(taskId);
             string oldString = this.replaceTasks[num1].OldString;
             string newString = this.replaceTasks[num1].NewString;
             bool caseSensitive = this.replaceTasks[num1].CaseSensitive;
@@ -268,9 +268,9 @@ namespace BatchRenamePro
         /// Deletes text from the name, leaving a file's extension alone. It removes every match,
         /// the first match or the last match. Returns -1 for empty text, otherwise 0.
         /// </summary>
-        private int RemoveText(int e)
+        private int RemoveText(int taskId)
         {
-            int num1 = this.FindRemoveTaskIndex(e);
+            int num1 = this.FindRemoveTaskIndex(taskId);
             string substring = this.removeTasks[num1].Substring;
             bool caseSensitive = this.removeTasks[num1].CaseSensitive;
             Remove_ActionTypes actionType = this.removeTasks[num1].ActionType;
@@ -342,11 +342,11 @@ namespace BatchRenamePro
         /// Changes the letter case of the name but not of a file's extension, so lowering
         /// "Photo.JPG" gives "photo.JPG". Always returns 0.
         /// </summary>
-        private int ChangeLetterCase(int e)
+        private int ChangeLetterCase(int taskId)
         {
-            int num1 = this.FindCaseTaskIndex(e);
-            ChangeCase_ActionTypes actionType = this.actionTasks[num1].ActionType;
-            TargetTypes targetType = this.actionTasks[num1].TargetType;
+            int num1 = this.FindCaseTaskIndex(taskId);
+            ChangeCase_ActionTypes actionType = this.changeCaseTasks[num1].ActionType;
+            TargetTypes targetType = this.changeCaseTasks[num1].TargetType;
             int selectedRowsCount = this.fileView.SelectedRowsCount;
             int[] selectedRows    = this.fileView.GetSelectedRows();
             checked
@@ -397,9 +397,9 @@ namespace BatchRenamePro
         /// case. No target filter applies, so any selected item with a matching extension changes.
         /// Returns -1 if either extension is empty.
         /// </summary>
-        private int ChangeExtension(int e)
+        private int ChangeExtension(int taskId)
         {
-            int num1 = this.FindExtensionTaskIndex(e);
+            int num1 = this.FindExtensionTaskIndex(taskId);
             string oldExtension = this.extensionTasks[num1].OldExtension;
             string newExtension = this.extensionTasks[num1].NewExtension;
             if (oldExtension.Length == 0 || newExtension.Length == 0)
@@ -436,9 +436,9 @@ namespace BatchRenamePro
         /// Writes a counter built from Pattern into each targeted item, in one of three ways:
         /// replacing the name (files keep their extension), in front of it, or after the stem.
         /// </summary>
-        private int ApplyNumericalOrder(int e)
+        private int ApplyNumericalOrder(int taskId)
         {
-            int num1 = this.FindNumberingTaskIndex(e);
+            int num1 = this.FindNumberingTaskIndex(taskId);
             string pattern = this.numberingTasks[num1].Pattern;
             int fromNumber = this.numberingTasks[num1].FromNumber;
             int wildcardLength = this.numberingTasks[num1].WildcardLength;
@@ -499,30 +499,27 @@ namespace BatchRenamePro
         }
 
         /// <summary>
-        /// Colors the new-name cell red for items whose IsFlagged returns true. Other columns and
+        /// Colors the new-name cell red for items whose IsChecked returns true. Other columns and
         /// unflagged rows keep the default style.
         /// </summary>
-        private void HighlightFlaggedCell(object e, RowCellStyleEventArgs o)
+        private void HighlightFlaggedCell(object sender, RowCellStyleEventArgs e)
         {
-            RowCellStyleEventArgs cellStyleEventArgs = o;
-            string fieldName = cellStyleEventArgs.Column.FieldName;
-            string str1 = "ItemNewName";
-            if (fieldName != str1)
+            if (e.Column.FieldName != nameof(BatchRename.Items.RenameItem.ItemNewName))
             {
                 return;
             }
             checked
             {
-                int dataSourceIndex = this.fileView.ViewRowHandleToDataSourceIndex(cellStyleEventArgs.RowHandle);
+                int dataSourceIndex = this.fileView.ViewRowHandleToDataSourceIndex(e.RowHandle);
                 if (!this.renameItems[dataSourceIndex].IsChecked())
                 {
                     return;
                 }
-                cellStyleEventArgs.Appearance.ForeColor = Color.Red;
+                e.Appearance.ForeColor = Color.Red;
             }
         }
 
-        private void fileView_SelectionChanged(object e, DevExpress.Data.SelectionChangedEventArgs o)
+        private void fileView_SelectionChanged(object sender, DevExpress.Data.SelectionChangedEventArgs e)
         {
             // While suppressSelectionEvents is set, selection changes leave the rename button, the
             // status caption and the preview untouched.
@@ -562,16 +559,15 @@ namespace BatchRenamePro
             }
         }
 
-        private void ShowGridContextMenu(object e, MouseEventArgs o)
+        private void ShowGridContextMenu(object sender, MouseEventArgs e)
         {
-            MouseEventArgs mouseEventArgs = o;
             // The menu opens only for a right click on the row indicator area, not on cells.
-            if (mouseEventArgs.Button == MouseButtons.Right && this.fileView.CalcHitInfo(mouseEventArgs.Location).HitTest == GridHitTest.RowIndicator)
+            if (e.Button == MouseButtons.Right && this.fileView.CalcHitInfo(e.Location).HitTest == GridHitTest.RowIndicator)
             {
                 // Focus moves to the file grid first, because the selection commands act on
                 // whichever grid is focused.
                 this.fileGrid.Focus();
-                this.gridPopupMenu.ShowPopup(this.fileGrid.PointToScreen(mouseEventArgs.Location));
+                this.gridPopupMenu.ShowPopup(this.fileGrid.PointToScreen(e.Location));
             }
         }
 
@@ -579,7 +575,7 @@ namespace BatchRenamePro
         /// Acts on the focused grid. In the file grid it selects every row; in the task grid it
         /// enables every task and rebuilds the preview.
         /// </summary>
-        private void SelectAllItems(object e, ItemClickEventArgs o)
+        private void SelectAllItems(object sender, ItemClickEventArgs e)
         {
 
             if (this.fileGrid.Focused)
@@ -601,7 +597,7 @@ namespace BatchRenamePro
         /// Counterpart of SelectAllItems: depending on focus, it clears the file selection or
         /// disables every task.
         /// </summary>
-        private void ClearAllSelection(object e, ItemClickEventArgs o)
+        private void ClearAllSelection(object sender, ItemClickEventArgs e)
         {
             if (this.fileGrid.Focused)
                 this.fileView.ClearSelection();
@@ -622,7 +618,7 @@ namespace BatchRenamePro
         /// In the file grid, inverts every row handle from 0 to RowCount - 1. In the task grid,
         /// flips each task's IsEnabled.
         /// </summary>
-        private void InvertSelection(object e, ItemClickEventArgs o)
+        private void InvertSelection(object sender, ItemClickEventArgs e)
         {
             if (this.fileGrid.Focused)
             {
@@ -656,7 +652,7 @@ namespace BatchRenamePro
         /// first failure shows a message and stops. Only when every check passes is frmStart opened
         /// modally, with this form as owner.
         /// </summary>
-        private void ValidateAndStartRename(object e, ItemClickEventArgs o)
+        private void ValidateAndStartRename(object sender, ItemClickEventArgs e)
         {
             // Closing the open editors saves values still being typed, so the checks and the run
             // see them.

@@ -15,7 +15,7 @@ namespace BatchRenamePro
     {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void HandleFormLoad(object e, EventArgs o)
+        private void HandleFormLoad(object sender, EventArgs e)
         {
             // 初始化
             taskGrid.DataSource = orderedTasks;
@@ -207,7 +207,7 @@ namespace BatchRenamePro
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ShowTrialTip(object e, EventArgs o)
+        private void ShowTrialTip(object sender, EventArgs e)
         {
             // The timer is stopped before the modal dialog opens, because ShowDialog keeps
             // handling messages and another tick would open a second tip.
@@ -218,26 +218,26 @@ namespace BatchRenamePro
 
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SetRibbonGroupsEnabled(bool e)
+        private void SetRibbonGroupsEnabled(bool enabled)
         {
-            fileGroup.Enabled = e;
-            folderGroup.Enabled = e;
-            projectGroup.Enabled = e;
-            toolsGroup.Enabled = e;
+            fileGroup.Enabled = enabled;
+            folderGroup.Enabled = enabled;
+            projectGroup.Enabled = enabled;
+            toolsGroup.Enabled = enabled;
 
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void HideGridMenuItems(object e, DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventArgs o)
+        private void HideGridMenuItems(object sender, DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventArgs e)
         {
-            if (o.Menu == null)
+            if (e.Menu == null)
             {
                 return;
             }
-            for (int i = 0, loopTo = o.Menu.Items.Count - 1; i <= loopTo; i++)
+            for (int i = 0, loopTo = e.Menu.Items.Count - 1; i <= loopTo; i++)
             {
-                var itemId = (DevExpress.XtraGrid.Localization.GridStringId)o.Menu.Items[i].Tag;
+                var itemId = (DevExpress.XtraGrid.Localization.GridStringId)e.Menu.Items[i].Tag;
                 switch (itemId)
                 {
                     case DevExpress.XtraGrid.Localization.GridStringId.MenuColumnGroup:
@@ -246,9 +246,9 @@ namespace BatchRenamePro
                         {
                             // Only the three grouping and filter commands are hidden. Every other
                             // built-in column menu item stays.
-                            if (o.Menu.Items[i] is object)
+                            if (e.Menu.Items[i] is object)
                             {
-                                o.Menu.Hide(itemId);
+                                e.Menu.Hide(itemId);
                             }
 
                             break;
@@ -256,7 +256,7 @@ namespace BatchRenamePro
                     case DevExpress.XtraGrid.Localization.GridStringId.MenuColumnColumnCustomization:
                         {
                             // The column chooser item reuses the icon of iconButton.
-                            o.Menu.Items[i].ImageOptions.Image = iconButton.ImageOptions.Image;
+                            e.Menu.Items[i].ImageOptions.Image = iconButton.ImageOptions.Image;
                             break;
                         }
                 }
@@ -266,24 +266,24 @@ namespace BatchRenamePro
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void HandleCustomColumnSort(object e, DevExpress.XtraGrid.Views.Base.CustomColumnSortEventArgs o)
+        private void HandleCustomColumnSort(object sender, DevExpress.XtraGrid.Views.Base.CustomColumnSortEventArgs e)
         {
-            var objGridView = e as DevExpress.XtraGrid.Views.Grid.GridView;
+            var objGridView = sender as DevExpress.XtraGrid.Views.Grid.GridView;
             if (objGridView == null)
             {
                 return;
             }
             // Rows sorted by this column are ordered by the values of another field.
-            if (o.Column.FieldName == nameof(BatchRename.Items.RenameItem.FileSizeString))
+            if (e.Column.FieldName == nameof(BatchRename.Items.RenameItem.FileSizeString))
             {
                 try
                 {
-                    object v1 = objGridView.GetListSourceRowCellValue(o.ListSourceRowIndex1, nameof(BatchRename.Items.RenameItem.FileSize));
-                    object v2 = objGridView.GetListSourceRowCellValue(o.ListSourceRowIndex2, nameof(BatchRename.Items.RenameItem.FileSize));
+                    object v1 = objGridView.GetListSourceRowCellValue(e.ListSourceRowIndex1, nameof(BatchRename.Items.RenameItem.FileSize));
+                    object v2 = objGridView.GetListSourceRowCellValue(e.ListSourceRowIndex2, nameof(BatchRename.Items.RenameItem.FileSize));
                     // If reading either value throws, Handled stays false and the grid sorts the
                     // column normally.
-                    o.Handled = true;
-                    o.Result = System.Collections.Comparer.Default.Compare(v1, v2);
+                    e.Handled = true;
+                    e.Result = System.Collections.Comparer.Default.Compare(v1, v2);
                 }
                 catch (Exception)
                 {
@@ -292,27 +292,27 @@ namespace BatchRenamePro
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void HandleEndSorting(object e, EventArgs o)
+        private void HandleEndSorting(object sender, EventArgs e)
         {
             RefreshRenamePreview();
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void BlockPopupMenu(object e, DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventArgs o)
+        private void BlockPopupMenu(object sender, DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventArgs e)
         {
             // The task grid never shows a context menu.
-            o.Allow = false;
+            e.Allow = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ExitApplication(object e, DevExpress.XtraBars.ItemClickEventArgs o)
+        private void ExitApplication(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             this.Close();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool IsItemPathAdded(string e)
+        private bool IsItemPathAdded(string path)
         {
             bool bolFound = false;
             int intOut = renameItems.Count;
@@ -320,7 +320,7 @@ namespace BatchRenamePro
             {
                 // Paths are compared case-insensitively, so the same file in different letter case
                 // is added once. The scan is linear, so adding n items costs about n² comparisons.
-                if (renameItems[i].ItemPath.ToLower() == e.ToLower())
+                if (renameItems[i].ItemPath.ToLower() == path.ToLower())
                 {
                     bolFound = true;
                     break;
@@ -331,7 +331,7 @@ namespace BatchRenamePro
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void AddFiles(object e, DevExpress.XtraBars.ItemClickEventArgs o)
+        private void AddFiles(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             using (var objFile = new OpenFileDialog())
             {
@@ -425,7 +425,7 @@ namespace BatchRenamePro
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void AddFolderItems(object e, DevExpress.XtraBars.ItemClickEventArgs o)
+        private void AddFolderItems(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // The dialog is modal, so the status captions are updated only after it closes.
             using (var addFolders = new frmAddFolders()) addFolders.ShowDialog(this);
@@ -550,7 +550,7 @@ namespace BatchRenamePro
     
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void RemoveSelectedItems(object e, DevExpress.XtraBars.ItemClickEventArgs o)
+        private void RemoveSelectedItems(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // Nothing is asked when no row is selected.
             if (fileView.SelectedRowsCount == 0)
@@ -570,7 +570,7 @@ namespace BatchRenamePro
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ClearAllItems(object e, DevExpress.XtraBars.ItemClickEventArgs o)
+        private void ClearAllItems(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // An empty list is left alone without a prompt.
             if (renameItems.Count == 0)

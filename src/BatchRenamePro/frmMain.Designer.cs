@@ -9,7 +9,7 @@ namespace BatchRenamePro
 {
 	public partial class frmMain : RibbonForm
 	{
-		private void ConfigureBasicRows()
+		private void ConfigureAddPrefixRows()
 		{
 			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.NewRecord)).Visible = false;
 			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskID)).Visible = false;
@@ -24,7 +24,7 @@ namespace BatchRenamePro
 			repositoryItemComboBox.Items.Add(UiStrings.ResourceString04);
 			repositoryItemComboBox.Items.Add(UiStrings.ResourceString05);
 			repositoryItemComboBox.TextEditStyle = TextEditStyles.DisableTextEditor;
-			repositoryItemComboBox.SelectedIndexChanged += BasicItemTypeChanged;
+			repositoryItemComboBox.SelectedIndexChanged += AddPrefixTargetChanged;
 			baseRow.Properties.RowEdit = repositoryItemComboBox;
 			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
 			repositoryItemTextEdit.MaxLength = 64;
@@ -34,7 +34,7 @@ namespace BatchRenamePro
 			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.Description)).Properties.RowEdit = repositoryItemTextEdit2;
 		}
 
-		private void ConfigureRowsWithSpinEdit()
+		private void ConfigureRemovePrefixRows()
 		{
 			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.NewRecord)).Visible = false;
 			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskID)).Visible = false;
@@ -49,7 +49,7 @@ namespace BatchRenamePro
 			repositoryItemComboBox.Items.Add(UiStrings.ResourceString04);
 			repositoryItemComboBox.Items.Add(UiStrings.ResourceString05);
 			repositoryItemComboBox.TextEditStyle = TextEditStyles.DisableTextEditor;
-			repositoryItemComboBox.SelectedIndexChanged += SpinItemTypeChanged;
+			repositoryItemComboBox.SelectedIndexChanged += RemovePrefixTargetChanged;
 			baseRow.Properties.RowEdit = repositoryItemComboBox;
 			propertyGrid.GetRowByFieldName(nameof(RemovePrefixTasks.RenameTask.PrefixLength)).Properties.Caption = QueryStrings.StringTable.Get(25676);
 			RepositoryItemSpinEdit repositoryItemSpinEdit = new RepositoryItemSpinEdit();
@@ -64,7 +64,7 @@ namespace BatchRenamePro
 			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.Description)).Properties.RowEdit = repositoryItemTextEdit;
 		}
 
-		private void ConfigureRowsWithExtraCombo()
+		private void ConfigureChangeCaseRows()
 		{
 			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.NewRecord)).Visible = false;
 			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskID)).Visible = false;
@@ -79,7 +79,7 @@ namespace BatchRenamePro
 			repositoryItemComboBox.Items.Add(UiStrings.ResourceString04);
 			repositoryItemComboBox.Items.Add(UiStrings.ResourceString05);
 			repositoryItemComboBox.TextEditStyle = TextEditStyles.DisableTextEditor;
-			repositoryItemComboBox.SelectedIndexChanged += ExtraItemTypeChanged;
+			repositoryItemComboBox.SelectedIndexChanged += ChangeCaseTargetChanged;
 			baseRow.Properties.RowEdit = repositoryItemComboBox;
 			propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks2.RenameTask.ActionType)).Visible = false;
 			BaseRow baseRow2 = propertyGrid.GetRowByFieldName(nameof(BatchRenameTasks2.RenameTask.ActionTypeString));
@@ -90,14 +90,14 @@ namespace BatchRenamePro
 			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString08);
 			repositoryItemComboBox2.Items.Add(UiStrings.ResourceString09);
 			repositoryItemComboBox2.TextEditStyle = TextEditStyles.DisableTextEditor;
-			repositoryItemComboBox2.SelectedIndexChanged += ExtraModeChanged;
+			repositoryItemComboBox2.SelectedIndexChanged += ChangeCaseModeChanged;
 			baseRow2.Properties.RowEdit = repositoryItemComboBox2;
 			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
 			repositoryItemTextEdit.MaxLength = 255;
 			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.Description)).Properties.RowEdit = repositoryItemTextEdit;
 		}
 
-		private void ConfigureRowsWithAltTextEdit()
+		private void ConfigureAddSuffixRows()
 		{
 			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.NewRecord)).Visible = false;
 			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskID)).Visible = false;
@@ -112,7 +112,7 @@ namespace BatchRenamePro
 			repositoryItemComboBox.Items.Add(UiStrings.ResourceString04);
 			repositoryItemComboBox.Items.Add(UiStrings.ResourceString05);
 			repositoryItemComboBox.TextEditStyle = TextEditStyles.DisableTextEditor;
-			repositoryItemComboBox.SelectedIndexChanged += AltItemTypeChanged;
+			repositoryItemComboBox.SelectedIndexChanged += AddSuffixTargetChanged;
 			baseRow.Properties.RowEdit = repositoryItemComboBox;
 			RepositoryItemTextEdit repositoryItemTextEdit = new RepositoryItemTextEdit();
 			repositoryItemTextEdit.MaxLength = 64;
@@ -122,7 +122,7 @@ namespace BatchRenamePro
 			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.Description)).Properties.RowEdit = repositoryItemTextEdit2;
 		}
 
-		private void ConfigureSpinRowLayout()
+		private void ConfigureRemoveSuffixRows()
 		{
 			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.NewRecord)).Visible = false;
 			propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.TaskID)).Visible = false;
@@ -137,7 +137,7 @@ namespace BatchRenamePro
 			repositoryItemComboBox.Items.Add(UiStrings.ResourceString04);
 			repositoryItemComboBox.Items.Add(UiStrings.ResourceString05);
 			repositoryItemComboBox.TextEditStyle = TextEditStyles.DisableTextEditor;
-			repositoryItemComboBox.SelectedIndexChanged += SpinLayoutItemTypeChanged;
+			repositoryItemComboBox.SelectedIndexChanged += RemoveSuffixTargetChanged;
 			baseRow.Properties.RowEdit = repositoryItemComboBox;
 			propertyGrid.GetRowByFieldName(nameof(RemoveSuffixTasks.TaskRecord.SuffixLength)).Properties.Caption = QueryStrings.StringTable.Get(25768);
 			RepositoryItemSpinEdit repositoryItemSpinEdit = new RepositoryItemSpinEdit();
