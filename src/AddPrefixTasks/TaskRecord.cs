@@ -15,9 +15,7 @@ namespace AddPrefixTasks
         private bool newRecord;
         public bool NewRecord
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return this.newRecord; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { this.newRecord = value; }
         }
         // Fields
@@ -29,7 +27,6 @@ namespace AddPrefixTasks
         private System.Data.SQLite.SQLiteDataReader reader;
 
         // Methods
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void DisposeReader()
         {
             if (this.reader != null)
@@ -42,7 +39,6 @@ namespace AddPrefixTasks
 
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Query(int e)
         {
             string o = "select * from TaskRecord where id=@id";
@@ -62,7 +58,6 @@ namespace AddPrefixTasks
             return o.ExecuteNonQuery();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int DeleteDefaultRecord()
         {
             // Only removes the row whose id is 0 and returns how many rows went, 0 when there was
@@ -73,7 +68,6 @@ namespace AddPrefixTasks
             return o.ExecuteNonQuery();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int Delete(int e)
         {
             string o = "delete from TaskRecord where id=@id";
@@ -83,7 +77,6 @@ namespace AddPrefixTasks
             return t.ExecuteNonQuery();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool ReadNext()
         {
             int e = 0;
@@ -111,7 +104,6 @@ namespace AddPrefixTasks
             return false;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool Save()
         {
             // Every row is loaded into the DataSet because the adapter only writes rows that sit
@@ -159,7 +151,6 @@ namespace AddPrefixTasks
             return true;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void CloseReader()
         {
             // Only closes; the reader is kept, so a later ReadNext on it fails. DisposeReader also
@@ -174,9 +165,7 @@ namespace AddPrefixTasks
         // Properties
         public int TaskID
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return this.taskId; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { this.taskId = value; }
         }
 
@@ -186,9 +175,7 @@ namespace AddPrefixTasks
         [Category("Misc"), Description("The task name, it can't be edited.")]
         public string TaskName
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return this.taskName; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { this.taskName = value; }
         }
 
@@ -198,16 +185,13 @@ namespace AddPrefixTasks
         /// </summary>
         public BatchRenamePro.TargetTypes TargetType
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return this.targetType; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { this.targetType = value; }
         }
 
         [Category("Misc"), Description("The target type to be affected by this task.")]
         public string TargetTypeString
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 // Any TargetType outside the three known members maps to an empty string.
@@ -229,7 +213,6 @@ namespace AddPrefixTasks
                 }
                 return e;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 // Text that matches none of the three resource strings leaves TargetType as it
@@ -254,18 +237,14 @@ namespace AddPrefixTasks
         [Category("Misc")]
         public string Prefix
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return this.prefix; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { this.prefix = value; }
         }
 
         [Category("Misc"), Description("The description of the task, which will be displayed in the task list.")]
         public string Description
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return this.description; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { this.description = value; }
         }
     }

@@ -12,7 +12,6 @@ using System.Text;
 using System.Diagnostics;
 using System.Data.SQLite;
 using System.Runtime;
-using System.Runtime.CompilerServices;
 
 namespace BatchRenamePro
 {
@@ -103,7 +102,6 @@ namespace BatchRenamePro
 				}
             }
 		}
-        [MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose( bool disposing )
 		{
 			// components is null when the designer added no components.

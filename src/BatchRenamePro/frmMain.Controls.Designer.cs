@@ -18,12 +18,10 @@ using DevExpress.Data;
 using System.Diagnostics.Eventing.Reader;
 using System.Runtime.InteropServices.ComTypes;
 using System.Security.Principal;
-using System.Runtime.CompilerServices;
 namespace BatchRenamePro
 {
 public partial class frmMain :  DevExpress.XtraBars.Ribbon.RibbonForm
 {
-    [MethodImpl(MethodImplOptions.NoInlining)]
 private void InitializeComponent ( )
 {
     this.components = new System.ComponentModel.Container();

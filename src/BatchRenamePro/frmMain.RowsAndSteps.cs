@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Data;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Security;
 using System.Text;
 using System.Windows.Forms;
@@ -18,7 +17,6 @@ namespace BatchRenamePro
 {
     public partial class frmMain : RibbonForm
     {
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void MoveSelectedRowsUp()
 		{
 			// Row handles only match list positions while the grid is unsorted; swapping values in
@@ -77,7 +75,6 @@ namespace BatchRenamePro
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void MoveSelectedRowsDown()
 		{
 			if (WarnIfSorted())
@@ -128,7 +125,6 @@ namespace BatchRenamePro
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void MoveSelectionToTop()
 		{
 			if (WarnIfSorted())
@@ -150,7 +146,6 @@ namespace BatchRenamePro
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void MoveSelectionToBottom()
 		{
 			if (WarnIfSorted())
@@ -168,7 +163,6 @@ namespace BatchRenamePro
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool WarnIfSorted()
 		{
 			if (fileView.SortedColumns.Count > 0)
@@ -179,7 +173,6 @@ namespace BatchRenamePro
 			return false;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int GetMaxTaskOrder()
 		{
 			int result = 0;
@@ -194,7 +187,6 @@ namespace BatchRenamePro
 			return result;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int GetMaxAddPrefixTaskId()
 		{
 			int result = 0;
@@ -209,7 +201,6 @@ namespace BatchRenamePro
 			return result;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int GetMaxRemovePrefixTaskId()
 		{
 			int result = 0;
@@ -224,7 +215,6 @@ namespace BatchRenamePro
 			return result;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int GetMaxChangeCaseTaskId()
 		{
 			int result = 0;
@@ -239,7 +229,6 @@ namespace BatchRenamePro
 			return result;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int GetMaxAddSuffixTaskId()
 		{
 			int result = 0;
@@ -254,7 +243,6 @@ namespace BatchRenamePro
 			return result;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int GetMaxRemoveSuffixTaskId()
 		{
 			int result = 0;
@@ -269,7 +257,6 @@ namespace BatchRenamePro
 			return result;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int GetMaxReplaceTaskId()
 		{
 			int result = 0;
@@ -284,7 +271,6 @@ namespace BatchRenamePro
 			return result;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int GetMaxRemoveTaskId()
 		{
 			int result = 0;
@@ -299,7 +285,6 @@ namespace BatchRenamePro
 			return result;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int GetMaxChangeExtensionTaskId()
 		{
 			int result = 0;
@@ -314,7 +299,6 @@ namespace BatchRenamePro
 			return result;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int GetMaxAddNumericalOrderTaskId()
 		{
 			int result = 0;
@@ -329,7 +313,6 @@ namespace BatchRenamePro
 			return result;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnAddPrefixItemClick(object sender, ItemClickEventArgs e)
 		{
 			AddPrefixTasks.TaskRecord addPrefix_TaskInfo = new AddPrefixTasks.TaskRecord();
@@ -360,7 +343,6 @@ namespace BatchRenamePro
 			RefreshRenamePreview();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnRemovePrefixItemClick(object sender, ItemClickEventArgs e)
 		{
 			RemovePrefixTasks.RenameTask removePrefix_TaskInfo = new RemovePrefixTasks.RenameTask();
@@ -387,7 +369,6 @@ namespace BatchRenamePro
 			RefreshRenamePreview();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnChangeCaseItemClick(object sender, ItemClickEventArgs e)
 		{
 			ChangeCaseTasks.RenameTask changeCase_TaskInfo = new ChangeCaseTasks.RenameTask();
@@ -413,7 +394,6 @@ namespace BatchRenamePro
 			RefreshRenamePreview();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnAddSuffixItemClick(object sender, ItemClickEventArgs e)
 		{
 			AddSuffixTasks.TaskRecord addSuffix_TaskInfo = new AddSuffixTasks.TaskRecord();
@@ -439,7 +419,6 @@ namespace BatchRenamePro
 			RefreshRenamePreview();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnRemoveSuffixItemClick(object sender, ItemClickEventArgs e)
 		{
 			RemoveSuffixTasks.TaskRecord removeSuffix_TaskInfo = new RemoveSuffixTasks.TaskRecord();
@@ -465,7 +444,6 @@ namespace BatchRenamePro
 			RefreshRenamePreview();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnReplaceItemClick(object sender, ItemClickEventArgs e)
 		{
 			BatchRenameTasks2.RenameTask replace_TaskInfo = new BatchRenameTasks2.RenameTask();
@@ -495,7 +473,6 @@ namespace BatchRenamePro
 			RefreshRenamePreview();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnRemoveItemClick(object sender, ItemClickEventArgs e)
 		{
 			RemoveTasks.TaskRecord remove_TaskInfo = new RemoveTasks.TaskRecord();
@@ -523,7 +500,6 @@ namespace BatchRenamePro
 			RefreshRenamePreview();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnChangeExtensionItemClick(object sender, ItemClickEventArgs e)
 		{
 			BatchRenameTasks.TaskRecord changeExtension_TaskInfo = new BatchRenameTasks.TaskRecord();
@@ -550,7 +526,6 @@ namespace BatchRenamePro
 			RefreshRenamePreview();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnAddNumericalOrderItemClick(object sender, ItemClickEventArgs e)
 		{
 			AddNumericalOrderTasks.RenameTaskRecord addNumericalOrder_TaskInfo = new AddNumericalOrderTasks.RenameTaskRecord();
@@ -581,7 +556,6 @@ namespace BatchRenamePro
 			RefreshRenamePreview();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnDeleteTaskClick(object sender, ItemClickEventArgs e)
 		{
 			int focusedRowHandle = taskView.FocusedRowHandle;

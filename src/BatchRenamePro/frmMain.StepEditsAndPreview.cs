@@ -21,7 +21,6 @@ namespace BatchRenamePro
     {
 
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnTaskFocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
         {
             int index = e.FocusedRowHandle;
@@ -101,7 +100,6 @@ namespace BatchRenamePro
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private int FindPrefixTaskIndex(int taskId)
         {
             int result = -1;
@@ -116,7 +114,6 @@ namespace BatchRenamePro
             return result;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private int FindRemovePrefixTaskIndex(int taskId)
         {
             int result = -1;
@@ -131,7 +128,6 @@ namespace BatchRenamePro
             return result;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private int FindCaseTaskIndex(int taskId)
         {
             int result = -1;
@@ -146,7 +142,6 @@ namespace BatchRenamePro
             return result;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private int FindSuffixTaskIndex(int taskId)
         {
             int result = -1;
@@ -161,7 +156,6 @@ namespace BatchRenamePro
             return result;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private int FindRemoveSuffixTaskIndex(int taskId)
         {
             int result = -1;
@@ -176,7 +170,6 @@ namespace BatchRenamePro
             return result;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private int FindReplaceTaskIndex(int taskId)
         {
             int result = -1;
@@ -191,7 +184,6 @@ namespace BatchRenamePro
             return result;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private int FindRemoveTaskIndex(int taskId)
         {
             int result = -1;
@@ -206,7 +198,6 @@ namespace BatchRenamePro
             return result;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private int FindExtensionTaskIndex(int taskId)
         {
             int result = -1;
@@ -221,7 +212,6 @@ namespace BatchRenamePro
             return result;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private int FindNumberingTaskIndex(int taskId)
         {
             int result = -1;
@@ -238,7 +228,6 @@ namespace BatchRenamePro
         
     
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private
         void OnTaskCellValueChanged(object sender, DevExpress.XtraVerticalGrid.Events.CellValueChangedEventArgs e)
         {
@@ -425,7 +414,6 @@ namespace BatchRenamePro
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnMoveUpItemClick(object sender, ItemClickEventArgs e)
         {
             // One ribbon button serves both grids; the grid that has focus decides whether files
@@ -434,28 +422,24 @@ namespace BatchRenamePro
             if (taskGrid.IsFocused) { MoveTaskUp(); }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnMoveDownItemClick(object sender, ItemClickEventArgs e)
         {
             if (fileGrid.IsFocused) { MoveSelectedRowsDown(); }
             if (taskGrid.IsFocused) { MoveTaskDown(); }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnMoveToTopItemClick(object sender, ItemClickEventArgs e)
         {
             if (fileGrid.IsFocused) { MoveSelectionToTop(); }
             if (taskGrid.IsFocused) { MoveTaskToTop(); }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnMoveToBottomItemClick(object sender, ItemClickEventArgs e)
         {
             if (fileGrid.IsFocused) { MoveSelectionToBottom(); }
             if (taskGrid.IsFocused) { MoveTaskToBottom(); }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void MoveTaskUp()
         {
             int rowHandle = taskView.FocusedRowHandle;
@@ -476,7 +460,6 @@ namespace BatchRenamePro
             RefreshRenamePreview();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void MoveTaskDown()
         {
             int rowHandle = taskView.FocusedRowHandle;
@@ -494,7 +477,6 @@ namespace BatchRenamePro
             RefreshRenamePreview();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void MoveTaskToTop()
         {
             int rowHandle = taskView.FocusedRowHandle;
@@ -513,7 +495,6 @@ namespace BatchRenamePro
             RefreshRenamePreview();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void MoveTaskToBottom()
         {
             int rowHandle = taskView.FocusedRowHandle;
@@ -531,7 +512,6 @@ namespace BatchRenamePro
             RefreshRenamePreview();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void RefreshRenamePreview()
         {
             // Open editors are closed first so any value still being typed is committed before
@@ -576,7 +556,6 @@ namespace BatchRenamePro
             fileView.BeginSort(); fileGrid.RefreshDataSource(); fileView.EndSort();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ValidateRenameItems()
         {
             int rowCount = fileView.RowCount; bool conflict = false;

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using BatchRename.Resources;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors.Controls;
@@ -15,7 +14,6 @@ namespace BatchRenamePro
 		/// property name of the step. If a name matches no row, the lookup gives null and
 		/// the property access that follows throws.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ConfigureReplaceRows()
 		{
 			// These hidden rows still exist in the grid and keep their values; they are only not
@@ -82,7 +80,6 @@ namespace BatchRenamePro
 		/// Sets up a Remove step. It matches the Replace step except for the text row and the items
 		/// and handlers of the mode combo.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ConfigureRemoveRows()
 		{
 			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.NewRecord)).Visible = false;
@@ -135,7 +132,6 @@ namespace BatchRenamePro
 		/// Sets up a Change extension step. It has no drop-downs; the row that is a combo in the others
 		/// is made read-only and pinned here.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ConfigureChangeExtensionRows()
 		{
 			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.NewRecord)).Visible = false;
@@ -166,7 +162,6 @@ namespace BatchRenamePro
 		/// Sets up a numbering step. It adds two number spinners with their own ranges besides the
 		/// shared header and combos.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ConfigureAddNumericalOrderRows()
 		{
 			this.propertyGrid.GetRowByFieldName(nameof(Tasks.TaskRecord.NewRecord)).Visible = false;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.IO;
 using DevExpress.XtraBars;
-using System.Runtime.CompilerServices;
 using BatchRename.Items;
 using Globals;
 
@@ -14,7 +13,6 @@ namespace BatchRenamePro
     public partial class frmMain : DevExpress.XtraBars.Ribbon.RibbonForm
     {
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void HandleFormLoad(object sender, EventArgs e)
         {
             // 初始化
@@ -206,7 +204,6 @@ namespace BatchRenamePro
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ShowTrialTip(object sender, EventArgs e)
         {
             // The timer is stopped before the modal dialog opens, because ShowDialog keeps
@@ -217,7 +214,6 @@ namespace BatchRenamePro
             objForm.ShowDialog();
 
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetRibbonGroupsEnabled(bool enabled)
         {
             fileGroup.Enabled = enabled;
@@ -228,7 +224,6 @@ namespace BatchRenamePro
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void HideGridMenuItems(object sender, DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventArgs e)
         {
             if (e.Menu == null)
@@ -265,7 +260,6 @@ namespace BatchRenamePro
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void HandleCustomColumnSort(object sender, DevExpress.XtraGrid.Views.Base.CustomColumnSortEventArgs e)
         {
             var objGridView = sender as DevExpress.XtraGrid.Views.Grid.GridView;
@@ -291,27 +285,23 @@ namespace BatchRenamePro
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void HandleEndSorting(object sender, EventArgs e)
         {
             RefreshRenamePreview();
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void BlockPopupMenu(object sender, DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventArgs e)
         {
             // The task grid never shows a context menu.
             e.Allow = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ExitApplication(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             this.Close();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsItemPathAdded(string path)
         {
             bool bolFound = false;
@@ -330,7 +320,6 @@ namespace BatchRenamePro
             return bolFound;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddFiles(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             using (var objFile = new OpenFileDialog())
@@ -424,7 +413,6 @@ namespace BatchRenamePro
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddFolderItems(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // The dialog is modal, so the status captions are updated only after it closes.
@@ -433,7 +421,6 @@ namespace BatchRenamePro
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateStatusCaptions()
         {
             int row_Count = fileView.RowCount;
@@ -445,7 +432,6 @@ namespace BatchRenamePro
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void DoAddFolders(string strPath, bool bolAddSubfolders)
         {
             //添加顶层文件夹
@@ -549,7 +535,6 @@ namespace BatchRenamePro
         }
     
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void RemoveSelectedItems(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // Nothing is asked when no row is selected.
@@ -569,7 +554,6 @@ namespace BatchRenamePro
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ClearAllItems(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // An empty list is left alone without a prompt.

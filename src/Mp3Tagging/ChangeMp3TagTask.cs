@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
-using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
 using System.Windows.Forms;
 using BatchRename.Resources;
@@ -66,12 +65,10 @@ namespace Mp3Tagging
 
 		public int TaskID
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.taskId;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.taskId = value;
@@ -82,12 +79,10 @@ namespace Mp3Tagging
 		[Description("The task name, it can't be edited.")]
 		public string TaskName
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.taskName;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.taskName = value;
@@ -100,12 +95,10 @@ namespace Mp3Tagging
 		/// </summary>
 		public BatchRenamePro.TargetTypes TargetType
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.targetType;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.targetType = value;
@@ -115,7 +108,6 @@ namespace Mp3Tagging
 		[Description("The target type to be affected by this task."), Category("Misc")]
 		public string TargetTypeString
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				// The label comes from the current UI resources, so the getter and setter only
@@ -139,7 +131,6 @@ namespace Mp3Tagging
 				}
 				return result;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				// The checks are independent ifs, not else-ifs, so if two resource strings held
@@ -162,12 +153,10 @@ namespace Mp3Tagging
 
 		public bool TitleEnabled
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.titleEnabled;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.titleEnabled = value;
@@ -179,12 +168,10 @@ namespace Mp3Tagging
 		/// </summary>
 		public BatchRenamePro.ChangeMP3Tag_TitleActionTypes TitleActionType
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.titleActionType;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.titleActionType = value;
@@ -193,7 +180,6 @@ namespace Mp3Tagging
 
 		public string TitleActionTypeString
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				// Each title mode maps to its own resource label; an enum value not listed here
@@ -228,7 +214,6 @@ namespace Mp3Tagging
 				}
 				return result;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				// As with the target type, an unmatched label leaves TitleActionType as it was,
@@ -266,12 +251,10 @@ namespace Mp3Tagging
 
 		public string Title
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.title;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.title = value;
@@ -280,12 +263,10 @@ namespace Mp3Tagging
 
 		public string TitleNumericalOrderPattern
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.titleNumericalOrderPattern;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.titleNumericalOrderPattern = value;
@@ -294,12 +275,10 @@ namespace Mp3Tagging
 
 		public int TitleNumericalOrderFromNumber
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.titleNumericalOrderFromNumber;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.titleNumericalOrderFromNumber = value;
@@ -308,12 +287,10 @@ namespace Mp3Tagging
 
 		public int TitleNumericalOrderWildcardLength
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.titleNumericalOrderWildcardLength;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.titleNumericalOrderWildcardLength = value;
@@ -322,12 +299,10 @@ namespace Mp3Tagging
 
 		public bool ArtistEnabled
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.artistEnabled;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.artistEnabled = value;
@@ -336,12 +311,10 @@ namespace Mp3Tagging
 
 		public string Artist
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.artist;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.artist = value;
@@ -350,12 +323,10 @@ namespace Mp3Tagging
 
 		public bool AlbumEnabled
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.albumEnabled;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.albumEnabled = value;
@@ -364,12 +335,10 @@ namespace Mp3Tagging
 
 		public string Album
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.album;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.album = value;
@@ -378,12 +347,10 @@ namespace Mp3Tagging
 
 		public bool YearEnabled
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.yearEnabled;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.yearEnabled = value;
@@ -392,12 +359,10 @@ namespace Mp3Tagging
 
 		public int Year
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.year;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.year = value;
@@ -406,12 +371,10 @@ namespace Mp3Tagging
 
 		public bool GenreEnabled
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.genreEnabled;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.genreEnabled = value;
@@ -424,12 +387,10 @@ namespace Mp3Tagging
 		/// </summary>
 		public int Genre
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.genre;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.genre = value;
@@ -438,7 +399,6 @@ namespace Mp3Tagging
 
 		public string GenreString
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string result;
@@ -454,7 +414,6 @@ namespace Mp3Tagging
 				}
 				return result;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				// A label that matches none of the first 80 list entries stores 255, which the
@@ -478,12 +437,10 @@ namespace Mp3Tagging
 
 		public bool CommentsEnabled
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.commentsEnabled;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.commentsEnabled = value;
@@ -492,12 +449,10 @@ namespace Mp3Tagging
 
 		public string Comments
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.comments;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.comments = value;
@@ -506,12 +461,10 @@ namespace Mp3Tagging
 
 		public bool AlbumArtistEnabled
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.albumArtistEnabled;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.albumArtistEnabled = value;
@@ -520,12 +473,10 @@ namespace Mp3Tagging
 
 		public string AlbumArtist
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.albumArtist;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.albumArtist = value;
@@ -536,12 +487,10 @@ namespace Mp3Tagging
 		[Description("The description of the task, which will be displayed in the task list.")]
 		public string Description
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.description;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.description = value;

@@ -30,12 +30,10 @@ namespace RemovePrefixTasks
         #region Properties
         public bool NewRecord
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return newRecord;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 newRecord=value;
@@ -44,12 +42,10 @@ namespace RemovePrefixTasks
 
         public int TaskID
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return taskID;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 taskID=value;
@@ -60,12 +56,10 @@ namespace RemovePrefixTasks
         [Category("Misc")]
         public string TaskName
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return taskName;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 taskName=value;
@@ -74,12 +68,10 @@ namespace RemovePrefixTasks
 
         public BatchRenamePro.TargetTypes TargetType
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return targetType;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 targetType=value;
@@ -90,7 +82,6 @@ namespace RemovePrefixTasks
         [Category("Misc")]
         public string TargetTypeString
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { 
                 string result="";
                // Maps the enum to the localized label shown in the property grid; any value
@@ -112,7 +103,6 @@ namespace RemovePrefixTasks
                }
                 return result;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { 
                 // Matching is against the same localized labels as the getter, so a string that
                 // equals none of them leaves TargetType unchanged rather than raising an error.
@@ -134,12 +124,10 @@ namespace RemovePrefixTasks
         [Category("Misc")]
         public int PrefixLength
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return prefixLength;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 prefixLength=value;
@@ -150,12 +138,10 @@ namespace RemovePrefixTasks
         [Description("The description of the task, which will be displayed in the task list.")]
         public string Description
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return description;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 description=value;
@@ -165,7 +151,6 @@ namespace RemovePrefixTasks
 
         #region Methods
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void DisposeReader()
         {
             // Setting the field to null lets a later call run again without disposing twice, and
@@ -177,7 +162,6 @@ namespace RemovePrefixTasks
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void LoadTask(int taskID)
         {
              // The id is passed as a parameter, so the result set and the order of rows
@@ -193,7 +177,6 @@ namespace RemovePrefixTasks
             reader = cmd.ExecuteReader(); 
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Int32 RunStatement()
         {
             // Runs a fixed statement with no parameters and returns the affected row count from
@@ -204,7 +187,6 @@ namespace RemovePrefixTasks
            return  cmd.ExecuteNonQuery();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Int32 DeleteTask(int TaskID)
         {
             // The id is passed as a parameter; the return value is the number of rows the delete
@@ -216,7 +198,6 @@ namespace RemovePrefixTasks
             return cmd.ExecuteNonQuery();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool ReadNextTask()
         {
             int columnIndex = 0;
@@ -251,7 +232,6 @@ namespace RemovePrefixTasks
             return false;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool Save()
         {
             // A generic save method data routine. Saves a data row to the database. Works with insert and update
@@ -317,7 +297,6 @@ namespace RemovePrefixTasks
             return true;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void CloseReader()
         {
             // make sure the reader is closed
