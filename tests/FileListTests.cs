@@ -5,7 +5,7 @@ using Xunit;
 
 namespace BatchRenamePro.Tests
 {
-    /// <summary>The file list (J2, J3, J4, J9, J10), driven through frmMain's ribbon, menus and dialogs.</summary>
+    /// <summary>The file list, driven through frmMain's ribbon, menus and dialogs.</summary>
     public class FileListTests : IDisposable
     {
         private readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace BatchRenamePro.Tests
 {
-    /// <summary>Licensing (J14), About (J15), the column chooser, the column menu and the workspace (J16).</summary>
+    /// <summary>Licensing, About, the column chooser, the column menu and the workspace.</summary>
     public class LicensingTests
     {
         private static string LicenceFile =>

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace BatchRenamePro.Tests
 {
-    /// <summary>Projects (J13): new, save, open and the prompts, through frmMain's buttons and dialogs.</summary>
+    /// <summary>Projects: new, save, open and the prompts, through frmMain's buttons and dialogs.</summary>
     public class ProjectTests : IDisposable
     {
         private readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace BatchRenamePro.Tests
 {
-    /// <summary>Start-up (J1) and the trial (J14): the main window as Main opens it.</summary>
+    /// <summary>Start-up and the trial: the main window as Main opens it.</summary>
     public class StartupTests
     {
         [Fact]

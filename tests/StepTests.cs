@@ -7,7 +7,7 @@ using Xunit;
 
 namespace BatchRenamePro.Tests
 {
-    /// <summary>Rename steps and the preview (J5, J6, J7, J8), through frmMain's menu, grids and property grid.</summary>
+    /// <summary>Rename steps and the preview, through frmMain's menu, grids and property grid.</summary>
     public class StepTests : IDisposable
     {
         private readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;

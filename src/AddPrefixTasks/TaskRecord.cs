@@ -39,65 +39,65 @@ namespace AddPrefixTasks
 
         }
 
-        public void Query(int e)
+        public void Query(int taskId)
         {
-            string o = "select * from TaskRecord where id=@id";
-            using SQLiteCommand t = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
-            t.CommandText = o;
-            t.Parameters.AddWithValue("@id", e);
+            string sql = "select * from TaskRecord where id=@id";
+            using SQLiteCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            command.CommandText = sql;
+            command.Parameters.AddWithValue("@id", taskId);
             // The reader stays open on the shared connection until CloseReader or DisposeReader;
             // call ReadNext to get the row.
             DisposeReader();
-            this.reader = t.ExecuteReader();
+            this.reader = command.ExecuteReader();
         }
 
         /// <summary>Empties the table, so that the steps can be written anew.</summary>
         public int DeleteAll()
         {
-            using IDbCommand o = new SQLiteCommand("delete from TaskRecord", Globals.LicenseState.SqliteConnection);
-            return o.ExecuteNonQuery();
+            using IDbCommand command = new SQLiteCommand("delete from TaskRecord", Globals.LicenseState.SqliteConnection);
+            return command.ExecuteNonQuery();
         }
 
         public int DeleteDefaultRecord()
         {
             // Only removes the row whose id is 0 and returns how many rows went, 0 when there was
             // none.
-            string e = "delete from TaskRecord where id=0 ";
-            using IDbCommand o = new SQLiteCommand(Globals.LicenseState.SqliteConnection) as IDbCommand;
-            o.CommandText = e;
-            return o.ExecuteNonQuery();
+            string sql = "delete from TaskRecord where id=0 ";
+            using SQLiteCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            command.CommandText = sql;
+            return command.ExecuteNonQuery();
         }
 
-        public int Delete(int e)
+        public int Delete(int taskId)
         {
-            string o = "delete from TaskRecord where id=@id";
-            using IDbCommand t = new SQLiteCommand(Globals.LicenseState.SqliteConnection) as IDbCommand;
-            t.CommandText = o;
-            ((SQLiteCommand) t).Parameters.AddWithValue("@id", e);
-            return t.ExecuteNonQuery();
+            string sql = "delete from TaskRecord where id=@id";
+            using SQLiteCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
+            command.CommandText = sql;
+            command.Parameters.AddWithValue("@id", taskId);
+            return command.ExecuteNonQuery();
         }
 
         public bool ReadNext()
         {
-            int e = 0;
+            int ordinal = 0;
             // Read() moves to the next row of the open reader, so Query must have run first; a
             // null reader throws here.
             if (this.reader.Read())
             {
-                e = this.reader.GetOrdinal("id");
-                this.TaskID = this.reader.GetInt32(e);
-                e = this.reader.GetOrdinal("taskname");
-                this.TaskName = this.reader.GetString(e);
-                e = this.reader.GetOrdinal("targettype");
+                ordinal = this.reader.GetOrdinal("id");
+                this.TaskID = this.reader.GetInt32(ordinal);
+                ordinal = this.reader.GetOrdinal("taskname");
+                this.TaskName = this.reader.GetString(ordinal);
+                ordinal = this.reader.GetOrdinal("targettype");
                 // The stored integer is cast straight to TargetTypes, so a value that matches no
                 // member still loads and shows as empty text in TargetTypeString.
-                this.TargetType = (BatchRenamePro.TargetTypes) this.reader.GetInt32(e);
-                e = this.reader.GetOrdinal("prefix");
+                this.TargetType = (BatchRenamePro.TargetTypes) this.reader.GetInt32(ordinal);
+                ordinal = this.reader.GetOrdinal("prefix");
                 // GetString throws on a NULL column, so taskname, prefix and description must hold
                 // text in every row read.
-                this.Prefix = this.reader.GetString(e);
-                e = this.reader.GetOrdinal("description");
-                this.Description = this.reader.GetString(e);
+                this.Prefix = this.reader.GetString(ordinal);
+                ordinal = this.reader.GetOrdinal("description");
+                this.Description = this.reader.GetString(ordinal);
                 return true;
             }
 
@@ -108,46 +108,46 @@ namespace AddPrefixTasks
         {
             // Every row is loaded into the DataSet because the adapter only writes rows that sit
             // in its table.
-            string e = "select * from TaskRecord ";
-            using SQLiteDataAdapter w = new SQLiteDataAdapter(e, Globals.LicenseState.SqliteConnection);
-            w.InsertCommand = new SQLiteCommand("insert into TaskRecord (id,taskname,targettype,prefix,description) values(@id,@taskname,@targettype,@prefix,@description)", Globals.LicenseState.SqliteConnection);
-            w.InsertCommand.Parameters.Add("@id", DbType.Int32, 4, "id");
-            w.InsertCommand.Parameters.Add("@taskname", DbType.String, 255, "taskname");
-            w.InsertCommand.Parameters.Add("@targettype", DbType.Int32, 4, "targettype");
+            string sql = "select * from TaskRecord ";
+            using SQLiteDataAdapter adapter = new SQLiteDataAdapter(sql, Globals.LicenseState.SqliteConnection);
+            adapter.InsertCommand = new SQLiteCommand("insert into TaskRecord (id,taskname,targettype,prefix,description) values(@id,@taskname,@targettype,@prefix,@description)", Globals.LicenseState.SqliteConnection);
+            adapter.InsertCommand.Parameters.Add("@id", DbType.Int32, 4, "id");
+            adapter.InsertCommand.Parameters.Add("@taskname", DbType.String, 255, "taskname");
+            adapter.InsertCommand.Parameters.Add("@targettype", DbType.Int32, 4, "targettype");
             // Insert and update give prefix a size of 64 and the text columns 255; keep these in
             // line with the table's columns.
-            w.InsertCommand.Parameters.Add("@prefix", DbType.String, 0x40, "prefix");
-            w.InsertCommand.Parameters.Add("@description", DbType.String, 255, "description");
-            w.UpdateCommand = new SQLiteCommand("update  TaskRecord set id=@id,taskname=@taskname,targettype=@targettype,prefix=@prefix,description=@description where id=@id", Globals.LicenseState.SqliteConnection);
-            w.UpdateCommand.Parameters.Add("@id", DbType.Int32, 4, "id");
-            w.UpdateCommand.Parameters.Add("@taskname", DbType.String, 255, "taskname");
-            w.UpdateCommand.Parameters.Add("@targettype", DbType.Int32, 4, "targettype");
-            w.UpdateCommand.Parameters.Add("@prefix", DbType.String, 0x40, "prefix");
-            w.UpdateCommand.Parameters.Add("@description", DbType.String, 255, "description");
-            DataSet o = new DataSet("TaskRecord");
-            w.Fill(o);
-            DataTable t = o.Tables[0];
-            DataRow u;
+            adapter.InsertCommand.Parameters.Add("@prefix", DbType.String, 0x40, "prefix");
+            adapter.InsertCommand.Parameters.Add("@description", DbType.String, 255, "description");
+            adapter.UpdateCommand = new SQLiteCommand("update  TaskRecord set id=@id,taskname=@taskname,targettype=@targettype,prefix=@prefix,description=@description where id=@id", Globals.LicenseState.SqliteConnection);
+            adapter.UpdateCommand.Parameters.Add("@id", DbType.Int32, 4, "id");
+            adapter.UpdateCommand.Parameters.Add("@taskname", DbType.String, 255, "taskname");
+            adapter.UpdateCommand.Parameters.Add("@targettype", DbType.Int32, 4, "targettype");
+            adapter.UpdateCommand.Parameters.Add("@prefix", DbType.String, 0x40, "prefix");
+            adapter.UpdateCommand.Parameters.Add("@description", DbType.String, 255, "description");
+            DataSet dataSet = new DataSet("TaskRecord");
+            adapter.Fill(dataSet);
+            DataTable table = dataSet.Tables[0];
+            DataRow row;
             // NewRecord picks insert or update: true adds a row so Update runs the insert command,
             // false changes an existing row so Update runs the update command.
             if (NewRecord)
             {
-                u = t.NewRow();
-                t.Rows.Add(u);
+                row = table.NewRow();
+                table.Rows.Add(row);
             }
             else
             {
                 // When NewRecord is false this edits the row whose id equals TaskID.
-                u = t.Select("id=" + this.TaskID)[0];
+                row = table.Select("id=" + this.TaskID)[0];
             }
-            u["id"] = this.TaskID;
-            u["taskname"] = this.TaskName;
-            u["targettype"] = (int) this.TargetType;
-            u["prefix"] = this.Prefix;
-            u["description"] = this.Description;
+            row["id"] = this.TaskID;
+            row["taskname"] = this.TaskName;
+            row["targettype"] = (int) this.TargetType;
+            row["prefix"] = this.Prefix;
+            row["description"] = this.Description;
             // Update runs one insert or update for each changed row in the filled table; the other
             // rows were only read and send nothing.
-            w.Update(o);
+            adapter.Update(dataSet);
             return true;
         }
 
@@ -195,23 +195,23 @@ namespace AddPrefixTasks
             get
             {
                 // Any TargetType outside the three known members maps to an empty string.
-                string e = "";
+                string text = "";
                 switch (this.TargetType)
                 {
                     case BatchRenamePro.TargetTypes.FileAndFolder:
-                        e = BatchRename.Resources.UiStrings.ResourceString03;
+                        text = BatchRename.Resources.UiStrings.ResourceString03;
                         break;
                     case BatchRenamePro.TargetTypes.File:
-                        e = BatchRename.Resources.UiStrings.ResourceString04;
+                        text = BatchRename.Resources.UiStrings.ResourceString04;
                         break;
                     case BatchRenamePro.TargetTypes.Folder:
-                        e = BatchRename.Resources.UiStrings.ResourceString05;
+                        text = BatchRename.Resources.UiStrings.ResourceString05;
                         break;
                     default:
-                        e = "";
+                        text = "";
                         break;
                 }
-                return e;
+                return text;
             }
             set
             {

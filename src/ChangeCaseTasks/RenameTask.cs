@@ -36,12 +36,12 @@ namespace ChangeCaseTasks
         /// CloseReader or DisposeReader, or the command's reader stays open on the shared
         /// connection.
         /// </summary>
-        public void LoadById(int e)
+        public void LoadById(int taskId)
         {
             string s = "SELECT * FROM tbTask_ChangeCase WHERE TaskID=@TaskID";
             using SQLiteCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             command.CommandText = s;
-            command.Parameters.AddWithValue("@TaskID", e);
+            command.Parameters.AddWithValue("@TaskID", taskId);
             DisposeReader();
             this.reader = command.ExecuteReader();
         }
@@ -54,12 +54,12 @@ namespace ChangeCaseTasks
             return command.ExecuteNonQuery();
         }
 
-        public int DeleteById(int e)
+        public int DeleteById(int taskId)
         {
             string s = "DELETE FROM tbTask_ChangeCase WHERE TaskID=@TaskID";
             using SQLiteCommand command = new SQLiteCommand(Globals.LicenseState.SqliteConnection);
             command.CommandText = s;
-            command.Parameters.AddWithValue("@TaskID", e);
+            command.Parameters.AddWithValue("@TaskID", taskId);
             return command.ExecuteNonQuery();
         }
 

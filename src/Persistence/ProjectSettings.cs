@@ -94,11 +94,11 @@ namespace Persistence
 		/// Leaves the reader open on the given connection; call ReadSettings next, then CloseReader
 		/// or DisposeReader.
 		/// </summary>
-		public void LoadSettings(SQLiteConnection e)
+		public void LoadSettings(SQLiteConnection connection)
 		{
 			String strQry = "SELECT * FROM " + ProjectSchema.tnSettings;
 
-			using SQLiteCommand dcmd = new SQLiteCommand(e);
+			using SQLiteCommand dcmd = new SQLiteCommand(connection);
 			dcmd.CommandText = strQry;
 
 			DisposeReader();
