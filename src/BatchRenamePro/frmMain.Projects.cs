@@ -370,8 +370,7 @@ namespace BatchRenamePro
         void DoInitTaskForm()
         {
             // These four carry the project settings, as DoPrepareOpenProject shows. The values
-            // set here equal the defaults DoNewProject
-            // saves.
+            // set here equal the defaults DoNewProject saves.
             LicenseState.ModifyOriginalFiles = true;
             LicenseState.OutputFolder = "";
             LicenseState.CreateLog = true;
