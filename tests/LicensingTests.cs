@@ -79,11 +79,21 @@ namespace BatchRenamePro.Tests
         {
             using (var main = new MainWindow())
             {
+                string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+                File.WriteAllText(Path.Combine(folder, "a.txt"), "");
+                File.WriteAllText(Path.Combine(folder, "b.txt"), "");
+                main.AddFiles(folder, "a.txt", "b.txt");
                 main.Click("iconButton");
                 Assert.NotNull(main.Files.CustomizationForm);
                 var list = Dialogs.All<CheckedListBox>(main.Files.CustomizationForm).Single();
+                int size = list.Items.IndexOf(main.Files.Columns.ColumnByFieldName("FileSizeString").Caption);
+                list.SetItemChecked(size, false);
+                Assert.Equal(2, main.Field<DataGridView>("fileGrid").RowCount);
+                list.SetItemChecked(size, true);
+                Assert.Equal(2, main.Field<DataGridView>("fileGrid").RowCount);
                 list.SetItemChecked(list.Items.IndexOf(main.Files.Columns.ColumnByFieldName("DateModified").Caption), false);
                 main.Click("iconButton");
+                Directory.Delete(folder, true);
                 Assert.Null(main.Files.CustomizationForm);
                 Assert.False(main.Files.Columns.ColumnByFieldName("DateModified").Visible);
             }

@@ -576,6 +576,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                 gc.ReadOnly = !(OptionsBehavior.Editable && column.OptionsColumn.AllowEdit);
                 grid.Columns.Add(gc);
             }
+            // A virtual-mode grid drops its rows with its columns: the rows shown are set again.
+            syncing = true;
+            try { grid.RowCount = order.Count; }
+            finally { syncing = false; }
+            SyncCurrentCell();
             grid.Invalidate();
         }
 
