@@ -537,12 +537,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             order = rows;
             if (list != null) selected.RemoveWhere(o => !list.Contains(o));
-            syncing = true;
-            try
-            {
-                grid.RowCount = order.Count;
-            }
-            finally { syncing = false; }
+            ShowRows();
             // The focus stays on its row handle, kept inside the rows there are.
             int previous = focusedRowHandle;
             object previousObject = focusedObject;
@@ -577,11 +572,17 @@ namespace DevExpress.XtraGrid.Views.Grid
                 grid.Columns.Add(gc);
             }
             // A virtual-mode grid drops its rows with its columns: the rows shown are set again.
+            ShowRows();
+            SyncCurrentCell();
+            grid.Invalidate();
+        }
+
+        // Sets the grid's row count to the view's rows; the grid's own current-cell changes meanwhile are not the user's.
+        private void ShowRows()
+        {
             syncing = true;
             try { grid.RowCount = order.Count; }
             finally { syncing = false; }
-            SyncCurrentCell();
-            grid.Invalidate();
         }
 
         public void BestFitColumns() { grid?.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells); }
